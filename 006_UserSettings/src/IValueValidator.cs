@@ -1,0 +1,7 @@
+namespace UserSettings
+{
+	public interface IValueValidator< T >
+	{
+		T Validate( T value );
+	}
+}
