@@ -187,7 +187,7 @@ namespace UserSettings
                         var sourceSetting = prop.GetValue(settingA);
                         var destSetting = prop.GetValue(settingB);
 
-                        if (AreSettingValuesDifferent((dynamic)sourceSetting, (dynamic)destSetting))
+                        if ((bool)CallForValueType(nameof(AreSettingValuesDifferent), prop.PropertyType, sourceSetting, destSetting))
                         {
                             return true;
                         }
@@ -249,13 +249,13 @@ namespace UserSettings
                     }
                     else if (prop.PropertyType.IsGenericType && prop.PropertyType.GetGenericTypeDefinition() == typeof(Setting<>))
                     {
-                        dynamic sourceSetting = prop.GetValue(from);
-                        dynamic destSetting = prop.GetValue(to);
+                        var sourceSetting = prop.GetValue(from);
+                        var destSetting = prop.GetValue(to);
 
                         // Values are set without raising Updated at once; the returned callbacks
                         // are queued and raised only after the whole tree is copied, so handlers
                         // see a fully populated object.
-                        Action result = CopySettingValue(sourceSetting, destSetting);
+                        Action result = (Action)CallForValueType(nameof(CopySettingValue), prop.PropertyType, sourceSetting, destSetting);
 
                         if (result != null)
                         {
@@ -296,6 +296,16 @@ namespace UserSettings
                 // Uses the Equals of settingA's value, so a null value there throws, which
                 // AreDirty turns into dirty.
                 return !settingA.Value.Equals(settingB.Value);
+            }
+
+            /// <summary>
+            /// Calls a generic helper with the value type of a Setting&lt;T&gt; property; Mono's
+            /// dynamic binder cannot infer these type arguments.
+            /// </summary>
+            private static object CallForValueType(string method, Type settingType, params object[] args)
+            {
+                return typeof(Helper).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Static)
+                    .MakeGenericMethod(settingType.GetGenericArguments()).Invoke(null, args);
             }
 
             private static Action CopySettingValue<TValue>(Setting<TValue> from, Setting<TValue> to)

@@ -1,0 +1,26 @@
+using System;
+using System.IO;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Capture.Tests
+{
+    /// <summary>
+    /// Points Core.Constants.DataPath at a fresh folder before the settings libraries first touch it,
+    /// so the tests never read or write the machine's own data.
+    /// </summary>
+    public static class TestData
+    {
+        public static readonly string Root;
+
+        static TestData()
+        {
+            Root = Path.Combine(Path.GetTempPath(), "gallafen-tests-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Root);
+            typeof(Core.Constants).GetProperty("DataPath").SetValue(null, Root);
+        }
+
+        public static string DataPath => Root;
+    }
+}
