@@ -446,6 +446,13 @@ namespace CaptureUserSettings
       public Setting<int> SelectedObjective { get; set; } = new Setting<int>(0); // This settings relates to the last saved objective
     } //This closes the main options panel
 
+    public enum MONOMODE { MODE_COLOUR, MODE_MONO }
+
+    /// <summary>Values of SaveOptions.TimeLapse.StopTimeCondition.</summary>
+    public enum STOPCONDITIONS { STOPAFTER_REPETITIONS, STOPAFTER_TIMEPERIOD, STOPAFTER_MANUAL }
+
+    /// <summary>Values of SaveOptions.File.SaveFormat (0 JPEG, else TIFF).</summary>
+    public static class SaveFormat { public static class FileType { public const int Jpeg = 0; } }
 
     #endregion
 

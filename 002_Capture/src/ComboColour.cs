@@ -29,42 +29,42 @@ namespace Capture
             LightWhite.C = Color.White;
             LightWhite.Name = "Brightfield";
             LightWhite.ColourName = "Invalid Colour";
-            LightWhite.Channel = FLUOR_CHANNEL.BRIGHTFIELD;
+            LightWhite.Channel = CaptureUserSettings.FLUOR_CHANNEL.BRIGHTFIELDNEW;
             this.Items.Add(LightWhite);
 
             ComboChannelItem DIC = new ComboChannelItem();
             DIC.C = Color.LightGray;
             DIC.Name = "Phase DIC";
             DIC.ColourName = "PhaseDIC";
-            DIC.Channel = FLUOR_CHANNEL.PHASE_DIC;
+            DIC.Channel = CaptureUserSettings.FLUOR_CHANNEL.PHASEDIC;
             this.Items.Add(DIC);
 
             ComboChannelItem Orange = new ComboChannelItem();
             Orange.C = Color.Orange;
             Orange.Name = "Orange Channel";
             Orange.ColourName = "Orange";
-            Orange.Channel = FLUOR_CHANNEL.ORANGE;
+            Orange.Channel = CaptureUserSettings.FLUOR_CHANNEL.ORANGE;
             this.Items.Add(Orange);
 
             ComboChannelItem Red = new ComboChannelItem();
             Red.C = Color.Red;
             Red.Name = "Red Channel";
             Red.ColourName = "Red";
-            Red.Channel = FLUOR_CHANNEL.RED;
+            Red.Channel = CaptureUserSettings.FLUOR_CHANNEL.RED;
             this.Items.Add(Red);
 
             ComboChannelItem Green = new ComboChannelItem();
             Green.C = Color.Green;
             Green.Name = "Green Channel";
             Green.ColourName = "Green";
-            Green.Channel = FLUOR_CHANNEL.GREEN;
+            Green.Channel = CaptureUserSettings.FLUOR_CHANNEL.GREEN;
             this.Items.Add(Green);
 
             ComboChannelItem Blue = new ComboChannelItem();
             Blue.C = Color.Blue;
             Blue.Name = "Blue Channel";
             Blue.ColourName = "Blue";
-            Blue.Channel = FLUOR_CHANNEL.BLUE;
+            Blue.Channel = CaptureUserSettings.FLUOR_CHANNEL.BLUE;
             this.Items.Add(Blue);
         }
 
@@ -95,7 +95,7 @@ namespace Capture
         /// <summary>
         /// Returns the position of the first item with the given channel, or -1 if no item has it.
         /// </summary>
-        public int IndexOf(FLUOR_CHANNEL chan)
+        public int IndexOf(CaptureUserSettings.FLUOR_CHANNEL chan)
         {
             int i = 0;
             foreach (ComboChannelItem item in Items)

@@ -21,7 +21,7 @@ namespace Capture
             _ImgComposite = new ImgDisp();
         }
 
-        public FLUOR_CHANNEL CurrentChannel { get; set; }
+        public CaptureUserSettings.FLUOR_CHANNEL CurrentChannel { get; set; }
 
   
         /* Create or resize the compositor buffers. 
@@ -44,35 +44,35 @@ namespace Capture
             // An unlisted channel value leaves ImgDst untouched but still returns true.
             switch (CurrentChannel)
             {
-                case FLUOR_CHANNEL.CHAN_WHITE:
+                case CaptureUserSettings.FLUOR_CHANNEL.BRIGHTFIELDNEW:
                     ImgDst.CopyColoriseEx(ref mStruct, bMirrorX, bMirrorY, 255, 255, 255);
                     break;
 
-                case FLUOR_CHANNEL.CHAN_DAPI_BLUE:
+                case CaptureUserSettings.FLUOR_CHANNEL.BLUE:
                     ImgDst.CopyColoriseEx(ref mStruct, bMirrorX, bMirrorY, 0, 0, 255);
                     break;
 
-                case FLUOR_CHANNEL.CHAN_FITC_GREEN:
+                case CaptureUserSettings.FLUOR_CHANNEL.GREEN:
                     ImgDst.CopyColoriseEx(ref mStruct, bMirrorX, bMirrorY, 0, 255, 0);
                     break;
 
-                case FLUOR_CHANNEL.CHAN_TX2_RED:
+                case CaptureUserSettings.FLUOR_CHANNEL.RED:
                     ImgDst.CopyColoriseEx(ref mStruct, bMirrorX, bMirrorY, 255, 0, 0);
                     break;
 
-                case FLUOR_CHANNEL.CHAN_PURPLE:
+                case CaptureUserSettings.FLUOR_CHANNEL.MAGENTA:
                     ImgDst.CopyColoriseEx(ref mStruct, bMirrorX, bMirrorY, 255, 0, 255);
                     break;
 
-                case FLUOR_CHANNEL.CHAN_CYAN:
+                case CaptureUserSettings.FLUOR_CHANNEL.CYAN:
                     ImgDst.CopyColoriseEx(ref mStruct, bMirrorX, bMirrorY, 0, 255, 255);
                     break;
 
-                case FLUOR_CHANNEL.CHAN_YELLOW:
+                case CaptureUserSettings.FLUOR_CHANNEL.YELLOW:
                     ImgDst.CopyColoriseEx(ref mStruct, bMirrorX, bMirrorY, 255, 255, 0);
                     break;
 
-                case FLUOR_CHANNEL.CHAN_ORANGE:
+                case CaptureUserSettings.FLUOR_CHANNEL.ORANGE:
                     // Orange uses half-strength green (127) to sit between red and yellow.
                     ImgDst.CopyColoriseEx(ref mStruct, bMirrorX, bMirrorY, 255, 127, 0);
                     break;
@@ -95,35 +95,35 @@ namespace Capture
             {
                 switch (CurrentChannel)
                 {
-                    case FLUOR_CHANNEL.CHAN_WHITE:
+                    case CaptureUserSettings.FLUOR_CHANNEL.BRIGHTFIELDNEW:
                         _ImgComposite.AddColoriseEx(ref mStruct, bMirrorX, bMirrorY,255,255,255);
                         break;
 
-                    case FLUOR_CHANNEL.CHAN_DAPI_BLUE:
+                    case CaptureUserSettings.FLUOR_CHANNEL.BLUE:
                         _ImgComposite.AddColoriseEx(ref mStruct, bMirrorX, bMirrorY, 0,0,255);
                         break;
 
-                    case FLUOR_CHANNEL.CHAN_FITC_GREEN:
+                    case CaptureUserSettings.FLUOR_CHANNEL.GREEN:
                         _ImgComposite.AddColoriseEx(ref mStruct, bMirrorX, bMirrorY, 0,255,0); 
                         break;
 
-                    case FLUOR_CHANNEL.CHAN_TX2_RED:
+                    case CaptureUserSettings.FLUOR_CHANNEL.RED:
                         _ImgComposite.AddColoriseEx(ref mStruct, bMirrorX, bMirrorY, 255,0,0); 
                         break;
 
-                    case FLUOR_CHANNEL.CHAN_PURPLE:
+                    case CaptureUserSettings.FLUOR_CHANNEL.MAGENTA:
                         _ImgComposite.AddColoriseEx(ref mStruct, bMirrorX, bMirrorY, 255,0, 255);
                         break;
 
-                    case FLUOR_CHANNEL.CHAN_CYAN:
+                    case CaptureUserSettings.FLUOR_CHANNEL.CYAN:
                         _ImgComposite.AddColoriseEx(ref mStruct, bMirrorX, bMirrorY, 0,255, 255);
                         break;
 
-                    case FLUOR_CHANNEL.CHAN_YELLOW:
+                    case CaptureUserSettings.FLUOR_CHANNEL.YELLOW:
                         _ImgComposite.AddColoriseEx(ref mStruct, bMirrorX, bMirrorY, 255,255, 0);
                         break;
 
-                    case FLUOR_CHANNEL.CHAN_ORANGE:
+                    case CaptureUserSettings.FLUOR_CHANNEL.ORANGE:
                         _ImgComposite.AddColoriseEx(ref mStruct, bMirrorX, bMirrorY, 255,127, 0);
                         break;
 

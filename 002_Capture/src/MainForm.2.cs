@@ -16,7 +16,6 @@ using System.Drawing.Imaging;
 using NiMicNET;
 using UserSettings;
 using System.Drawing.Drawing2D;
-using DisplayPanel;
 using CaptureUserSettings;
 using System.Reflection;
 
@@ -379,7 +378,7 @@ namespace Capture
             // In single-click mode the mouse-up that ends the first click leaves the line still
             // being drawn. Returning here waits for the second click instead of ending the
             // calibration early.
-            if (UserSettings.Settings<CaptureUserSettings.Settings>.Current.Annotations.AnnotateOptionsMeasureMouseMode.Value == (int)CaptureUserSettings.Settings.AnnotateMouseMode.SingleClick)
+            if (UserSettings.Settings<CaptureUserSettings.Settings>.Current.Annotations.AnnotateOptionsMeasureMouseMode.Value == (int)AnnotationMouseDrawMode.ClickStartAndEnd)
             {
                 if (_AnnotationCurrentlyDrawingLine)
                 {

@@ -4,8 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Drawing;
 using ZENNERIO;
-using VX.CaptureDevice;
-using VX.FileParsers;
+using static ZENNERIO.CaptureDevice;
 
 namespace Capture
 {
@@ -37,12 +36,12 @@ namespace Capture
                 m_bFluorescenceLicensed = true;
                 toolStripContainerMain.LeftToolStripPanelVisible = true;
                 tstripFluorescence.Visible = true;
-                // The stored channel value is cast straight to the enum. Any mismatch that throws
-                // in the combo assignments below is swallowed, which leaves the combos at their
+                // The stored channel value is a combo index; its item gives the channel. Any
+                // mismatch that throws below is swallowed, which leaves the combos at their
                 // defaults.
-                _FlouroCompositor.CurrentChannel = (CaptureUserSettings.FLUOR_CHANNEL)UserSettings.Settings<CaptureUserSettings.Settings>.Current.FluoroChannel.FluroChannel.Value;
                 try
                 {
+                    _FlouroCompositor.CurrentChannel = ((ComboChannelItem)tsComboChannel.Items[UserSettings.Settings<CaptureUserSettings.Settings>.Current.FluoroChannel.FluroChannel.Value]).Channel;
                     EventLogger.LogMsg("Setting Display Mode and Channel", EventLogger.EVENTTYPE.INFO);
                     tsComboDisplayMode.SelectedIndex = UserSettings.Settings<CaptureUserSettings.Settings>.Current.FluoroChannel.FluroDisplayMode.Value;
                     tsComboChannel.SelectedIndex = UserSettings.Settings<CaptureUserSettings.Settings>.Current.FluoroChannel.FluroChannel.Value;
@@ -54,7 +53,7 @@ namespace Capture
             else
             {
                 m_bFluorescenceLicensed = false;
-                _FlouroCompositor.CurrentChannel = CaptureUserSettings.FLUOR_CHANNEL.NONE;
+                _FlouroCompositor.CurrentChannel = CaptureUserSettings.FLUOR_CHANNEL.BRIGHTFIELDNEW;
                 tstripFluorescence.Visible = false;
             }
 
@@ -141,15 +140,15 @@ namespace Capture
 
             if (m_FormConfig != null)
             {
-                // Without the fluorescence licence, channel 0 is always applied, whatever channel
-                // was saved.
+                // Without the fluorescence licence, the white-light (BRIGHTFIELDNEW) slot is always
+                // applied, whatever channel was saved.
                 if (m_bFluorescenceLicensed)
                 {
                     m_FormConfig.ApplyCameraSettingsToUI((int)_FlouroCompositor.CurrentChannel);
                 }
                 else
                 {
-                    m_FormConfig.ApplyCameraSettingsToUI(0);
+                    m_FormConfig.ApplyCameraSettingsToUI((int)CaptureUserSettings.FLUOR_CHANNEL.BRIGHTFIELDNEW);
                 }
             }
 
@@ -279,7 +278,7 @@ namespace Capture
 
                 // In comparison (dual) view, a snapshot snaps the comparison and camera
                 // configuration is locked.
-                if (m_nDisplaymode != DISPLAYMODES.SINGLE_VIEW)
+                if (m_nDisplaymode != ImageComparisonMode.ImageComparisonOff)
                 {
                     btnConfigureCamera.Enabled = false;
                     btnConfigureSequence.Enabled = false;
@@ -476,7 +475,7 @@ namespace Capture
                 return;
 
             //Display the current back buffer
-            if (m_nDisplaymode == DISPLAYMODES.SINGLE_VIEW)
+            if (m_nDisplaymode == ImageComparisonMode.ImageComparisonOff)
             {
                 displayPanel.Invalidate();
             }
@@ -521,7 +520,7 @@ namespace Capture
                         return;
 
                     ZENNERIO.DisplayPanel dispPanel = displayPanel;
-                    if (m_nDisplaymode != DISPLAYMODES.SINGLE_VIEW)
+                    if (m_nDisplaymode != ImageComparisonMode.ImageComparisonOff)
                         dispPanel = dualDisplay1.GetDisplayPanel(0);
 
                     //Do we need to change our buffer sizes
@@ -532,7 +531,7 @@ namespace Capture
                         // Both the single panel and the first dual panel are rebound only while in
                         // single view, so a size change that happens in dual view leaves the
                         // panels pointing at the old bitmaps.
-                        if (m_nDisplaymode == DISPLAYMODES.SINGLE_VIEW)
+                        if (m_nDisplaymode == ImageComparisonMode.ImageComparisonOff)
                         {
                             displayPanel.LockImage();
                             displayPanel.SetBuffer(1, m_ImgDisp[1].m_Bitmap);
@@ -581,13 +580,13 @@ namespace Capture
                         int histContrast = CaptureUserSettings.Settings.CameraSettingsModule.Current.HistContrast.Value;
                         ImgDisp.HistStretch(ref mStruct, histBrightness, histContrast);
 
-                        if (((UserSettings.Settings<CaptureUserSettings.Settings>.Current.FluoroChannel.FluroDisplayMode.Value == (int)CaptureUserSettings.FLUORDISPLAYMODE.MODE_COMPOSITE)) || !m_bFluorescenceToolsActive)
+                        if (((UserSettings.Settings<CaptureUserSettings.Settings>.Current.FluoroChannel.FluroDisplayMode.Value == (int)FLUORO_DISPLAY_MODE.FLUORO_MODE_COMPOSITE)) || !m_bFluorescenceToolsActive)
                         {
                             m_ImgDisp[nDispTarget].Copy(ref mStruct, m_bMirrorX, m_bMirrorY);
                         }
                         else
                         {
-                            if (UserSettings.Settings<CaptureUserSettings.Settings>.Current.FluoroChannel.FluroDisplayMode.Value == (int)CaptureUserSettings.FLUORDISPLAYMODE.MODE_SEPERATED)
+                            if (UserSettings.Settings<CaptureUserSettings.Settings>.Current.FluoroChannel.FluroDisplayMode.Value == (int)FLUORO_DISPLAY_MODE.FLUORO_MODE_RAWGREY)
                             {
                                 m_ImgDisp[nDispTarget].ZeroImage();
                             }
@@ -637,15 +636,13 @@ namespace Capture
             if (m_bCapturingTimelapseSequence || m_bCapturingVideo)
                 return;
 
-            // This returns whenever no config form exists, so the creation block below never runs.
-            // The form is only created in InitialUI_Update.
-            if (m_FormConfig == null)
-                return;
             //Create form if not already created
             if (m_FormConfig == null && m_CapMngr.NumDevices() > 0)
             {
                 m_FormConfig = new FormConfigCamera(m_CapMngr.Device(0), m_bFluorescenceLicensed);
             }
+            if (m_FormConfig == null)
+                return;
 
             if (m_bFluorescenceToolsActive)
             {
@@ -748,13 +745,13 @@ namespace Capture
 
         private void btnSnapshot_Click(object sender, EventArgs e)
         {
-            if (m_nDisplaymode == DISPLAYMODES.SINGLE_VIEW) //Normal Snapshot
+            if (m_nDisplaymode == ImageComparisonMode.ImageComparisonOff) //Normal Snapshot
             {
                 SaveSnapshot();
             }
             else
             {
-                if (m_nDisplaymode != DISPLAYMODES.SINGLE_VIEW) //Dual Mode
+                if (m_nDisplaymode != ImageComparisonMode.ImageComparisonOff) //Dual Mode
                 {
                     dualDisplay1.Snap();
                 }

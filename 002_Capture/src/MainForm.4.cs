@@ -14,16 +14,10 @@ namespace Capture
     using System.Windows.Forms;
     using NiMicUserControl;
     using UserSettings;
-    using VX.Camera;
-    using VX.CaptureDevice;
-    using VX.DisplayObject;
-    using VX.ImageProcessing;
-    using VX.Utils;
+    using static ZENNERIO.CaptureDevice;
     using System.Drawing.Imaging;
     using NiMicNET;
-    using DisplayPanel;
     using CaptureUserSettings;
-    using _3DExplorer;
 
     /// <summary>
     /// Main Form Class - displays live and captured images
@@ -50,7 +44,7 @@ namespace Capture
                 int fluorescenceSaveMode = UserSettings.Settings<CaptureUserSettings.Settings>.Current.FluoroChannel.FluroDisplayMode.Value;
 
                 // Saving composite ?
-                if( (int) fluorescenceSaveMode == 2)
+                if( (int) fluorescenceSaveMode == (int)FLUORO_DISPLAY_MODE.FLUORO_MODE_COMPOSITE)
                 {
                     // Composite mode with no composite image leaves szFilename as "Unassigned".
                     // That value then goes on to VerifySavePath.
@@ -69,7 +63,7 @@ namespace Capture
                     EventLogger.LogMsg("Saving Colourised image...", EventLogger.EVENTTYPE.INFO);
                     switch (_FlouroCompositor.CurrentChannel)
                     {
-                        case CaptureUserSettings.FLUOR_CHANNEL.BRIGHT:
+                        case CaptureUserSettings.FLUOR_CHANNEL.BRIGHTFIELDNEW:
                             szFilename = FileIOTools.FormSaveString("BrightField", false);
                             break;
                         case CaptureUserSettings.FLUOR_CHANNEL.RED:
@@ -316,7 +310,7 @@ namespace Capture
                 {
                     // A display mode of 2 selects the composite, the same value SaveSnapshot
                     // tests. The composite is used only when one exists.
-                    if( UserSettings.Settings<CaptureUserSettings.Settings>.Current.FluoroChannel.FluroDisplayMode.Value == 2)
+                    if( UserSettings.Settings<CaptureUserSettings.Settings>.Current.FluoroChannel.FluroDisplayMode.Value == (int)FLUORO_DISPLAY_MODE.FLUORO_MODE_COMPOSITE)
                         toSave = _FlouroCompositor.CompositeImage.m_Bitmap;
                 }
             }
@@ -561,7 +555,7 @@ namespace Capture
         /// <param name="e"></param>
         private void btnZoomFit_Click(System.Object sender, System.EventArgs e)
         {
-            if(m_nDisplaymode == ModuleDUALMODULE.MODULE_DISPLAY_MAIN)
+            if(m_nDisplaymode == ImageComparisonMode.ImageComparisonOff)
             {
                 // ZoomToFit is called twice in a row on the same panel.
                 this.displayPanel.ZoomToFit();
@@ -583,7 +577,7 @@ namespace Capture
         /// <param name="e"></param>
         private void btnIn_Click(System.Object sender, System.EventArgs e)
         {
-            if(m_nDisplaymode == ModuleDUALMODULE.MODULE_DISPLAY_MAIN)
+            if(m_nDisplaymode == ImageComparisonMode.ImageComparisonOff)
             {
                 // Zoom is multiplied by (1 + increment%) and truncated. For example, 100 with a 10
                 // increment gives 110. Zoom out divides by the same factor, so 110 goes back to
@@ -605,7 +599,7 @@ namespace Capture
         /// <param name="e"></param>
         private void btnOut_Click(System.Object sender, System.EventArgs e)
         {
-            if(m_nDisplaymode == ModuleDUALMODULE.MODULE_DISPLAY_MAIN)
+            if(m_nDisplaymode == ImageComparisonMode.ImageComparisonOff)
             {
                 this.displayPanel.Zoom = (int)(this.displayPanel.Zoom / (1f + this.displayPanel.ZoomIncrement / 100f));
             }

@@ -13,7 +13,6 @@ using System.Text.RegularExpressions;
 using FlyCapture2Managed;
 using ZENNERIO;
 
-using UserControls;
 
 using UserSettings;
 using CaptureUserSettings;
@@ -80,9 +79,9 @@ namespace Capture
 			double dGridUnitsWidth = CurrentObjective.GridSquareSize;
             // GridSquareSize is read as microns unless the units are mm (times 1000) or cm (times
             // 10000).
-            if (CurrentObjective.GridUnits == Overlay.SCALEUNITS.mm)
+            if (CurrentObjective.GridUnits == Overlay.SCALEUNITS.UNITS_MM)
                 dGridUnitsWidth *= 1000;
-            if (CurrentObjective.GridUnits == Overlay.SCALEUNITS.cm)
+            if (CurrentObjective.GridUnits == Overlay.SCALEUNITS.UNITS_CM)
                 dGridUnitsWidth *= 10000f;
             // Grid square size is converted to microns before dividing by microns per pixel.
             // Example: a 0.1 mm square is 100 microns, and at 0.5 microns per pixel that gives a
@@ -99,7 +98,7 @@ namespace Capture
           
             var grid = new OverlayGrid(dCellSize);
             grid.Color = GetSelectedColor();
-			grid.Thickness = (float)UserSettings.Settings<CaptureUserSettings.Settings>.Current.Annotations.GridLineThicknessSelection.Value;
+			grid.Thickness = (float)(UserSettings.Settings<CaptureUserSettings.Settings>.Current.Annotations.GridLineThicknessSelection.Value * 2 + 1);
 
             var cptScreenCentre = new Point(displayPanel.Image.Width / 2, displayPanel.Image.Height / 2);
 	
@@ -175,9 +174,9 @@ namespace Capture
                 return;
             }
 
-            // If no placement is set, the scale bar is placed by the user. Otherwise a synthetic
+            // With CUSTOM placement, the scale bar is placed by the user. Otherwise a synthetic
             // right click at 0,0 is sent to the mouse handler to place it.
-            if (CurrentScaleBarPlacement == Overlay.PLACEMENT.NONE)
+            if (CurrentScaleBarPlacement == Overlay.PLACEMENT.CUSTOM)
             {
                 Cursor = Cursors.No;
                 displayPanel.Cursor = Cursors.Cross;

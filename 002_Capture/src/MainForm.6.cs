@@ -7,15 +7,10 @@ using System.Windows.Forms;
 using System.Diagnostics;
 
 using ZENNERIO;
-using VX.Overlay;
-using GeometryXML;
-using Capture.Annotation;
-using Capture.CustomUI;
-using Resources;
+using static ZENNERIO.Overlay;
 using System.Runtime.InteropServices;
 using FlyCapture2Managed;
 using UserSettings;
-using Capture.UserSettings;
 using NiMicNET;
 using System.Diagnostics;
 
@@ -257,7 +252,7 @@ namespace Capture
                 if (btnSnapshot.Enabled == false) return;
 
                 // Snap if enabled
-                if (m_nDisplaymode == ImageComparisonMode.Live)
+                if (m_nDisplaymode == ImageComparisonMode.ImageComparisonOff)
                 {
                     SaveSnapshot();
                 }
@@ -356,7 +351,7 @@ namespace Capture
             // next click creates a new one at the saved location.
             if (dlgScaleBarOptions == null)
             {
-                dlgScaleBarOptions = new FormScaleBarOptions(this);
+                dlgScaleBarOptions = new FormAnnotationOptions(this, CurrentObjective);
                 dlgScaleBarOptions.FormClosing += new FormClosingEventHandler(DlgScaleBarOptions_FormClosing);
                 dlgScaleBarOptions.Location = UserSettings.Settings<CaptureUserSettings.Settings>.Current.Main.ptScaleBarOptionsLocation.Value;
                 dlgScaleBarOptions.Show(this);

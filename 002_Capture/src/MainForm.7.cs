@@ -8,6 +8,5 @@ namespace Capture
         /// Dual and Quad presumably mean two- and four-way comparison layouts.
         /// </summary>
         public enum ImageComparisonMode { ImageComparisonOff, ImageComparisonDual, ImageComparisonQuad }
-        private delegate void delagateUpdateDisplay();
     }
 }

@@ -5,12 +5,9 @@ using System.Drawing.Imaging;
 using System.Threading;
 using System.Windows.Forms;
 using System.Timers;
-using PG.PGRFly_NET;
 using ZENNERIO;
 using System.Xml.Serialization;
 using Capture.CustomUI;
-using ZALVEVIK.Licence.CryptoLicensing;
-using MicrosoftLicenseProtectionService;
 
 namespace Capture
 {
@@ -52,7 +49,7 @@ namespace Capture
         private ZENNERIO.OverlayLine _AnnotationCurrentLine;
         private bool _DoFlatFieldCorrection;
         private FormAnnotationOptions dlgAnnotationOptions;
-        private FormScaleBarOptions dlgScaleBarOptions;
+        private FormAnnotationOptions dlgScaleBarOptions;
         private ZENNERIO.CaptureManager m_CapMngr;
         private ZENNERIO.CaptureDevice.GrabCallbackDelegate m_CB;
 
@@ -63,7 +60,7 @@ namespace Capture
         const int AUTOWHITEBALANCEDURATION = 5000;
 
         // Image display mode (normal or A|B comparison)
-        private ImageComparisonMode m_nDisplaymode = ImageComparisonMode.VIEW_NORMAL;
+        private ImageComparisonMode m_nDisplaymode = ImageComparisonMode.ImageComparisonOff;
 
         // switch to draw image overlays (scalebar, rect, etc)
         private bool m_bIsAnnotating;
@@ -235,14 +232,14 @@ namespace Capture
                 // disable FMode overlay configurations
                 m_bFluorescenceToolsActive = false;
                 // set to view normal
-                _FlouroCompositor.CurrentChannel = CaptureUserSettings.FLUOR_CHANNEL.FLUORCHANNEL_INVALID;
+                _FlouroCompositor.CurrentChannel = CaptureUserSettings.FLUOR_CHANNEL.BRIGHTFIELDNEW;
 
                 tsbtnClearComposite.Enabled = false;
                 tsbtnSnapComposite.Enabled = false;
 
                 if (m_FormConfig != null)
                 {
-                    m_FormConfig.ApplyCameraSettingsToUI(0);
+                    m_FormConfig.ApplyCameraSettingsToUI((int)_FlouroCompositor.CurrentChannel);
                 }
 
                 // change the wideview setting
@@ -257,9 +254,9 @@ namespace Capture
                 _FlouroCompositor.CurrentChannel = ((ComboChannelItem)tsComboChannel.SelectedItem).Channel;
 
                 // Don't support composite for instant switching, switch to left pane only mode
-                if (tsComboDisplayMode.SelectedIndex == (int)ZENNERIO.FluoroMode.FLUORO_MODE_COMPOSITE)
+                if (tsComboDisplayMode.SelectedIndex == (int)FLUORO_DISPLAY_MODE.FLUORO_MODE_COMPOSITE)
                 {
-                    tsComboDisplayMode.SelectedIndex = (int)ZENNERIO.FluoroMode.FLUORO_MODE_SINGLE;
+                    tsComboDisplayMode.SelectedIndex = (int)FLUORO_DISPLAY_MODE.FLUORO_MODE_RAWGREY;
                 }
 
                 // The camera config form is created on first use against device 0. White-light
@@ -269,8 +266,8 @@ namespace Capture
                     m_FormConfig = new FormConfigCamera(m_CapMngr.Device(0),m_bFluorescenceLicensed);
                 }
                 btnConfigureCamera.Text = "Configure " + ((ComboChannelItem)tsComboChannel.SelectedItem).ColourName;
-                // The channel enum value is passed as the settings index, so white light maps to 0
-                // and each fluorescence channel to its own value.
+                // The channel enum value is passed as the settings index, so each channel,
+                // white light (BRIGHTFIELDNEW) included, has its own slot.
                 m_FormConfig.ApplyCameraSettingsToUI((int)(_FlouroCompositor.CurrentChannel));
 
                 // flag for camera callback to act on fluorescence configurations
@@ -374,11 +371,11 @@ namespace Capture
                 // Order here, BF then orange, red, green, blue, sets the auto-switch sequence. It
                 // must stay in step with activeChecks and with the clear handler's order.
                 CaptureUserSettings.FLUOR_CHANNEL[] activeChannels = {
-                    CaptureUserSettings.FLUOR_CHANNEL.FLUORCHANNEL_BF,
-                    CaptureUserSettings.FLUOR_CHANNEL.FLUORCHANNEL_ORANGE,
-                    CaptureUserSettings.FLUOR_CHANNEL.FLUORCHANNEL_RED,
-                    CaptureUserSettings.FLUOR_CHANNEL.FLUORCHANNEL_GREEN,
-                    CaptureUserSettings.FLUOR_CHANNEL.FLUORCHANNEL_BLUE
+                    CaptureUserSettings.FLUOR_CHANNEL.BRIGHTFIELDNEW,
+                    CaptureUserSettings.FLUOR_CHANNEL.ORANGE,
+                    CaptureUserSettings.FLUOR_CHANNEL.RED,
+                    CaptureUserSettings.FLUOR_CHANNEL.GREEN,
+                    CaptureUserSettings.FLUOR_CHANNEL.BLUE
                 };
 
                 bool[] activeChecks = {
@@ -446,7 +443,7 @@ namespace Capture
                         // puts the composite bitmap in both display buffers and disables the snap
                         // button, so the composite has to be selected before the frame is waited
                         // for.
-                        tsComboDisplayMode.SelectedIndex = (int)ZENNERIO.FluoroMode.FLUORO_MODE_COMPOSITE;
+                        tsComboDisplayMode.SelectedIndex = (int)FLUORO_DISPLAY_MODE.FLUORO_MODE_COMPOSITE;
 
                         // capture the snapshot
                         EventLogger.LogMsg("WaitForNextCompositeImageToBeCaptured - Mode is FLUORO_MODE_COMPOSITE.", EventLogger.EVENTTYPE.INFO);
@@ -471,7 +468,7 @@ namespace Capture
             else
             {
                 // capture the snapshot
-                tsComboDisplayMode.SelectedIndex = (int)ZENNERIO.FluoroMode.FLUORO_MODE_COMPOSITE;
+                tsComboDisplayMode.SelectedIndex = (int)FLUORO_DISPLAY_MODE.FLUORO_MODE_COMPOSITE;
 
                 EventLogger.LogMsg("WaitForNextCompositeImageToBeCaptured - Mode is FLUORO_MODE_COMPOSITE.", EventLogger.EVENTTYPE.INFO);
                 if (!WaitForNextCompositeImageToBeCaptured())
@@ -500,7 +497,7 @@ namespace Capture
             this._FlouroCompositor.ClearImage();
 
             // set back to singe view 
-            tsComboDisplayMode.SelectedIndex = (int)ZENNERIO.FluoroMode.FLUORO_MODE_SINGLE;
+            tsComboDisplayMode.SelectedIndex = (int)FLUORO_DISPLAY_MODE.FLUORO_MODE_RAWGREY;
 
             // configure what the next colour displayed will be after the composite is cleared
             if ((bool)UserSettings.Settings<CaptureUserSettings.Settings>.Current.CompositeConfig.nCompositeAutoSwitch)
@@ -509,23 +506,23 @@ namespace Capture
                 // If no channel is enabled, the current channel is left unchanged.
                 if ((bool)UserSettings.Settings<CaptureUserSettings.Settings>.Current.CompositeConfig.nCompositeAutoSwitchBF)
                 {
-                    tsComboChannel.SelectedIndex = tsComboChannel.IndexOf(CaptureUserSettings.FLUOR_CHANNEL.FLUORCHANNEL_BF);
+                    tsComboChannel.SelectedIndex = tsComboChannel.IndexOf(CaptureUserSettings.FLUOR_CHANNEL.BRIGHTFIELDNEW);
                 }
                 else if ((bool)UserSettings.Settings<CaptureUserSettings.Settings>.Current.CompositeConfig.nCompositeAutoSwitchOrange)
                 {
-                    tsComboChannel.SelectedIndex = tsComboChannel.IndexOf(CaptureUserSettings.FLUOR_CHANNEL.FLUORCHANNEL_ORANGE);
+                    tsComboChannel.SelectedIndex = tsComboChannel.IndexOf(CaptureUserSettings.FLUOR_CHANNEL.ORANGE);
                 }
                 else if ((bool)UserSettings.Settings<CaptureUserSettings.Settings>.Current.CompositeConfig.nCompositeAutoSwitchRed)
                 {
-                    tsComboChannel.SelectedIndex = tsComboChannel.IndexOf(CaptureUserSettings.FLUOR_CHANNEL.FLUORCHANNEL_RED);
+                    tsComboChannel.SelectedIndex = tsComboChannel.IndexOf(CaptureUserSettings.FLUOR_CHANNEL.RED);
                 }
                 else if ((bool)UserSettings.Settings<CaptureUserSettings.Settings>.Current.CompositeConfig.nCompositeAutoSwitchGreen)
                 {
-                    tsComboChannel.SelectedIndex = tsComboChannel.IndexOf(CaptureUserSettings.FLUOR_CHANNEL.FLUORCHANNEL_GREEN);
+                    tsComboChannel.SelectedIndex = tsComboChannel.IndexOf(CaptureUserSettings.FLUOR_CHANNEL.GREEN);
                 }
                 else if ((bool)UserSettings.Settings<CaptureUserSettings.Settings>.Current.CompositeConfig.nCompositeAutoSwitchBlue)
                 {
-                    tsComboChannel.SelectedIndex = tsComboChannel.IndexOf(CaptureUserSettings.FLUOR_CHANNEL.FLUORCHANNEL_BLUE);
+                    tsComboChannel.SelectedIndex = tsComboChannel.IndexOf(CaptureUserSettings.FLUOR_CHANNEL.BLUE);
                 }
             }
 
@@ -541,8 +538,8 @@ namespace Capture
             UserSettings.Settings<CaptureUserSettings.Settings>.Current.FluoroChannel.FluroDisplayMode.Value = tsComboDisplayMode.SelectedIndex;
 
             // disable snap composite if on composite and display is in image vs image comparison mode
-            if (UserSettings.Settings<CaptureUserSettings.Settings>.Current.FluoroChannel.FluroDisplayMode.Value == (int)ZENNERIO.FluoroMode.FLUORO_MODE_SINGLE
-                || UserSettings.Settings<CaptureUserSettings.Settings>.Current.FluoroChannel.FluroDisplayMode.Value == (int)ZENNERIO.FluoroMode.FLUORO_MODE_DUAL)
+            if (UserSettings.Settings<CaptureUserSettings.Settings>.Current.FluoroChannel.FluroDisplayMode.Value == (int)FLUORO_DISPLAY_MODE.FLUORO_MODE_RAWGREY
+                || UserSettings.Settings<CaptureUserSettings.Settings>.Current.FluoroChannel.FluroDisplayMode.Value == (int)FLUORO_DISPLAY_MODE.FLUORO_MODE_COLORISE)
             {
                 tsbtnSnapComposite.Enabled = true;
             }
@@ -551,7 +548,7 @@ namespace Capture
                 tsbtnSnapComposite.Enabled = false;
             }
 
-            if (UserSettings.Settings<CaptureUserSettings.Settings>.Current.FluoroChannel.FluroDisplayMode.Value == (int)ZENNERIO.FluoroMode.FLUORO_MODE_COMPOSITE)
+            if (UserSettings.Settings<CaptureUserSettings.Settings>.Current.FluoroChannel.FluroDisplayMode.Value == (int)FLUORO_DISPLAY_MODE.FLUORO_MODE_COMPOSITE)
             {
                 // update both displays
                 displayPanel.LockImage();
@@ -623,7 +620,7 @@ namespace Capture
                 switch (this.CurrentObjectiveScaleUnits)
                 {
                     case Overlay.SCALEUNITS.UNITS_MICRON:
-                        obj.Units = Overlay.SCALEUNITS.UNITS_CM;
+                        obj.Units = Overlay.SCALEUNITS.UNITS_MICRON;
                         obj.NumericDecimalPlaces = UserSettings.Settings<CaptureUserSettings.Settings>.Current.Annotations.AnnotateOptionsPrecisionMicrons.Value;
                         obj.bShowLengthScaled = true;
                         obj.bShowLengthPix = false;
@@ -635,7 +632,7 @@ namespace Capture
                         obj.bShowLengthPix = false;
                         break;
                     case Overlay.SCALEUNITS.UNITS_CM:
-                        obj.Units = Overlay.SCALEUNITS.UNITS_MICRON;
+                        obj.Units = Overlay.SCALEUNITS.UNITS_CM;
                         obj.NumericDecimalPlaces = UserSettings.Settings<CaptureUserSettings.Settings>.Current.Annotations.AnnotateOptionsPrecisionCentimeters.Value;
                         obj.bShowLengthScaled = true;
                         obj.bShowLengthPix = false;
@@ -649,7 +646,7 @@ namespace Capture
                 // Sticky mode takes two clicks. The first starts the line, MouseMove drags its
                 // end, and the next click clears the state below. In other modes the line is made
                 // by dragging alone.
-                if (UserSettings.Settings<CaptureUserSettings.Settings>.Current.Annotations.AnnotateOptionsMeasureMouseMode.Value == ANNOTATEOPTIONSMEASURE_MOUSEMODE.STICKY)
+                if (UserSettings.Settings<CaptureUserSettings.Settings>.Current.Annotations.AnnotateOptionsMeasureMouseMode.Value == (int)AnnotationMouseDrawMode.ClickStartAndEnd)
                 {
                     _AnnotationCurrentlyDrawingLine = true;     // drawing a new one now
                     _AnnotationCurrentLine = obj;
@@ -797,14 +794,14 @@ namespace Capture
                 objScalebar._ShowText = this.ScaleBarShowText;
                 objScalebar._Background = this.ScaleBarShowBackground;
                 objScalebar._InvertColours = this.ScaleBarInvertColours;
-                // Center = 0, Left = 1, Right =2
+                // TOP_LEFT = 0 .. BOTTOM_RIGHT = 3, CUSTOM = 4 (placed at the mouse)
                 objScalebar._Placement = this.CurrentScaleBarPlacement;
                 objScalebar._ImageSize = new Point(m_ImgAnnotated[0].Width(), m_ImgAnnotated[0].Height());
                 // units selected UNITS_MICRON = 0, UNITS_MM = 1, UNITS_CM = 2 (see Overlay.cs)
                 switch (this.CurrentObjectiveScaleUnits)
                 {
                     case Overlay.SCALEUNITS.UNITS_MICRON:
-                        objScalebar._Units = Overlay.SCALEUNITS.UNITS_CM;
+                        objScalebar._Units = Overlay.SCALEUNITS.UNITS_MICRON;
                         objScalebar._LengthInMicrons = lenNumericValue;
                         break;
                     case Overlay.SCALEUNITS.UNITS_MM:
@@ -812,7 +809,7 @@ namespace Capture
                         objScalebar._LengthInMicrons = lenNumericValue * 1000;
                         break;
                     case Overlay.SCALEUNITS.UNITS_CM:
-                        objScalebar._Units = Overlay.SCALEUNITS.UNITS_MICRON;
+                        objScalebar._Units = Overlay.SCALEUNITS.UNITS_CM;
                         objScalebar._LengthInMicrons = lenNumericValue * 10000;
                         break;
                 }
@@ -846,7 +843,7 @@ namespace Capture
                 objScalebar.FontSize = ScaleBarFontSize;
 
                 // place on the lower, not active display
-                displayPanel.OverlayAdd(objScalebar, e, this.CurrentScaleBarPlacement == Overlay.PLACEMENT.CENTER ? true : false);
+                displayPanel.OverlayAdd(objScalebar, e, this.CurrentScaleBarPlacement == Overlay.PLACEMENT.CUSTOM ? true : false);
                 displayPanel.Invalidate();
 
                 _AnnotationHasChangedSinceLastSave = true;      // has changed
@@ -861,7 +858,7 @@ namespace Capture
         {
             // Dragging the line end on mouse move applies only in sticky mode. Other modes rely on
             // the panel's own drag handling.
-            if (UserSettings.Settings<CaptureUserSettings.Settings>.Current.Annotations.AnnotateOptionsMeasureMouseMode.Value != ANNOTATEOPTIONSMEASURE_MOUSEMODE.STICKY)
+            if (UserSettings.Settings<CaptureUserSettings.Settings>.Current.Annotations.AnnotateOptionsMeasureMouseMode.Value != (int)AnnotationMouseDrawMode.ClickStartAndEnd)
             {
                 return;
             }

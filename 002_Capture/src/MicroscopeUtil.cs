@@ -10,7 +10,7 @@ namespace Capture
         /// Only moves the filter wheel. Does nothing without the microscope licence module or an
         /// open microscope connection.
         /// </summary>
-        public static void ChangeFlouroSetting(bool LampOn, bool ShutterOpen, FLUOR_CHANNEL Channel)
+        public static void ChangeFlouroSetting(bool LampOn, bool ShutterOpen, CaptureUserSettings.FLUOR_CHANNEL Channel)
         {
             if (!GallafenLicManager.HasMicroscopeModule()) return;
             if (!GallafenNiMic.IsOpen)
@@ -18,22 +18,22 @@ namespace Capture
             // Brightfield, Phase DIC and any unlisted channel all share wheel position 5.
             switch (Channel)
             {                
-                case FLUOR_CHANNEL.BLUE:
+                case CaptureUserSettings.FLUOR_CHANNEL.BLUE:
                     GallafenNiMic.SetFilterWheel(1);
                     break;
-                case FLUOR_CHANNEL.GREEN:
+                case CaptureUserSettings.FLUOR_CHANNEL.GREEN:
                     GallafenNiMic.SetFilterWheel(2);
                     break;
-                case FLUOR_CHANNEL.RED:
+                case CaptureUserSettings.FLUOR_CHANNEL.RED:
                     GallafenNiMic.SetFilterWheel(3);
                     break;
-                case FLUOR_CHANNEL.ORANGE:
+                case CaptureUserSettings.FLUOR_CHANNEL.ORANGE:
                     GallafenNiMic.SetFilterWheel(4);
                     break;
-                case FLUOR_CHANNEL.PHASE_DIC:
+                case CaptureUserSettings.FLUOR_CHANNEL.PHASEDIC:
                     GallafenNiMic.SetFilterWheel(5);
                     break;
-                case FLUOR_CHANNEL.BRIGHTFIELD:
+                case CaptureUserSettings.FLUOR_CHANNEL.BRIGHTFIELDNEW:
                     GallafenNiMic.SetFilterWheel(5);
                     break;
                 default:
