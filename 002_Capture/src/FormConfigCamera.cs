@@ -167,7 +167,7 @@ namespace Capture
         // Not propagated to Viewer until Imaging Start button is pressed
         private void UpdateCurrentCameraSettingsFromUI()
         {
-            CameraChannelSettings cci = CaptureUserSettings.Settings.CameraSettingsModule.Current;
+            CaptureUserSettings.CameraChannelSettings cci = CaptureUserSettings.Settings.CameraSettingsModule.Current;
             // Settings store frame rate and exposure in thousandths, gain in tenths and gamma in
             // hundredths. Example: 25.3 fps, 12.5 ms, gain 8.5 and gamma 1.5 are stored as 25300,
             // 12500, 85 and 150.
