@@ -90,6 +90,7 @@ namespace UserSettings
 
         private void AppendMessageToFile(string message)
         {
+            File.AppendAllText(GetFilePath(DateTime.Now), message + Environment.NewLine);
         }
 
         private bool DoesAuditExist(DateTime day) => File.Exists(GetFilePath(day));
