@@ -12,11 +12,11 @@ namespace Capture
         {
             switch (e)
             {
-                case ZENNERIO.Overlay.SCALEUNITS.CM:
+                case ZENNERIO.Overlay.SCALEUNITS.UNITS_CM:
                     return "Centimeters (cm)";
-                case ZENNERIO.Overlay.SCALEUNITS.MM:
+                case ZENNERIO.Overlay.SCALEUNITS.UNITS_MM:
                     return "Millimeters (mm)";
-                case ZENNERIO.Overlay.SCALEUNITS.UM:
+                case ZENNERIO.Overlay.SCALEUNITS.UNITS_MICRON:
                     return "Micrometers (um)";
                 default:
                     return e.ToString();

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using UserSettings;
 using CaptureUserSettings;
-using VX.Overlay;
+using static ZENNERIO.Overlay;
 
 namespace Capture {
 
@@ -55,9 +55,9 @@ namespace Capture {
             cbFontSize.Items.Add(248);
 
             comboGridLineUnit.Items.AddRange(new object[] {
-                SCALEUNITS.MICROMETERS.ToFriendlyString(),
-                SCALEUNITS.MILLIMETERS.ToFriendlyString(),
-                SCALEUNITS.CENTIMETERS.ToFriendlyString() });
+                SCALEUNITS.UNITS_MICRON.ToFriendlyString(),
+                SCALEUNITS.UNITS_MM.ToFriendlyString(),
+                SCALEUNITS.UNITS_CM.ToFriendlyString() });
 
             //Initialise the ui for the currently selected annotation
             try {

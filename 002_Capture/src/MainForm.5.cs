@@ -599,7 +599,7 @@ namespace Capture
                 MessageBox.Show("Auto calibration failed.  Unable to find a strong circular target.");
             }
 
-            AutoCalibrate.Circle final = m_MetricCalibrator.FinalBestCircle;
+            CIRCLE final = m_MetricCalibrator.FinalBestCircle;
             // The value passed on is the diameter in pixels, worked out even when calibration
             // failed. It is only sent to the form when the result is true.
             double ScaleInMicrons = 2 * final.Radius;

@@ -28,7 +28,7 @@ public class Objective_Base
 		// it. A ppm of 0 gives infinity, not an exception.
 		this.MicronsPerPixel = 1/ppm;
         this.ScaleBarLength = 1.0f;
-        this.ScaleBarUnits = ZENNERIO.Overlay.SCALEUNITS.MICRONS;
+        this.ScaleBarUnits = ZENNERIO.Overlay.SCALEUNITS.UNITS_MICRON;
         this.ScaleBarPlacement = ZENNERIO.Overlay.PLACEMENT.BOTTOM_LEFT;
         this.ScaleBarShowBackground = true;
         this.ScaleBarShowText = true;
@@ -70,7 +70,7 @@ public class Objective : Objective_Base
 		{
         this.GridSquareSize = 1;
         this.GridPlacement = ZENNERIO.Overlay.PLACEMENT.TOP_LEFT;
-        this.GridUnits = ZENNERIO.Overlay.SCALEUNITS.MILLIMETRES;
+        this.GridUnits = ZENNERIO.Overlay.SCALEUNITS.UNITS_MM;
         this.GridSquaresX = 10;
         this.GridSquaresY = 10;
 		}
@@ -83,7 +83,7 @@ public class Objective : Objective_Base
 		{
 		this.GridSquareSize = 1;
 		this.GridPlacement = ZENNERIO.Overlay.PLACEMENT.TOP_LEFT;
-		this.GridUnits = ZENNERIO.Overlay.SCALEUNITS.MILLIMETRES;
+		this.GridUnits = ZENNERIO.Overlay.SCALEUNITS.UNITS_MM;
 		this.GridSquaresX = 10;
 		this.GridSquaresY = 10;
 		}

@@ -39,7 +39,7 @@ namespace Capture.UserControls
         private void cbModes_SelectedIndexChanged(object sender, EventArgs e)
         {
             var mode = cbModes.SelectedItem as ModeSelection;
-            User user;
+            UserSettings.User user;
             if (_updating || mode == null || mode.FullName == S.Manager.CurrentUserMode
                 || !UserStorageManager.TryGetUser(S.Manager.CurrentUserName, out user))
                 return;

@@ -237,7 +237,7 @@ namespace ZENNERIO
              int SrcBytesPerPixel = 1;
             switch (SrcData.PixelFormat)
             {
-                case PixelFormat.Indexed:
+                case PixelFormat.Format8bppIndexed:
                     SrcBytesPerPixel = 1;
                     break;
                 case PixelFormat.Format24bppRgb:
