@@ -33,7 +33,7 @@ namespace Capture
         }
         public static void SaveTIFF(String szFilename, Bitmap BMP)
         {
-            BMP.Save(szFilename, ImageFormat.Tiff);
+            ZENNERIO.GdiBitmap.ToArgb(BMP).Save(szFilename, ImageFormat.Tiff);
         }
  
         /// <summary>
@@ -51,7 +51,7 @@ namespace Capture
             EncoderParameter quality = new EncoderParameter(qualityencoder,
                 (long)Settings<CaptureUserSettings.Settings>.Current.SaveOptions.File.JPGQuality.Value);
             parameters.Param[0] = quality;
-            BMP.Save(szFilename, encoder,parameters);
+            ZENNERIO.GdiBitmap.ToArgb(BMP).Save(szFilename, encoder,parameters);
         }
         /// <summary>
         /// Only the configured save folder is checked, not the folder in szFile. A missing folder

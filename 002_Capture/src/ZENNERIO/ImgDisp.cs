@@ -128,6 +128,7 @@ namespace ZENNERIO
             // The bitmap wraps the pinned buffer without copying it, so every write through
             // m_pData shows up in m_Bitmap directly.
             m_Bitmap = new Bitmap(Width, Height, m_nPitch, format, m_pData);
+            m_Bitmap.Tag = this; // lets GdiBitmap reach the buffer where Mono cannot read the bitmap
 
 
             // Width and height are stored only after the buffer and bitmap exist, and IsSameSize
