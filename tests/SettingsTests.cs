@@ -10,7 +10,7 @@ namespace Capture.Tests
         public SettingsTests()
         {
             Assert.NotNull(TestData.DataPath);
-            S.Manager.SetUser(User.Factory.CreateDefault());
+            S.Manager.SetUser(UserSettings.User.Factory.CreateDefault());
         }
 
         [Fact]
@@ -28,7 +28,7 @@ namespace Capture.Tests
             S.Current.SaveOptions.File.SaveFile.Value = "slide42";
             S.Current.Save();
             S.Current.SaveOptions.File.SaveFile.Value = "changed";
-            S.Manager.SetUser(User.Factory.CreateDefault());
+            S.Manager.SetUser(UserSettings.User.Factory.CreateDefault());
             Assert.Equal("slide42", S.Current.SaveOptions.File.SaveFile.Value);
         }
 
@@ -54,13 +54,13 @@ namespace Capture.Tests
         [Fact]
         public void SwitchingUserOrModeLoadsItsOwnValues()
         {
-            var bob = User.Factory.Create("bob", "");
+            var bob = UserSettings.User.Factory.Create("bob", "");
             UserStorageManager.Save(bob);
             S.Manager.SetUser(bob);
             S.Current.SaveOptions.File.JPGQuality.Value = 55;
             S.Current.Save();
 
-            S.Manager.SetUser(User.Factory.CreateDefault(), "Set2");
+            S.Manager.SetUser(UserSettings.User.Factory.CreateDefault(), "Set2");
             Assert.Equal(90, S.Current.SaveOptions.File.JPGQuality.Value);
             Assert.Equal("Set2", S.Manager.CurrentUserMode);
 

@@ -22,5 +22,8 @@ namespace Capture.Tests
         }
 
         public static string DataPath => Root;
+
+        /// <summary>Touches the class so its constructor has run.</summary>
+        public static void Init() { }
     }
 }

@@ -86,7 +86,7 @@ namespace Capture
         public static String FormSaveString(String szDesc,bool autoIncrementSeq )
         {
             String szReturn = Settings<CaptureUserSettings.Settings>.Current.SaveOptions.File.SavePath.Value;
-            szReturn += "\\";
+            szReturn += Path.DirectorySeparatorChar; // GDI+ saves take the path as it is, with no IOMAP
             szReturn += Settings<CaptureUserSettings.Settings>.Current.SaveOptions.File.SaveFile.Value;
             if (Settings<CaptureUserSettings.Settings>.Current.SaveOptions.File.AppendDateAndTime.Value==true)
             {
@@ -226,9 +226,9 @@ namespace Capture
         public static String FormTimelapseSaveString(String TimelapseFilename, String Subfolder, int FileNumber)
         {
             String szReturn = Settings<CaptureUserSettings.Settings>.Current.SaveOptions.TimeLapse.TimelapsePath.Value;
-            szReturn += "\\";
+            szReturn += Path.DirectorySeparatorChar;
             szReturn += Subfolder;
-           szReturn += "\\";
+           szReturn += Path.DirectorySeparatorChar;
             szReturn+=TimelapseFilename ;
      
 

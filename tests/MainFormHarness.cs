@@ -1,0 +1,117 @@
+using System;
+using System.Collections.Concurrent;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace Capture.Tests
+{
+    /// <summary>
+    /// Runs the main window on one UI thread, begun behind the licence check: the test sets
+    /// GallafenLicManager's module state itself and runs the code from where a valid licence
+    /// hands on (connect, InitialUI_Update), then the handlers.
+    /// </summary>
+    public sealed class MainFormHarness : IDisposable
+    {
+        const BindingFlags All = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static | BindingFlags.Instance;
+        static readonly BlockingCollection<Action> Queue = new BlockingCollection<Action>();
+
+        static MainFormHarness()
+        {
+            var t = new Thread(() => { foreach (var a in Queue.GetConsumingEnumerable()) a(); }) { IsBackground = true };
+            t.SetApartmentState(ApartmentState.STA);
+            t.Start();
+        }
+
+        /// <summary>Runs f on the UI thread and returns its result, rethrowing its exception.</summary>
+        public static T Ui<T>(Func<T> f)
+        {
+            T result = default(T);
+            Exception error = null;
+            using (var done = new ManualResetEventSlim())
+            {
+                Queue.Add(() => { try { result = f(); } catch (Exception e) { error = e; } finally { done.Set(); } });
+                done.Wait();
+            }
+            if (error != null)
+                throw error is TargetInvocationException && error.InnerException != null ? error.InnerException : error;
+            return result;
+        }
+
+        public static void Ui(Action a) => Ui(() => { a(); return 0; });
+
+        public static void License(params string[] moduleFields)
+        {
+            var lic = typeof(MainForm).Assembly.GetType("Capture.GallafenLicManager");
+            foreach (var f in lic.GetFields(All))
+                if (f.FieldType == typeof(bool))
+                    f.SetValue(null, Array.IndexOf(moduleFields, f.Name) >= 0 || (f.Name == "m_bLicensed" && moduleFields.Length > 0));
+        }
+
+        public readonly MainForm Form;
+
+        /// <summary>Opens the main window; with connect, the camera stand-in is connected and grabbing.</summary>
+        public MainFormHarness(bool connect, params string[] moduleFields)
+        {
+            TestData.Init();
+            License(moduleFields);
+            Form = Ui(() =>
+            {
+                var f = new MainForm();
+                Set(f, "ignoreCameraConnection", true);
+                f.Show();
+                Pump(200);
+                if (connect)
+                {
+                    Call(f, "BGWorkerConnect_DoWork", null, null);
+                    Call(f, "InitialUI_Update");
+                    Set(f, "m_bUpdateDisplay", true);
+                    Call(f, "UpdateGUI");
+                }
+                return f;
+            });
+            if (connect)
+                Wait(() => Get(Form, "m_ImgDisp") is ZENNERIO.ImgDisp[] d && d[0].Width() > 0);
+        }
+
+        public static object Call(object o, string method, params object[] args)
+        {
+            try { return o.GetType().GetMethod(method, All).Invoke(o, args); }
+            catch (TargetInvocationException e) { throw e.InnerException; }
+        }
+
+        public static object Get(object o, string field) => o.GetType().GetField(field, All).GetValue(o);
+        public static void Set(object o, string field, object v) => o.GetType().GetField(field, All).SetValue(o, v);
+        public T Control<T>(string field) => (T)Get(Form, field);
+
+        /// <summary>Calls a handler of the main window on the UI thread.</summary>
+        public object Do(string method, params object[] args) => Ui(() => { var r = Call(Form, method, args); Pump(50); return r; });
+
+        public static void Pump(int ms)
+        {
+            var end = DateTime.Now.AddMilliseconds(ms);
+            do { Application.DoEvents(); Thread.Sleep(5); } while (DateTime.Now < end);
+        }
+
+        /// <summary>Pumps the UI until cond holds, failing after 10 seconds.</summary>
+        public void Wait(Func<bool> cond, int ms = 10000)
+        {
+            var end = DateTime.Now.AddMilliseconds(ms);
+            while (!Ui(() => { Pump(20); return cond(); }))
+                if (DateTime.Now > end) throw new TimeoutException("condition not met");
+        }
+
+        public void Dispose()
+        {
+            Ui(() =>
+            {
+                var mgr = Get(Form, "m_CapMngr") as ZENNERIO.CaptureManager;
+                mgr?.CloseAllCameras();
+                Set(Form, "m_CapMngr", null);
+                Form.Hide();
+                Pump(50);
+            });
+            License();
+        }
+    }
+}
