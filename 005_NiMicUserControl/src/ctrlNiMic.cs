@@ -13,7 +13,7 @@ namespace NiMicUserControl
         private void ctrlNiMic_Load(object sender, EventArgs e)
         {
             // Open a connection.
-            if (false == NiMicNET.GallafenNiMic.Open())
+            if (!NiMicNET.GallafenNiMic.IsOpen && false == NiMicNET.GallafenNiMic.Open())
             {
                 // The lists are still filled after a failed open. The IsOpen checks then skip
                 // every device call.
