@@ -35,7 +35,15 @@ namespace CameraStandIn
         public string Serial { get; }
         public string Vendor { get; }
         public static int Count => s_Cams.Length;
-        public static Camera Open(int index) => index >= 0 && index < s_Cams.Length ? s_Cams[index] : null;
+        /// <summary>Each open reads GALLAFEN_CAMERA_PICTURE afresh.</summary>
+        public static Camera Open(int index)
+        {
+            if (index < 0 || index >= s_Cams.Length)
+                return null;
+            lock (s_Cams[index].m_Lock)
+                s_Cams[index].m_Base = null;
+            return s_Cams[index];
+        }
         public int Width => m_Val[(int)Property.Mode] == 1 ? 640 : 1280;
         public int Height => m_Val[(int)Property.Mode] == 1 ? 480 : 960;
 
