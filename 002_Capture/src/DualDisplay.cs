@@ -102,7 +102,7 @@ namespace Capture
             // The snapshot is copied from the live image between LockImage and ReleaseImage, so it
             // owns its own bitmap.
             displayPanel1.LockImage();
-            Bitmap bmpSnap = new Bitmap(displayPanel1.Image);
+            Bitmap bmpSnap = new Bitmap(GdiBitmap.ToArgb((Bitmap)displayPanel1.Image));
             displayPanel1.ReleaseImage();
             // Position 2 is the first snapshot panel, so older snapshots shift along toward the
             // strip.
