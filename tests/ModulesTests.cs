@@ -1,0 +1,155 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+using S = UserSettings.Settings<CaptureUserSettings.Settings>;
+using STOP = CaptureUserSettings.Settings.STOPCONDITIONS;
+
+namespace Capture.Tests
+{
+    /// <summary>Licensed modules of the main window: timelapse, save options, flat-field correction, image comparison.</summary>
+    public class ModulesTests
+    {
+        static string NewFolder()
+        {
+            var dir = Path.Combine(TestData.Root, Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            return dir;
+        }
+
+        static string[] Files(string dir) => Directory.GetFiles(dir, "*", SearchOption.AllDirectories).Select(Path.GetFileName).OrderBy(n => n).ToArray();
+
+        [Fact]
+        public void TimelapseStopsByItselfAfterTheCountAndAfterTheTime()
+        {
+            using (var h = new MainFormHarness(true, "m_bTimelapseVideoModule"))
+            {
+                var tl = S.Current.SaveOptions.TimeLapse;
+                S.Current.SaveOptions.File.SavePath.Value = NewFolder();
+                tl.SeqTimeInterval.Value = 1;
+                tl.SeqTimeUnit.Value = 0;
+                var timer = h.Control<System.Windows.Forms.Timer>("timerSeqCapture");
+
+                tl.StopTimeCondition.Value = (int)STOP.STOPAFTER_REPETITIONS;
+                tl.SeqNumberFiles.Value = 3;
+                tl.TimelapsePath.Value = NewFolder();
+                h.Do("btnCaptureTimelapse_Click", null, EventArgs.Empty);
+                Assert.True(timer.Enabled);
+                Assert.Equal(1000, timer.Interval);
+                h.Do("timerSeqCapture_Tick", null, EventArgs.Empty);
+                Assert.True(timer.Enabled);
+                h.Do("timerSeqCapture_Tick", null, EventArgs.Empty);
+                Assert.False(timer.Enabled);
+                h.Do("timerSeqCapture_Tick", null, EventArgs.Empty);
+                Assert.Equal(new[] { "Timelapse0001.jpg", "Timelapse0002.jpg", "Timelapse0003.jpg" }, Files(tl.TimelapsePath.Value));
+
+                tl.StopTimeCondition.Value = (int)STOP.STOPAFTER_TIMEPERIOD;
+                tl.StopTimeInterval.Value = 1;
+                tl.StopTimeUnit.Value = 0;
+                tl.TimelapsePath.Value = NewFolder();
+                h.Do("btnCaptureTimelapse_Click", null, EventArgs.Empty);
+                h.Do("timerSeqCapture_Tick", null, EventArgs.Empty);
+                Assert.True(timer.Enabled);
+                Thread.Sleep(1100);
+                h.Do("timerSeqCapture_Tick", null, EventArgs.Empty);
+                Assert.False(timer.Enabled);
+                Assert.Equal(3, Files(tl.TimelapsePath.Value).Length);
+            }
+        }
+
+        [Fact]
+        public void SaveOptionsFromConfigureSequenceAreUsedByTheNextSnapshot()
+        {
+            using (var h = new MainFormHarness(true))
+            {
+                var dir = NewFolder();
+                try
+                {
+                    MainFormHarness.Ui(() =>
+                    {
+                        var t = new System.Windows.Forms.Timer { Interval = 100 };
+                        t.Tick += (s, e) =>
+                        {
+                            var d = Application.OpenForms.OfType<FormSaveOptions>().FirstOrDefault();
+                            if (d == null) return;
+                            t.Stop();
+                            ((TextBox)MainFormHarness.Get(d, "tbSavePath")).Text = dir;
+                            ((TextBox)MainFormHarness.Get(d, "tbFileName")).Text = "slide";
+                            ((ComboBox)MainFormHarness.Get(d, "cbFormat")).SelectedIndex = 1;
+                            ((Button)MainFormHarness.Get(d, "btnOK")).PerformClick();
+                        };
+                        t.Start();
+                        MainFormHarness.Call(h.Form, "btnConfigureSequence_Click", null, EventArgs.Empty);
+                    });
+                    h.Do("btnSnapshot_Click", null, EventArgs.Empty);
+                    var file = Assert.Single(Directory.GetFiles(dir));
+                    Assert.StartsWith("slide", Path.GetFileName(file));
+                    Assert.EndsWith(".tiff", file);
+                    var head = File.ReadAllBytes(file);
+                    Assert.True(head[0] == head[1] && (head[0] == 'I' || head[0] == 'M'), "not a TIFF");
+                }
+                finally
+                {
+                    S.Current.SaveOptions.File.SaveFormat.Value = 0;
+                }
+            }
+        }
+
+        [Fact]
+        public unsafe void FlatFieldCorrectionFlattensAVignettedFrame()
+        {
+            const int W = 160, H = 120;
+            ZENNERIO.ImgDisp Vignetted()
+            {
+                var img = new ZENNERIO.ImgDisp();
+                img.Create(W, H, 3);
+                for (int y = 0; y < H; y++)
+                {
+                    byte* p = img.GetDataPtr(y);
+                    for (int x = 0; x < W; x++, p += 3)
+                        p[0] = p[1] = p[2] = (byte)(200 - 100 * ((x - W / 2.0) * (x - W / 2.0) + (y - H / 2.0) * (y - H / 2.0)) / (W * W / 4.0 + H * H / 4.0));
+                }
+                return img;
+            }
+            var ffc = Activator.CreateInstance(typeof(MainForm).Assembly.GetType("Capture.FlatFieldCorrectionProcessing"));
+            Assert.True((bool)MainFormHarness.Call(ffc, "CaptureFlatField", Vignetted()));
+            var frame = Vignetted();
+            var apply = ffc.GetType().GetMethod("ApplyFlatFieldCorrection", new[] { typeof(IntPtr), typeof(int), typeof(int), typeof(int), typeof(int) });
+            Assert.True((bool)apply.Invoke(ffc, new object[] { (IntPtr)frame.GetDataPtr(), W, frame.Pitch(), H, 3 }));
+            // 200 at the centre and 100 at the corners before; the smoothed gain map leaves the edge rows short
+            for (int y = 16; y < H - 16; y++)
+                for (int x = 16; x < W - 16; x++)
+                    Assert.InRange(frame.GetDataPtr(x, y)[1], 185, 210);
+        }
+
+        [Fact]
+        public void DualAndQuadSwitchTheComparisonViewAndSnapshotsGoToItsPanels()
+        {
+            using (var h = new MainFormHarness(true, "m_bImgComparisonModule"))
+            {
+                var dd = h.Control<DualDisplay>("dualDisplay1");
+                Func<int, Image> panel = n => MainFormHarness.Ui(() => dd.GetDisplayPanel(n).Image);
+                h.Do("btnImgComparisonDual_Click", null, EventArgs.Empty);
+                Assert.True(dd.Visible);
+                Assert.False(h.Control<ZENNERIO.DisplayPanel>("displayPanel").Visible);
+                Assert.False(dd.GetDisplayPanel(2).Visible);
+                h.Do("btnSnapshot_Click", null, EventArgs.Empty);
+                var first = panel(1);
+                Assert.InRange(MainFormHarness.Ui(() => ((Bitmap)first).GetPixel(600, 480)).G, 120, 135);
+
+                h.Do("btnImgComparisonQuad_Click", null, EventArgs.Empty);
+                Assert.True(dd.GetDisplayPanel(2).Visible);
+                h.Do("btnSnapshot_Click", null, EventArgs.Empty);
+                Assert.NotSame(first, panel(1));
+                Assert.NotNull(panel(2));
+
+                h.Do("btnImgComparisonOff_Click", null, EventArgs.Empty);
+                Assert.False(dd.Visible);
+                Assert.Null(panel(1));
+            }
+        }
+    }
+}
