@@ -1505,7 +1505,7 @@ namespace ZENNERIO
         }
 
         /// <summary>
-        /// Dispatches on source and destination byte counts. Only 1 to 3, 3 to 3 and 3 to 4 are
+        /// Dispatches on source and destination byte counts. Only 1 to 3, 3 to 3, 3 to 4 and 4 to 3 are
         /// handled; any other pair returns without writing.
         /// </summary>
         public static unsafe void CopyData(byte* Srcptr, byte* Dstptr, int Width, int Height,
@@ -1531,6 +1531,15 @@ namespace ZENNERIO
                             CopyData_24bgr_to_32abgr(Srcptr, Dstptr, Width, Height, SrcPitch, DstPitch, FlipX,FlipY );
                             break;
                     }
+                    break;
+                case 4 : // 32-bit sources, such as TIFF and PNG files that Mono loads as ARGB
+                    if (nDstChannels == 3)
+                        for (int y = 0; y < Height; y++)
+                            for (int x = 0; x < Width; x++)
+                            {
+                                byte* s = Srcptr + (FlipY ? Height - 1 - y : y) * SrcPitch + 4 * (FlipX ? Width - 1 - x : x), d = Dstptr + y * DstPitch + 3 * x;
+                                d[0] = s[0]; d[1] = s[1]; d[2] = s[2];
+                            }
                     break;
             }
         }
