@@ -113,9 +113,13 @@ namespace Capture
 				UpdateFrameRateTrackbar();
 
 				UpdateMinMaxExposure();
+				// Exposure and gain are read back from the camera too, as a loaded set changes them.
+				int n = 0;
+				if (m_Device.GetCamParameter(ZENNERIO.CaptureDevice.VXCAMPARAM.VXCP_EXPOSURE_CUR, ref n)) nudExposureTime.Value = n / 1000m;
 				UpdateExposureTrackbar();
 
 				UpdateGain();
+				if (m_Device.GetCamParameter(ZENNERIO.CaptureDevice.VXCAMPARAM.VXCP_SENSOR_GAIN, ref n)) nudGain.Value = n / 10m;
 
 				UpdateSaturation();
 
@@ -149,10 +153,11 @@ namespace Capture
             }
 
             UpdateCurrentCameraSettingsFromUI();
-			// Cancelling the close keeps this instance and its settings subscriptions alive, and
-			// the form is hidden for reuse. Settings are stored from the controls first. With no
-			// device the close goes ahead and nothing is stored.
-			e.Cancel = true;
+			// The form is hidden for reuse, keeping this instance and its settings subscriptions.
+			// A modal close is let through, as it does not dispose the form and cancelling it
+			// leaves the main window disabled under Mono. Settings are stored from the controls
+			// first. With no device the close goes ahead and nothing is stored.
+			e.Cancel = !Modal;
 			this.Hide();
 		}
 
@@ -1176,6 +1181,7 @@ namespace Capture
 		private System.Windows.Forms.GroupBox gbExposure;
 		private System.Windows.Forms.GroupBox gbSensorGain;
 		private System.Windows.Forms.Button btnDone;
+		private System.Windows.Forms.Button btnLoadSet1, btnSaveSet1, btnLoadSet2, btnSaveSet2;
 		private System.Windows.Forms.TabControl tabControl1;
 		private System.Windows.Forms.TabPage tabImage;
 		private System.Windows.Forms.TabPage tabWhiteBalance;
@@ -1278,6 +1284,10 @@ namespace Capture
 			this.gbExposure = new System.Windows.Forms.GroupBox();
 			this.gbSensorGain = new System.Windows.Forms.GroupBox();
 			this.btnDone = new System.Windows.Forms.Button();
+			this.btnLoadSet1 = new System.Windows.Forms.Button();
+			this.btnSaveSet1 = new System.Windows.Forms.Button();
+			this.btnLoadSet2 = new System.Windows.Forms.Button();
+			this.btnSaveSet2 = new System.Windows.Forms.Button();
 			this.tabControl1 = new System.Windows.Forms.TabControl();
 			this.tabImage = new System.Windows.Forms.TabPage();
 			this.gbFrameRate = new System.Windows.Forms.GroupBox();
@@ -1994,6 +2004,42 @@ namespace Capture
 			this.gbSensorGain.TabStop = false;
 			this.gbSensorGain.Text = "Sensor Gain";
 			// 
+			// btnLoadSet1
+			// 
+			this.btnLoadSet1.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+			this.btnLoadSet1.Location = new System.Drawing.Point(12, 512);
+			this.btnLoadSet1.Name = "btnLoadSet1";
+			this.btnLoadSet1.Size = new System.Drawing.Size(62, 23);
+			this.btnLoadSet1.Text = "Load Set 1";
+			this.btnLoadSet1.Click += new System.EventHandler(this.btnLoadSet1_Click);
+			// 
+			// btnSaveSet1
+			// 
+			this.btnSaveSet1.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+			this.btnSaveSet1.Location = new System.Drawing.Point(75, 512);
+			this.btnSaveSet1.Name = "btnSaveSet1";
+			this.btnSaveSet1.Size = new System.Drawing.Size(62, 23);
+			this.btnSaveSet1.Text = "Save Set 1";
+			this.btnSaveSet1.Click += new System.EventHandler(this.btnSaveSet1_Click);
+			// 
+			// btnLoadSet2
+			// 
+			this.btnLoadSet2.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+			this.btnLoadSet2.Location = new System.Drawing.Point(138, 512);
+			this.btnLoadSet2.Name = "btnLoadSet2";
+			this.btnLoadSet2.Size = new System.Drawing.Size(62, 23);
+			this.btnLoadSet2.Text = "Load Set 2";
+			this.btnLoadSet2.Click += new System.EventHandler(this.btnLoadSet2_Click);
+			// 
+			// btnSaveSet2
+			// 
+			this.btnSaveSet2.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+			this.btnSaveSet2.Location = new System.Drawing.Point(201, 512);
+			this.btnSaveSet2.Name = "btnSaveSet2";
+			this.btnSaveSet2.Size = new System.Drawing.Size(62, 23);
+			this.btnSaveSet2.Text = "Save Set 2";
+			this.btnSaveSet2.Click += new System.EventHandler(this.btnSaveSet2_Click);
+			// 
 			// btnDone
 			// 
 			this.btnDone.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
@@ -2263,6 +2309,10 @@ namespace Capture
 			this.ControlBox = false;
 			this.Controls.Add(this.tabControl1);
 			this.Controls.Add(this.btnDone);
+			this.Controls.Add(this.btnLoadSet1);
+			this.Controls.Add(this.btnSaveSet1);
+			this.Controls.Add(this.btnLoadSet2);
+			this.Controls.Add(this.btnSaveSet2);
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
 			this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
 			this.MaximizeBox = false;
