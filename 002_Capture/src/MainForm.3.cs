@@ -109,10 +109,10 @@ namespace Capture
                     btnShutterOpen.Visible = true;
                     btnShutterClose.Enabled = true;
                     btnShutterOpen.Enabled = true;
-                    // The filter wheel is set to position 5 and the shutter is closed by clicking
-                    // its button, so the button's handler runs exactly as if the user had pressed
-                    // it.
-                    NiMicNET.GallafenNiMic.SetFilterWheel(5);
+                    // The filter wheel is set to the current channel's position (5 for brightfield)
+                    // and the shutter is closed by clicking its button, so the button's handler
+                    // runs exactly as if the user had pressed it.
+                    MicroscopeUtil.ChangeFlouroSetting(false, true, _FlouroCompositor.CurrentChannel);
                     btnShutterClose.PerformClick();
                 }
             }
@@ -580,7 +580,7 @@ namespace Capture
                         int histContrast = CaptureUserSettings.Settings.CameraSettingsModule.Current.HistContrast.Value;
                         ImgDisp.HistStretch(ref mStruct, histBrightness, histContrast);
 
-                        if (((UserSettings.Settings<CaptureUserSettings.Settings>.Current.FluoroChannel.FluroDisplayMode.Value == (int)FLUORO_DISPLAY_MODE.FLUORO_MODE_COMPOSITE)) || !m_bFluorescenceToolsActive)
+                        if (((UserSettings.Settings<CaptureUserSettings.Settings>.Current.FluoroChannel.FluroDisplayMode.Value != (int)FLUORO_DISPLAY_MODE.FLUORO_MODE_COLORISE)) || !m_bFluorescenceToolsActive)
                         {
                             m_ImgDisp[nDispTarget].Copy(ref mStruct, m_bMirrorX, m_bMirrorY);
                         }

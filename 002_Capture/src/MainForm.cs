@@ -441,19 +441,9 @@ namespace Capture
 
                         // Setting the index fires tsComboDisplayMode_SelectedIndexChanged. That
                         // puts the composite bitmap in both display buffers and disables the snap
-                        // button, so the composite has to be selected before the frame is waited
-                        // for.
+                        // button. The last channel is already in the composite, so no frame is
+                        // waited for here: a second snap would add that channel twice.
                         tsComboDisplayMode.SelectedIndex = (int)FLUORO_DISPLAY_MODE.FLUORO_MODE_COMPOSITE;
-
-                        // capture the snapshot
-                        EventLogger.LogMsg("WaitForNextCompositeImageToBeCaptured - Mode is FLUORO_MODE_COMPOSITE.", EventLogger.EVENTTYPE.INFO);
-                        // Second wait for the composite frame itself. A timeout here leaves the
-                        // display in composite mode without saving.
-                        if (!WaitForNextCompositeImageToBeCaptured())
-                        {
-                            EventLogger.LogMsg("WaitForNextCompositeImageToBeCaptured - returned false. Will not continue tsbtnSnapComposite_Click func.", EventLogger.EVENTTYPE.WARN);
-                            return;     // get out.
-                        }
 
                         // autosave the snapped channel
                         if (UserSettings.Settings<CaptureUserSettings.Settings>.Current.CompositeConfig.nCompositeAutosave.Value)
