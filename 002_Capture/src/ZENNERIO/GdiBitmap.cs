@@ -1,5 +1,7 @@
+using System;
 using System.Drawing;
 using System.Drawing.Imaging;
+using System.IO;
 
 namespace ZENNERIO
 {
@@ -25,6 +27,44 @@ namespace ZENNERIO
         {
             if (argb != bmp)
                 Copy((ImgDisp)bmp.Tag, argb, true);
+        }
+
+        /// <summary>
+        /// Saves bmp in its own format with its property items. libgdiplus writes none, so under
+        /// Mono a JPEG gets them here in an EXIF segment: IFD0 points to an EXIF IFD holding them.
+        /// </summary>
+        public static void Save(Bitmap bmp, string file)
+        {
+            bmp.Save(file);
+            PropertyItem[] items = bmp.PropertyItems;
+            if (Type.GetType("Mono.Runtime") == null || items.Length == 0 || !bmp.RawFormat.Equals(ImageFormat.Jpeg))
+                return;
+            Array.Sort(items, (a, b) => a.Id.CompareTo(b.Id));
+            int[] size = { 1, 1, 1, 2, 4, 8, 1, 1, 2, 4, 8 };
+            var t = new MemoryStream();
+            var w = new BinaryWriter(t);
+            w.Write(0x002A4949); w.Write(8);    // "II*", IFD0 at 8
+            w.Write((short)1); w.Write((ushort)0x8769); w.Write((short)4); w.Write(1); w.Write(26); w.Write(0);
+            w.Write((short)items.Length);
+            int data = 26 + 2 + 12 * items.Length + 4;
+            foreach (PropertyItem p in items)
+            {
+                w.Write((ushort)p.Id); w.Write(p.Type); w.Write(p.Len / size[p.Type % 11]);
+                if (p.Len > 4) { w.Write(data); data += p.Len + (p.Len & 1); }
+                else { w.Write(p.Value, 0, p.Len); w.Write(new byte[4 - p.Len]); }
+            }
+            w.Write(0);
+            foreach (PropertyItem p in items)
+                if (p.Len > 4) { w.Write(p.Value, 0, p.Len); if ((p.Len & 1) != 0) w.Write((byte)0); }
+            byte[] jpg = File.ReadAllBytes(file), exif = t.ToArray();
+            using (var f = File.Create(file))
+            {
+                int len = 2 + 6 + exif.Length;
+                f.Write(jpg, 0, 2);
+                f.Write(new byte[] { 0xFF, 0xE1, (byte)(len >> 8), (byte)len, (byte)'E', (byte)'x', (byte)'i', (byte)'f', 0, 0 }, 0, 10);
+                f.Write(exif, 0, exif.Length);
+                f.Write(jpg, 2, jpg.Length - 2);
+            }
         }
 
         static unsafe void Copy(ImgDisp img, Bitmap argb, bool back)
