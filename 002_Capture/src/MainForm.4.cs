@@ -1006,9 +1006,9 @@ namespace Capture
                 if (this._AnnotationHasChangedSinceLastSave)
                 {
                     DialogResult result = MessageBox.Show("Action will clear annotations.  Save annotated image before continuing?", "Annotation Module", MessageBoxButtons.YesNoCancel);
-                    // Cancel leaves the Pause button unchecked while annotation stays active.
+                    // Cancel stays paused, so the Pause button is checked again.
                     if (result == System.Windows.Forms.DialogResult.Cancel)
-                        return;
+                    { tsbtnAnnotatePause.Checked = true; return; }
                     if (result == System.Windows.Forms.DialogResult.Yes)
                         DoAnnotateImageSave();
                 }
