@@ -328,10 +328,10 @@ namespace Capture
         {
             DateTime fullDate;
 
-            // The day and month are parsed in the current culture's field order, with the current
-            // year. The month may be an abbreviated name (set at startup or by Today) or a month
-            // number (set by a month button).
-            if (DateTime.TryParse(_buildDay + "/" + _buildMonth + "/" + DateTime.Now.Year, out fullDate))
+            // The day and month are parsed day first, whatever the culture's field order, with the
+            // current year. The month may be an abbreviated name (set at startup or by Today) or a
+            // month number (set by a month button).
+            if (DateTime.TryParseExact(_buildDay + "/" + _buildMonth + "/" + DateTime.Now.Year, new[] { "d'/'M'/'yyyy", "d'/'MMM'/'yyyy" }, CultureInfo.CurrentCulture, DateTimeStyles.None, out fullDate))
             {
                 tbDate.BackColor = DefaultBackColor;
 
