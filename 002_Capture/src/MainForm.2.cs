@@ -329,6 +329,10 @@ namespace Capture
         /// </summary>
         private void DoSaveSettings(bool WarnIfOverwrite=false)
         {
+            // The mirror flags live in fields while the program runs and are copied into settings
+            // before the check, so a change to them alone is saved too.
+            UserSettings.Settings<CaptureUserSettings.Settings>.Current.Main.bMirrorX.Value = m_bMirrorX;
+            UserSettings.Settings<CaptureUserSettings.Settings>.Current.Main.bMirrorY.Value = m_bMirrorY;
             // MightBeDirty is checked first so the fuller AreDirty comparison runs only when
             // needed.
             if (UserSettings.Settings<CaptureUserSettings.Settings>.MightBeDirty &&
@@ -344,10 +348,6 @@ namespace Capture
                     case DialogResult.Yes:
                         // fix up some settings before saving.
                         UserSettings.Settings<CaptureUserSettings.Settings>.Current.FluoroChannel.FluroDisplayMode.Value = Math.Min(1, UserSettings.Settings<CaptureUserSettings.Settings>.Current.FluoroChannel.FluroDisplayMode.Value);
-                        // The mirror flags live in fields while the program runs and are copied
-                        // into settings only here.
-                        UserSettings.Settings<CaptureUserSettings.Settings>.Current.Main.bMirrorX.Value = m_bMirrorX;
-                        UserSettings.Settings<CaptureUserSettings.Settings>.Current.Main.bMirrorY.Value = m_bMirrorY;
                         UserSettings.Settings<CaptureUserSettings.Settings>.Current.Annotations.nAnnotateColorSelection.Value = tscomboColour.ComboBox.SelectedIndex;
                         UserSettings.Settings<CaptureUserSettings.Settings>.Current.Save();
                         break;
