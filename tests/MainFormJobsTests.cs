@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using Xunit;
 using S = UserSettings.Settings<CaptureUserSettings.Settings>;
 
@@ -29,6 +30,84 @@ namespace Capture.Tests
                 Assert.Single(files);
                 Assert.StartsWith("snap", Path.GetFileName(files[0]));
                 Assert.EndsWith(".jpg", files[0]);
+                // the status bar shows the folder, and Ctrl+Q snaps again once the button is back
+                h.Wait(() => h.Control<ToolStripStatusLabel>("tslblLastSavedFileName").Text == dir && h.Control<Button>("btnSnapshot").Enabled);
+                h.Do("MainForm_KeyDown", h.Form, new KeyEventArgs(Keys.Control | Keys.Q));
+                Assert.Equal(2, Directory.GetFiles(dir, "snap*.jpg").Length);
+            }
+        }
+
+        static Timer answering;
+
+        /// <summary>Answers the next modal window (a MessageBox) with r; answered[0] tells whether one came within 5 s.</summary>
+        internal static bool[] Answer(DialogResult r)
+        {
+            var answered = new bool[1];
+            MainFormHarness.Ui(() =>
+            {
+                int ticks = 0;
+                answering?.Stop();
+                var t = answering = new Timer { Interval = 100 };
+                t.Tick += (s, e) =>
+                {
+                    if (++ticks > 50) t.Stop();
+                    foreach (Form f in Application.OpenForms)
+                        if (f.Modal && f.Visible) { t.Stop(); answered[0] = true; f.DialogResult = r; return; }
+                };
+                t.Start();
+            });
+            return answered;
+        }
+
+        [Fact]
+        public void SavedImageCarriesTheObjectiveThatLoadingReadsBack()
+        {
+            var file = Path.Combine(NewFolder(), "slide.jpg");
+            using (var h = new MainFormHarness(true))
+            {
+                S.Current.SaveOptions.File.SaveFormat.Value = 0;
+                FormCalibrate.g_SystemObjectives.Clear();
+                FormCalibrate.g_SystemObjectives.Add(new Objective("x40", 40, 4));
+                h.Do("UpdateObjectiveList", false);
+                // what btnCaptureAs_Click runs once its dialog has given the file (an error box would be answered)
+                Answer(DialogResult.OK);
+                Assert.True((bool)h.Do("SaveFile", file, false));
+            }
+            using (var h = new MainFormHarness(false))
+            {
+                FormCalibrate.g_SystemObjectives.Clear();
+                // what the Load button runs once its dialog has given the file; no camera, so the objective is read
+                Assert.True((bool)h.Do("LoadFile", file));
+                var ob = Assert.Single(FormCalibrate.g_SystemObjectives);
+                Assert.Equal("x40", ob.Name);
+                Assert.Equal(0.25, ob.MicronsPerPixel, 6);
+                Assert.Same(ob, h.Control<ToolStripComboBox>("tsComboMagnification").SelectedItem);
+            }
+        }
+
+        [Fact]
+        public void DiagnosticsToggleAndMirrorAreKeptOnExitWhenTheUserSaysYes()
+        {
+            using (var h = new MainFormHarness(true))
+            {
+                S.Current.Save();
+                MainFormHarness.Ui(() => S.Manager.SetUser(UserSettings.User.Factory.CreateDefault()));
+                int diag = S.Current.Main.nDiagnostics.Value;
+                bool mirror = !S.Current.Main.bMirrorX.Value;
+                var told = Answer(DialogResult.OK);
+                h.Do("ProcessCmdKey", new Message(), Keys.Control | Keys.Shift | Keys.D);
+                Assert.True(told[0]);
+                Assert.Equal(1 - diag, S.Current.Main.nDiagnostics.Value);
+                Answer(DialogResult.OK);
+                h.Do("ProcessCmdKey", new Message(), Keys.Control | Keys.Shift | Keys.D);
+                Assert.Equal(diag, S.Current.Main.nDiagnostics.Value);
+                // the mirror box is then the only change
+                MainFormHarness.Ui(() => h.Control<CheckBox>("cbMirrorX").Checked = mirror);
+                var asked = Answer(DialogResult.Yes);
+                h.Do("MainForm_FormClosing", h.Form, new FormClosingEventArgs(CloseReason.UserClosing, false));
+                Assert.True(asked[0]);
+                MainFormHarness.Ui(() => S.Manager.SetUser(UserSettings.User.Factory.CreateDefault()));
+                Assert.Equal(mirror, S.Current.Main.bMirrorX.Value);
             }
         }
     }

@@ -1,0 +1,118 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+using Xunit;
+using S = UserSettings.Settings<CaptureUserSettings.Settings>;
+using static Capture.Tests.MainFormHarness;
+
+namespace Capture.Tests
+{
+    /// <summary>The annotation and session modules of the main window, through its own handlers.</summary>
+    public class AnnotationSessionTests
+    {
+        static string NewFolder()
+        {
+            var dir = Path.Combine(TestData.Root, Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            return dir;
+        }
+
+        static void Mouse(Control c, string ev, int x, int y) => Call(c, "On" + ev, new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
+
+        [Fact]
+        public void ShapeDrawnOnThePausedImageIsSavedBurnedInAndLiveComesBack()
+        {
+            using (var h = new MainFormHarness(true, "m_bAnnotationModule"))
+            {
+                var file = Path.Combine(NewFolder(), "annotated.jpg");
+                S.Current.SaveOptions.File.SaveFormat.Value = 0;
+                var pause = h.Control<ToolStripButton>("tsbtnAnnotatePause");
+                var panel = h.Control<ZENNERIO.DisplayPanel>("displayPanel");
+                Ui(() =>
+                {
+                    pause.PerformClick();
+                    panel.Zoom = 100;
+                    h.Control<ToolStripComboBox>("tscomboColour").SelectedIndex = 1; // black
+                    h.Form.SelectedLineWidth = 9;
+                    h.Control<ToolStripButton>("tsbtnAnnotateRectangle").PerformClick();
+                    var o = panel.GetPixelCoord(0, 0); // at zoom 100, minus the client point of pixel 0,0
+                    Mouse(panel, "MouseDown", 100 - o.X, 100 - o.Y);
+                    Mouse(panel, "MouseMove", 500 - o.X, 400 - o.Y);
+                    Mouse(panel, "MouseUp", 500 - o.X, 400 - o.Y);
+                });
+                Assert.True((bool)Get(h.Form, "m_bIsAnnotating"));
+                // going back to live asks about the unsaved annotation; Cancel stays paused
+                var asked = MainFormJobsTests.Answer(DialogResult.Cancel);
+                Ui(() => { pause.PerformClick(); Pump(50); });
+                Assert.True(asked[0]);
+                Assert.True(pause.Checked);
+                // what the Save button runs once its dialog has given the file
+                Assert.True((bool)h.Do("SaveFile", file, false));
+                using (var saved = new Bitmap(file))
+                {
+                    var c = saved.GetPixel(300, 100); // on the top edge
+                    Assert.True(c.R + c.G + c.B < 150, c.ToString());
+                }
+                MainFormJobsTests.Answer(DialogResult.No);
+                Ui(() => { pause.PerformClick(); Pump(50); });
+                Assert.False((bool)Get(h.Form, "m_bIsAnnotating"));
+                Assert.Null(panel.GetFirstOverlayOfType(typeof(ZENNERIO.Overlay)));
+            }
+        }
+
+        [Fact]
+        public void SessionSnapsGoToTheSessionFolderWithTheNumberBurnedIn()
+        {
+            using (var h = new MainFormHarness(true, "m_bSessionModule"))
+            {
+                var dir = NewFolder();
+                S.Current.SaveOptions.File.SavePath.Value = dir;
+                S.Current.SaveOptions.File.CreateSpecialityDirectory.Value = true;
+                var options = new SessionOptions();
+                options.ValidUsersList.Add(new User { FirstName = "Ann", SecondName = "Smith" });
+                options.SpecialitiesList.Add(new Speciality { SpecialityName = "Histology" });
+                options.SpecialitiesList[0].SubSpecialitiesList.Add("Biopsy");
+                Ui(() =>
+                {
+                    // the dialog's own handlers, then what btnStartSession_Click does with its result
+                    var d = new FormSessionStart(options);
+                    Call(d, "FormSessionStart_Load", d, EventArgs.Empty);
+                    ((ListBox)Get(d, "lbPeople")).SelectedIndex = 0;
+                    ((ListBox)Get(d, "lbSpecialty")).SelectedIndex = 0;
+                    ((ListBox)Get(d, "lbSubSpecialty")).SelectedIndex = 0;
+                    ((TextBox)Get(d, "tbSessionNum")).Text = "H117";
+                    foreach (var b in new[] { "btnDateMar", "btnDate0", "btnDate7" })
+                        Call(d, b == "btnDateMar" ? "btnDateMonth_Click" : "btnDateNum_Click", Get(d, b), EventArgs.Empty);
+                    ((RadioButton)Get(d, "rbSampleNumBR")).Checked = true;
+                    ((ComboBox)Get(d, "comboColour")).SelectedIndex = 5; // red
+                    var overlay = d.Overlay;
+                    Call(d, "btnOK_Click", d, EventArgs.Empty);
+                    h.Form._sessionInfo = d.CompletedSessionInfo;
+                    Call(h.Form, "SessionStarted");
+                    Set(h.Form, "_SessionAnnotation", overlay);
+                    Call(h.Form, "ApplySessionAnnotation", overlay);
+                });
+                Assert.False(h.Control<Button>("btnSnapshot").Enabled);
+                h.Do("buttonSessionSnap_Click", null, EventArgs.Empty);
+                var file = Assert.Single(Directory.GetFiles(Path.Combine(dir, "Histology", "H117")));
+                Assert.StartsWith("H117_001_07_March_", Path.GetFileName(file));
+                Assert.EndsWith("_Ann_Smith_Histology_Biopsy.jpg", file);
+                using (var saved = new Bitmap(file))
+                {
+                    int red = 0;
+                    for (int y = saved.Height * 3 / 4; y < saved.Height; y += 2)
+                        for (int x = saved.Width / 2; x < saved.Width; x += 2)
+                        {
+                            var c = saved.GetPixel(x, y);
+                            if (c.R > 180 && c.G < 90 && c.B < 90) red++;
+                        }
+                    Assert.True(red > 20, "red text pixels: " + red);
+                }
+                h.Do("btnSessionDone_Click", null, EventArgs.Empty);
+                Assert.True(h.Control<Button>("btnSnapshot").Enabled);
+                Assert.False(h.Control<Button>("buttonSessionSnap").Enabled);
+            }
+        }
+    }
+}
