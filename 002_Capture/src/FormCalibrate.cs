@@ -126,7 +126,8 @@ namespace Capture
 
         private void btnAdd_Click(object sender, EventArgs e)
         {
-            var ob = new Objective("Objective " + (_list.Count + 1), 10, 1);
+            // Not yet calibrated: 0 microns per pixel, which the scale bar and grid refuse.
+            var ob = new Objective("Objective " + (_list.Count + 1), 10, 1) { PixelsPerMicron = 0, MicronsPerPixel = 0 };
             _list.Add(ob);
             lbObjectives.Items.Add(ob);
             lbObjectives.SelectedItem = ob;
