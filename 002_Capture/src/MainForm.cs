@@ -796,7 +796,8 @@ namespace Capture
                 objScalebar._InvertColours = this.ScaleBarInvertColours;
                 // TOP_LEFT = 0 .. BOTTOM_RIGHT = 3, CUSTOM = 4 (placed at the mouse)
                 objScalebar._Placement = this.CurrentScaleBarPlacement;
-                objScalebar._ImageSize = new Point(m_ImgAnnotated[0].Width(), m_ImgAnnotated[0].Height());
+                ImgDisp shown = m_bIsAnnotating ? m_ImgAnnotated[0] : m_ImgDisp[0]; // the live view has no annotation buffer
+                objScalebar._ImageSize = new Point(shown.Width(), shown.Height());
                 // units selected UNITS_MICRON = 0, UNITS_MM = 1, UNITS_CM = 2 (see Overlay.cs)
                 switch (this.CurrentObjectiveScaleUnits)
                 {
