@@ -405,12 +405,12 @@ namespace Capture
                 }
 		        
                 // GetPropertyItem throws when the tag is absent, so propItem stays null. The first
-                // existing property item is then reused as a template. This needs the image to
-                // have at least one property item, or indexing [0] throws.
+                // existing property item is then reused as a template, or a blank one when the
+                // image has none (a JPEG saved by libgdiplus).
                 if(propItem == null)
                 {
                     // Invent one... (e.g. for Tiff)
-                    propItem = bmp.PropertyItems[0];
+                    propItem = bmp.PropertyItems.Length > 0 ? bmp.PropertyItems[0] : (PropertyItem)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(PropertyItem));
                     propItem.Id = PropertyTagExifUserComment;
                     // Type 2 marks the tag value as ASCII text.
                     propItem.Type = 2;
