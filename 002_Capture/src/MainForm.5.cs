@@ -632,11 +632,12 @@ namespace Capture
                         tsComboMagnification.Items.Add(ob);
                     }
                     tsComboMagnification.SelectedIndex = 0;
+                    tsComboMagnification.Enabled = true;
                 }
                 else
                 {
                     // With no objectives the magnification box and the scale bar button are
-                    // disabled. A later non-empty list does not enable them again here.
+                    // disabled.
                     tsComboMagnification.Enabled = false;
                     tsbtnAnnotateScale.Enabled = false;
                 }
