@@ -143,6 +143,15 @@ namespace Capture
             {
                 this.tsComboMagnification.SelectedIndex = (int)UserSettings.Settings<CaptureUserSettings.Settings>.Current.Main.SelectedObjective;
             };
+
+            // The line colour is each user's own: the combo follows a loaded user or mode, and a
+            // change in the combo is a change of the settings.
+            UserSettings.Settings<CaptureUserSettings.Settings>.Current.Annotations.nAnnotateColorSelection.Updated += () =>
+            {
+                if (this.tscomboColour.Items.Count > 0)
+                    this.tscomboColour.SelectedIndex = UserSettings.Settings<CaptureUserSettings.Settings>.Current.Annotations.nAnnotateColorSelection;
+            };
+            this.tscomboColour.SelectedIndexChanged += (s, e) => UserSettings.Settings<CaptureUserSettings.Settings>.Current.Annotations.nAnnotateColorSelection.Value = this.tscomboColour.SelectedIndex;
         }
 
         /// <summary>
