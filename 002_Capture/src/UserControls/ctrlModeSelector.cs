@@ -43,6 +43,9 @@ namespace Capture.UserControls
             if (_updating || mode == null || mode.FullName == S.Manager.CurrentUserMode
                 || !UserStorageManager.TryGetUser(S.Manager.CurrentUserName, out user))
                 return;
+            // The mode being left keeps its changes.
+            if (S.MightBeDirty && S.AreDirty())
+                S.Current.Save();
             if (mode == _createNew)
             {
                 // The new mode starts as a copy of the current one and takes the current values
