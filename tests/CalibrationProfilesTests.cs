@@ -19,10 +19,7 @@ namespace Capture.Tests
         public CalibrationProfilesTests()
         {
             TestData.Init();
-            // The windows of earlier tests stay subscribed to the objective setting, and their lists differ.
-            var updated = typeof(Setting<int>).GetField("Updated", BindingFlags.NonPublic | BindingFlags.Instance);
-            var handlers = ((Delegate)updated.GetValue(S.Current.Main.SelectedObjective))?.GetInvocationList();
-            updated.SetValue(S.Current.Main.SelectedObjective, Delegate.Combine(handlers?.Where(d => !(d.Target is MainForm)).ToArray()));
+            MainFormHarness.DetachClosedWindows();
         }
 
         static void SaveObjectives(params Objective[] list)

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Concurrent;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -48,12 +49,41 @@ namespace Capture.Tests
                     f.SetValue(null, Array.IndexOf(moduleFields, f.Name) >= 0 || (f.Name == "m_bLicensed" && moduleFields.Length > 0));
         }
 
+        /// <summary>
+        /// The program has one main window a run; a test run opens many, and the settings are
+        /// process-wide, so the windows of earlier tests are taken off the settings' events.
+        /// </summary>
+        public static void DetachClosedWindows()
+        {
+            Detach(UserSettings.Settings<CaptureUserSettings.Settings>.Current);
+            Detach(CaptureUserSettings.Settings.CameraSettingsModule.Current);
+        }
+
+        static void Detach(object o)
+        {
+            if (o == null || o is string || o.GetType().IsValueType)
+                return;
+            var t = o.GetType();
+            if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(UserSettings.Setting<>))
+            {
+                var ev = t.GetField("Updated", All);
+                var list = ((Delegate)ev.GetValue(o))?.GetInvocationList();
+                ev.SetValue(o, Delegate.Combine(list?.Where(d => d.Target?.GetType().Assembly != typeof(MainForm).Assembly).ToArray()));
+            }
+            else if (o is Array a)
+                foreach (var item in a) Detach(item);
+            else if (t.Assembly == typeof(CaptureUserSettings.Settings).Assembly)
+                foreach (var p in t.GetProperties(BindingFlags.Public | BindingFlags.Instance))
+                    if (p.GetIndexParameters().Length == 0) Detach(p.GetValue(o));
+        }
+
         public readonly MainForm Form;
 
         /// <summary>Opens the main window; with connect, the camera stand-in is connected and grabbing.</summary>
         public MainFormHarness(bool connect, params string[] moduleFields)
         {
             TestData.Init();
+            DetachClosedWindows();
             License(moduleFields);
             Form = Ui(() =>
             {
