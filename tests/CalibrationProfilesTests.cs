@@ -16,12 +16,6 @@ namespace Capture.Tests
     /// <summary>Objectives and their calibration (issue 8); user profiles, modes and the audit (issue 9).</summary>
     public class CalibrationProfilesTests
     {
-        public CalibrationProfilesTests()
-        {
-            TestData.Init();
-            MainFormHarness.DetachClosedWindows();
-        }
-
         static void SaveObjectives(params Objective[] list)
         {
             FormCalibrate.g_SystemObjectives.Clear();

@@ -22,8 +22,6 @@ namespace Capture.Tests
     /// </summary>
     public class DisplayCameraFluoroTests
     {
-        public DisplayCameraFluoroTests() => TestData.Init();
-
         /// <summary>A pixel of the picture on screen; call on the UI thread.</summary>
         static Color Px(DisplayPanel dp, int x, int y)
         {

@@ -18,8 +18,6 @@ namespace Capture.Tests
 
         static object L(string method, params object[] args) => Lic.GetMethod(method).Invoke(null, args);
 
-        public LicenceVideoMicroscopeTests() { TestData.Init(); }
-
         [Fact]
         public void RefusedLicenceLeavesTheProgramUnlicensed()
         {

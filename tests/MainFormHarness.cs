@@ -1,12 +1,36 @@
 using System;
 using System.Collections.Concurrent;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using S = UserSettings.Settings<CaptureUserSettings.Settings>;
+
+[assembly: Capture.Tests.FreshStart]
 
 namespace Capture.Tests
 {
+    /// <summary>
+    /// Every test starts as the program does on a first run: the default user's first-run settings
+    /// on file and loaded, no objectives in memory, the microscope closed.
+    /// </summary>
+    public sealed class FreshStartAttribute : Xunit.Sdk.BeforeAfterTestAttribute
+    {
+        public override void Before(MethodInfo test)
+        {
+            TestData.Init();
+            MainFormHarness.DetachClosedWindows();
+            var user = UserSettings.User.Factory.CreateDefault();
+            foreach (var mode in S.Manager.GetModesForUserName(user.Name))
+                new UserSettings.MyXmlSerialiser<CaptureUserSettings.Settings>().Serialise(
+                    Path.Combine(TestData.Root, "user_settings", user.Name, mode + "_settings.xml"), new CaptureUserSettings.Settings());
+            MainFormHarness.Ui(() => S.Manager.SetUser(user));
+            FormCalibrate.g_SystemObjectives.Clear();
+            NiMicNET.GallafenNiMic.Close();
+        }
+    }
+
     /// <summary>
     /// Runs the main window on one UI thread, begun behind the licence check: the test sets
     /// GallafenLicManager's module state itself and runs the code from where a valid licence
@@ -19,7 +43,13 @@ namespace Capture.Tests
 
         static MainFormHarness()
         {
-            var t = new Thread(() => { foreach (var a in Queue.GetConsumingEnumerable()) a(); }) { IsBackground = true };
+            // Mono posts every window's await continuations to the thread that made the first control,
+            // so the UI thread makes it before any test can make one on its own thread.
+            var t = new Thread(() =>
+            {
+                SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+                foreach (var a in Queue.GetConsumingEnumerable()) a();
+            }) { IsBackground = true };
             t.SetApartmentState(ApartmentState.STA);
             t.Start();
         }
@@ -136,6 +166,9 @@ namespace Capture.Tests
             Ui(() =>
             {
                 var mgr = Get(Form, "m_CapMngr") as ZENNERIO.CaptureManager;
+                // the camera keeps its user sets between connections: they go back to its factory set
+                if (mgr?.Device(0) is ZENNERIO.CaptureDevice cam && cam.LoadCamSettings(0))
+                    Array.ForEach(new[] { 1, 2 }, n => cam.SaveCamSettings(n));
                 mgr?.CloseAllCameras();
                 Set(Form, "m_CapMngr", null);
                 Form.Hide();
