@@ -357,7 +357,6 @@ namespace Capture
                     case DialogResult.Yes:
                         // fix up some settings before saving.
                         UserSettings.Settings<CaptureUserSettings.Settings>.Current.FluoroChannel.FluroDisplayMode.Value = Math.Min(1, UserSettings.Settings<CaptureUserSettings.Settings>.Current.FluoroChannel.FluroDisplayMode.Value);
-                        UserSettings.Settings<CaptureUserSettings.Settings>.Current.Annotations.nAnnotateColorSelection.Value = tscomboColour.ComboBox.SelectedIndex;
                         UserSettings.Settings<CaptureUserSettings.Settings>.Current.Save();
                         break;
                     case DialogResult.Cancel:
