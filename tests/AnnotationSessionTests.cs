@@ -11,13 +11,6 @@ namespace Capture.Tests
     /// <summary>The annotation and session modules of the main window, through its own handlers.</summary>
     public class AnnotationSessionTests
     {
-        static string NewFolder()
-        {
-            var dir = Path.Combine(TestData.Root, Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            return dir;
-        }
-
         static void Mouse(Control c, string ev, int x, int y) => Call(c, "On" + ev, new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
 
         [Fact]
@@ -25,7 +18,7 @@ namespace Capture.Tests
         {
             using (var h = new MainFormHarness(true, "m_bAnnotationModule"))
             {
-                var file = Path.Combine(NewFolder(), "annotated.jpg");
+                var file = Path.Combine(TestData.NewFolder(), "annotated.jpg");
                 S.Current.SaveOptions.File.SaveFormat.Value = 0;
                 var pause = h.Control<ToolStripButton>("tsbtnAnnotatePause");
                 var panel = h.Control<ZENNERIO.DisplayPanel>("displayPanel");
@@ -66,7 +59,7 @@ namespace Capture.Tests
         {
             using (var h = new MainFormHarness(true, "m_bSessionModule"))
             {
-                var dir = NewFolder();
+                var dir = TestData.NewFolder();
                 S.Current.SaveOptions.File.SavePath.Value = dir;
                 S.Current.SaveOptions.File.CreateSpecialityDirectory.Value = true;
                 var options = new SessionOptions();

@@ -10,19 +10,12 @@ namespace Capture.Tests
     /// <summary>Jobs of the main window, through its own handlers, with the camera stand-in live.</summary>
     public class MainFormJobsTests
     {
-        static string NewFolder()
-        {
-            var dir = Path.Combine(TestData.Root, Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            return dir;
-        }
-
         [Fact]
         public void SnapshotWritesAnAutoNamedFileInTheSaveFolder()
         {
             using (var h = new MainFormHarness(true))
             {
-                var dir = NewFolder();
+                var dir = TestData.NewFolder();
                 S.Current.SaveOptions.File.SavePath.Value = dir;
                 S.Current.SaveOptions.File.SaveFile.Value = "snap";
                 h.Do("btnSnapshot_Click", null, EventArgs.Empty);
@@ -62,7 +55,7 @@ namespace Capture.Tests
         [Fact]
         public void SavedImageCarriesTheObjectiveThatLoadingReadsBack()
         {
-            var file = Path.Combine(NewFolder(), "slide.jpg");
+            var file = Path.Combine(TestData.NewFolder(), "slide.jpg");
             using (var h = new MainFormHarness(true))
             {
                 S.Current.SaveOptions.File.SaveFormat.Value = 0;

@@ -13,13 +13,6 @@ namespace Capture.Tests
     /// <summary>Licensed modules of the main window: timelapse, save options, flat-field correction, image comparison.</summary>
     public class ModulesTests
     {
-        static string NewFolder()
-        {
-            var dir = Path.Combine(TestData.Root, Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            return dir;
-        }
-
         static string[] Files(string dir) => Directory.GetFiles(dir, "*", SearchOption.AllDirectories).Select(Path.GetFileName).OrderBy(n => n).ToArray();
 
         [Fact]
@@ -28,14 +21,14 @@ namespace Capture.Tests
             using (var h = new MainFormHarness(true, "m_bTimelapseVideoModule"))
             {
                 var tl = S.Current.SaveOptions.TimeLapse;
-                S.Current.SaveOptions.File.SavePath.Value = NewFolder();
+                S.Current.SaveOptions.File.SavePath.Value = TestData.NewFolder();
                 tl.SeqTimeInterval.Value = 1;
                 tl.SeqTimeUnit.Value = 0;
                 var timer = h.Control<System.Windows.Forms.Timer>("timerSeqCapture");
 
                 tl.StopTimeCondition.Value = (int)STOP.STOPAFTER_REPETITIONS;
                 tl.SeqNumberFiles.Value = 3;
-                tl.TimelapsePath.Value = NewFolder();
+                tl.TimelapsePath.Value = TestData.NewFolder();
                 h.Do("btnCaptureTimelapse_Click", null, EventArgs.Empty);
                 Assert.True(timer.Enabled);
                 Assert.Equal(1000, timer.Interval);
@@ -49,7 +42,7 @@ namespace Capture.Tests
                 tl.StopTimeCondition.Value = (int)STOP.STOPAFTER_TIMEPERIOD;
                 tl.StopTimeInterval.Value = 1;
                 tl.StopTimeUnit.Value = 0;
-                tl.TimelapsePath.Value = NewFolder();
+                tl.TimelapsePath.Value = TestData.NewFolder();
                 h.Do("btnCaptureTimelapse_Click", null, EventArgs.Empty);
                 h.Do("timerSeqCapture_Tick", null, EventArgs.Empty);
                 Assert.True(timer.Enabled);
@@ -65,7 +58,7 @@ namespace Capture.Tests
         {
             using (var h = new MainFormHarness(true))
             {
-                var dir = NewFolder();
+                var dir = TestData.NewFolder();
                 try
                 {
                     MainFormHarness.Ui(() =>

@@ -23,6 +23,14 @@ namespace Capture.Tests
 
         public static string DataPath => Root;
 
+        /// <summary>A new empty folder under the test data folder.</summary>
+        public static string NewFolder()
+        {
+            var dir = Path.Combine(Root, Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            return dir;
+        }
+
         /// <summary>Touches the class so its constructor has run.</summary>
         public static void Init() { }
     }
