@@ -586,7 +586,7 @@ namespace Capture
                         }
                         else
                         {
-                            if (UserSettings.Settings<CaptureUserSettings.Settings>.Current.FluoroChannel.FluroDisplayMode.Value == (int)FLUORO_DISPLAY_MODE.FLUORO_MODE_RAWGREY)
+                            if (UserSettings.Settings<CaptureUserSettings.Settings>.Current.FluoroChannel.FluroDisplayMode.Value == (int)FLUORO_DISPLAY_MODE.FLUORO_MODE_COLORISE)
                             {
                                 m_ImgDisp[nDispTarget].ZeroImage();
                             }
