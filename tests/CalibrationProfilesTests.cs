@@ -126,8 +126,7 @@ namespace Capture.Tests
         public void ObjectiveConfirmedOnSaveGivesTheSavedScaleBar()
         {
             SaveObjectives(Calibrated("10x", 0.4), Calibrated("20x", 0.2));
-            var dir = Path.Combine(TestData.Root, Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
+            var dir = TestData.NewFolder();
             using (var h = new MainFormHarness(true, "m_bAnnotationModule"))
                 try
                 {

@@ -217,8 +217,7 @@ namespace Capture.Tests
                 slot.FrameRate.Value = 25000;
                 slot.Validity.Value = 1;
             }
-            var dir = Path.Combine(TestData.Root, Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
+            var dir = TestData.NewFolder();
             S.Current.SaveOptions.File.SavePath.Value = dir;
             S.Current.SaveOptions.File.SaveFile.Value = "comp";
             using (var h = new MainFormHarness(true, "m_bFluorescenceModule"))

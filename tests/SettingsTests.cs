@@ -9,17 +9,17 @@ namespace Capture.Tests
     {
         public SettingsTests()
         {
-            Assert.NotNull(TestData.DataPath);
+            TestData.Init();
             S.Manager.SetUser(UserSettings.User.Factory.CreateDefault());
         }
 
         [Fact]
         public void DefaultFilesAreCreatedOnFirstUse()
         {
-            var dir = Path.Combine(TestData.DataPath, "user_settings", "DefaultUser");
+            var dir = Path.Combine(TestData.Root, "user_settings", "DefaultUser");
             Assert.True(File.Exists(Path.Combine(dir, "Set1_settings.xml")));
             Assert.True(File.Exists(Path.Combine(dir, "Set2_settings.xml")));
-            Assert.True(File.Exists(Path.Combine(TestData.DataPath, "meta_settings.xml")));
+            Assert.True(File.Exists(Path.Combine(TestData.Root, "meta_settings.xml")));
         }
 
         [Fact]

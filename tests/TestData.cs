@@ -21,8 +21,6 @@ namespace Capture.Tests
             typeof(Core.Constants).GetProperty("DataPath").SetValue(null, Root);
         }
 
-        public static string DataPath => Root;
-
         /// <summary>A new empty folder under the test data folder.</summary>
         public static string NewFolder()
         {
