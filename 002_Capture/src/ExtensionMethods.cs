@@ -22,5 +22,13 @@ namespace Capture
                     return e.ToString();
             }
         }
+
+        /// <summary>
+        /// Sets the value clamped to the control's range; NaN gives the minimum.
+        /// </summary>
+        public static void SetClamped(this System.Windows.Forms.NumericUpDown n, double v)
+        {
+            n.Value = double.IsNaN(v) ? n.Minimum : (decimal)Math.Max((double)n.Minimum, Math.Min((double)n.Maximum, v));
+        }
     }
 }

@@ -23,15 +23,10 @@ namespace Capture
             set
             {
                 _options = value;
-                SetValue(nudLPFAlpha, value.LPF_alpha);
-                SetValue(nudMaxGain, value.MAXIMAGEGAINCORRECTION);
-                SetValue(nudMinGain, value.MINIMAGEGAINCORRECTION);
+                nudLPFAlpha.SetClamped(value.LPF_alpha);
+                nudMaxGain.SetClamped(value.MAXIMAGEGAINCORRECTION);
+                nudMinGain.SetClamped(value.MINIMAGEGAINCORRECTION);
             }
-        }
-
-        private static void SetValue(NumericUpDown nud, float value)
-        {
-            nud.Value = Math.Min(nud.Maximum, Math.Max(nud.Minimum, (decimal)value));
         }
 
         private void btnOK_Click(object sender, EventArgs e)

@@ -73,11 +73,6 @@ namespace Capture
 
         private Objective Selected { get { return lbObjectives.SelectedItem as Objective; } }
 
-        private static decimal Clamp(double v, NumericUpDown n)
-        {
-            return double.IsNaN(v) ? n.Minimum : (decimal)Math.Max((double)n.Minimum, Math.Min((double)n.Maximum, v));
-        }
-
         private void ShowSelected()
         {
             Objective ob = Selected;
@@ -86,8 +81,8 @@ namespace Capture
             if (ob != null)
             {
                 txtName.Text = ob.Name;
-                nudMagnification.Value = Clamp(ob.Magnification, nudMagnification);
-                nudMicronsPerPixel.Value = Clamp(ob.MicronsPerPixel, nudMicronsPerPixel);
+                nudMagnification.SetClamped(ob.Magnification);
+                nudMicronsPerPixel.SetClamped(ob.MicronsPerPixel);
                 cbUnits.SelectedIndex = (int)ob.ScaleBarUnits < cbUnits.Items.Count ? (int)ob.ScaleBarUnits : -1;
             }
             _loading = false;

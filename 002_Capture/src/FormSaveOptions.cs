@@ -23,16 +23,16 @@ namespace Capture
             cbAppendDateTime.Checked = o.File.AppendDateAndTime.Value;
             cbAppendSeqNumber.Checked = o.File.AppendSeqNumber.Value;
             cbFormat.SelectedIndex = o.File.SaveFormat.Value == 0 ? 0 : 1;
-            SetValue(nudJpgQuality, o.File.JPGQuality.Value);
+            nudJpgQuality.SetClamped(o.File.JPGQuality.Value);
             tbTimelapsePath.Text = o.TimeLapse.TimelapsePath.Value;
-            SetValue(nudInterval, o.TimeLapse.SeqTimeInterval.Value);
+            nudInterval.SetClamped(o.TimeLapse.SeqTimeInterval.Value);
             cbIntervalUnit.SelectedIndex = Unit(o.TimeLapse.SeqTimeUnit.Value);
             cbStopCondition.SelectedIndex = Math.Min(2, Math.Max(0, o.TimeLapse.StopTimeCondition.Value));
-            SetValue(nudStopFiles, o.TimeLapse.SeqNumberFiles.Value);
-            SetValue(nudStopTime, o.TimeLapse.StopTimeInterval.Value);
+            nudStopFiles.SetClamped(o.TimeLapse.SeqNumberFiles.Value);
+            nudStopTime.SetClamped(o.TimeLapse.StopTimeInterval.Value);
             cbStopUnit.SelectedIndex = Unit(o.TimeLapse.StopTimeUnit.Value);
             tbVideoPath.Text = o.Video.VideoPath.Value;
-            SetValue(nudDecimation, o.Video.VideoDecimation.Value);
+            nudDecimation.SetClamped(o.Video.VideoDecimation.Value);
             cbReduction.SelectedIndex = Math.Max(0, cbReduction.Items.IndexOf(o.Video.VideoReductionFactor.Value.ToString()));
         }
 
@@ -60,11 +60,6 @@ namespace Capture
         private static int UnitSeconds(int unit)
         {
             return unit == 2 ? 3600 : unit == 1 ? 60 : 1;
-        }
-
-        private static void SetValue(NumericUpDown nud, int value)
-        {
-            nud.Value = Math.Min(nud.Maximum, Math.Max(nud.Minimum, value));
         }
 
         private void btnBrowse_Click(object sender, EventArgs e)
