@@ -1,6 +1,8 @@
 using System;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 using S = UserSettings.Settings<CaptureUserSettings.Settings>;
@@ -54,6 +56,22 @@ namespace Capture.Tests
             }
         }
 
+        /// <summary>Stored choices the options window does not list fall back to microns and a 24 pt scale bar.</summary>
+        [Fact]
+        public void AnnotationOptionsFallBackFromUnlistedStoredChoices()
+        {
+            using (var h = new MainFormHarness(true, "m_bAnnotationModule"))
+            {
+                S.Current.Annotations.nAnnotateUnitSelection.Value = 7;
+                S.Current.Annotations.nAnnotateScaleFontSizeSelection.Value = 13;
+                S.Current.Annotations.nAnnotateScalePlacement.Value = 9;
+                h.Do("tsbtnAnnotationOptions_Click", null, EventArgs.Empty);
+                Ui(() => ((Form)Get(h.Form, "dlgAnnotationOptions")).Close());
+                Assert.Equal(ZENNERIO.Overlay.SCALEUNITS.UNITS_MICRON, h.Form.CurrentObjectiveScaleUnits);
+                Assert.Equal(24, h.Form.ScaleBarFontSize);
+            }
+        }
+
         [Fact]
         public void SessionSnapsGoToTheSessionFolderWithTheNumberBurnedIn()
         {
@@ -68,7 +86,10 @@ namespace Capture.Tests
                 options.SpecialitiesList[0].SubSpecialitiesList.Add("Biopsy");
                 Ui(() =>
                 {
-                    // the dialog's own handlers, then what btnStartSession_Click does with its result
+                    // the dialog's own handlers, then what btnStartSession_Click does with its result,
+                    // in a culture that reads dates month first
+                    var culture = Thread.CurrentThread.CurrentCulture;
+                    Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
                     var d = new FormSessionStart(options);
                     Call(d, "FormSessionStart_Load", d, EventArgs.Empty);
                     ((ListBox)Get(d, "lbPeople")).SelectedIndex = 0;
@@ -81,6 +102,7 @@ namespace Capture.Tests
                     ((ComboBox)Get(d, "comboColour")).SelectedIndex = 5; // red
                     var overlay = d.Overlay;
                     Call(d, "btnOK_Click", d, EventArgs.Empty);
+                    Thread.CurrentThread.CurrentCulture = culture;
                     h.Form._sessionInfo = d.CompletedSessionInfo;
                     Call(h.Form, "SessionStarted");
                     Set(h.Form, "_SessionAnnotation", overlay);

@@ -118,6 +118,7 @@ namespace Capture.Tests
                 Assert.Equal(Overlay.SCALEUNITS.UNITS_MM, line.Units);
                 Assert.Equal(0.1, line.GetLength() * line.MicronsPerPixel / 1000, 9);
                 var bar = overlays.OfType<OverlayScaleBar>().Single();
+                Assert.Equal(Overlay.SCALEUNITS.UNITS_MICRON, bar._Units);
                 Assert.Equal(125, bar._LengthInMicrons / bar._PixelScaleMicronsPerPix, 9);
             }
         }

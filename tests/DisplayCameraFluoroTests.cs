@@ -172,6 +172,14 @@ namespace Capture.Tests
                         Call(f, "btnLoadSet2_Click", null, EventArgs.Empty);
                         Assert.Equal(120, Cam(h, P.VXCP_SENSOR_GAIN));
                         ((CheckBox)Get(f, "cbAutoExposure")).Checked = true;
+                        // each number box's whole range is taken by its trackbar
+                        var hist = (NumericUpDown)Get(f, "nudHistBrightness");
+                        hist.Value = hist.Maximum;
+                        hist.Value = 0;
+                        var gamma = (NumericUpDown)Get(f, "nudGamma");
+                        gamma.Value = gamma.Minimum;
+                        Assert.Equal(7, ((TrackBar)Get(f, "tbGamma")).Value);
+                        gamma.Value = 1;
                     }));
                     Assert.True(h.Form.Enabled);
                     Assert.Equal(120, Settings.CameraSettingsModule.Current.Gain.Value);

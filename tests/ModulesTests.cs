@@ -116,6 +116,12 @@ namespace Capture.Tests
             for (int y = 16; y < H - 16; y++)
                 for (int x = 16; x < W - 16; x++)
                     Assert.InRange(frame.GetDataPtr(x, y)[1], 185, 210);
+
+            // the average behind the gain limits samples the whole width: black left half, 200 right
+            for (int y = 0; y < H; y++)
+                for (int x = 0; x < W; x++)
+                    frame.GetDataPtr(x, y)[0] = (byte)(x < W / 2 ? 0 : 200);
+            Assert.Equal(100f, ((float[])MainFormHarness.Call(ffc, "ImageAverage", frame, 4))[0]);
         }
 
         [Fact]

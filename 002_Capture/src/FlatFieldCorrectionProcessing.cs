@@ -122,14 +122,12 @@ namespace Capture
                 for (y = 0; y < H; y += decimate)
                 {
                     byte* pSrc = imgInput.GetDataPtr(y);
-                    // Only the pixels in sampled rows are stepped by decimate. pSrc advances one
-                    // pixel per sample, so decimate applies to rows only and each row samples its
-                    // first W/decimate pixels.
                     for (int x = 0; x < W; x += decimate)
                     {
                         mAvRGB[0] += *pSrc++;
                         mAvRGB[1] += *pSrc++;
                         mAvRGB[2] += *pSrc++;
+                        pSrc += 3 * (decimate - 1);
 
                         mPixCtr++;
                     }

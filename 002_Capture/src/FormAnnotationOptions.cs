@@ -84,7 +84,7 @@ namespace Capture {
                 comboBoxLineWidthScaleBar.SelectedIndex = 0;
                 cbFontSize.SelectedIndex = 0;
                 cbLineWidth.SelectedIndex = 0;
-                cbFontSize.SelectedIndex = 0;
+                cbScalebarUnits.SelectedIndex = 0;
                 chkBold.Checked         = false;
             }
 
@@ -121,7 +121,7 @@ namespace Capture {
             catch {
                 cbScalebarPlacement.SelectedIndex = 0;
                 tbScalebarLength.Text = "100";
-                cbScalebarFontSize.SelectedItem = 3;  //Probably garbage
+                cbScalebarFontSize.SelectedIndex = 3;
             }
 
             try {

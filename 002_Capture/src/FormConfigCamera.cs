@@ -1483,7 +1483,7 @@ namespace Capture
 			this.tbHistBrightness.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
 			this.tbHistBrightness.BackColor = System.Drawing.SystemColors.Control;
 			this.tbHistBrightness.Location = new System.Drawing.Point(70, 3);
-			this.tbHistBrightness.Maximum = 254;
+			this.tbHistBrightness.Maximum = 255;
 			this.tbHistBrightness.Name = "tbHistBrightness";
 			this.tbHistBrightness.Size = new System.Drawing.Size(199, 45);
 			this.tbHistBrightness.TabIndex = 3;
@@ -1888,7 +1888,7 @@ namespace Capture
 			this.nudGamma.Increment = new decimal(new int[] { 1, 0, 0, 65536 });
 			this.nudGamma.Location = new System.Drawing.Point(285, 11);
 			this.nudGamma.Maximum = new decimal(new int[] { 22, 0, 0, 65536 });
-			this.nudGamma.Minimum = new decimal(new int[] { 1, 0, 0, 65536 });
+			this.nudGamma.Minimum = new decimal(new int[] { 7, 0, 0, 65536 });
 			this.nudGamma.Name = "nudGamma";
 			this.nudGamma.Size = new System.Drawing.Size(64, 20);
 			this.nudGamma.TabIndex = 6;
