@@ -12,11 +12,8 @@ namespace ZENNERIO
         public List<CaptureDevice.CAMINFO> m_CameraInfos = new List<CaptureDevice.CAMINFO>();
         private readonly List<CaptureDevice> m_Devices = new List<CaptureDevice>();
 
-        public bool Create()
-        {
-            UpdateCameraList();
-            return true;
-        }
+        /// <summary>The stand-in driver needs no set-up; the caller lists the cameras before connecting.</summary>
+        public bool Create() => true;
 
         public void UpdateCameraList()
         {

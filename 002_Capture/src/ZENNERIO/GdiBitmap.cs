@@ -12,10 +12,12 @@ namespace ZENNERIO
     /// </summary>
     public static class GdiBitmap
     {
-        /// <summary>Returns bmp itself unless it is a 24-bit ImgDisp bitmap, else a 32-bit copy.</summary>
+        static readonly bool s_Mono = Type.GetType("Mono.Runtime") != null;
+
+        /// <summary>Returns bmp itself unless, under Mono, it is a 24-bit ImgDisp bitmap, else a 32-bit copy.</summary>
         public static Bitmap ToArgb(Bitmap bmp)
         {
-            if (!(bmp.Tag is ImgDisp img) || img.BytePerPix() != 3)
+            if (!s_Mono || !(bmp.Tag is ImgDisp img) || img.BytePerPix() != 3)
                 return bmp;
             Bitmap copy = new Bitmap(bmp.Width, bmp.Height, PixelFormat.Format32bppArgb);
             Copy(img, copy, false);
@@ -37,7 +39,7 @@ namespace ZENNERIO
         {
             bmp.Save(file);
             PropertyItem[] items = bmp.PropertyItems;
-            if (Type.GetType("Mono.Runtime") == null || items.Length == 0 || !bmp.RawFormat.Equals(ImageFormat.Jpeg))
+            if (!s_Mono || items.Length == 0 || !bmp.RawFormat.Equals(ImageFormat.Jpeg))
                 return;
             Array.Sort(items, (a, b) => a.Id.CompareTo(b.Id));
             int[] size = { 1, 1, 1, 2, 4, 8, 1, 1, 2, 4, 8 };
