@@ -38,7 +38,7 @@ namespace Capture.Tests
                 });
                 Assert.True((bool)Get(h.Form, "m_bIsAnnotating"));
                 // going back to live asks about the unsaved annotation; Cancel stays paused
-                var asked = MainFormJobsTests.Answer(DialogResult.Cancel);
+                var asked = Answer(DialogResult.Cancel);
                 Ui(() => { pause.PerformClick(); Pump(50); });
                 Assert.True(asked[0]);
                 Assert.True(pause.Checked);
@@ -49,7 +49,7 @@ namespace Capture.Tests
                     var c = saved.GetPixel(300, 100); // on the top edge
                     Assert.True(c.R + c.G + c.B < 150, c.ToString());
                 }
-                MainFormJobsTests.Answer(DialogResult.No);
+                Answer(DialogResult.No);
                 Ui(() => { pause.PerformClick(); Pump(50); });
                 Assert.False((bool)Get(h.Form, "m_bIsAnnotating"));
                 Assert.Null(panel.GetFirstOverlayOfType(typeof(ZENNERIO.Overlay)));

@@ -36,21 +36,6 @@ namespace Capture.Tests
             Call(p, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, x1, y, 0));
         }
 
-        /// <summary>Acts on a modal dialog (or message box) of type name once the UI loop shows it.</summary>
-        static void WhenShown(string typeName, Action<Form> act)
-        {
-            var t = new Timer { Interval = 100 };
-            t.Tick += (s, e) =>
-            {
-                var f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && x.GetType().Name.Contains(typeName));
-                if (f == null)
-                    return;
-                t.Dispose();
-                act(f);
-            };
-            t.Start();
-        }
-
         [Fact]
         public void ObjectiveListComesBackFromItsFileAtStart()
         {
@@ -134,12 +119,11 @@ namespace Capture.Tests
                     S.Current.SaveOptions.File.SavePath.Value = dir;
                     S.Current.SaveOptions.File.SaveFormat.Value = 1;
                     S.Current.Main.ConfirmObjectiveOnSave.Value = true;
-                    Ui(() => WhenShown("ConfirmObjective", d =>
+                    Assert.True(h.Dialog<ConfirmObjective>("btnSnapshot_Click", d =>
                     {
                         ((ComboBox)Get(d, "cbObjective")).SelectedIndex = 1;
                         Call(d, "btnOK_Click", null, EventArgs.Empty);
                     }));
-                    h.Do("btnSnapshot_Click", null, EventArgs.Empty);
                     Assert.Equal("20x", Ui(() => h.Control<ToolStripComboBox>("tsComboMagnification").SelectedItem.ToString()));
                     // The bar burnt into the saved image is 50 um at 0.2 um per pixel: the longest dark row near the bottom.
                     using (var bmp = new Bitmap(Directory.GetFiles(dir).Single()))
@@ -162,19 +146,17 @@ namespace Capture.Tests
             File.Delete(Path.Combine(TestData.Root, "Objectives.xml"));
             using (var h = new MainFormHarness(true, "m_bAnnotationModule"))
             {
-                bool refused = false;
+                Assert.True(h.Dialog<FormCalibrate>("tsbtnSelectObjectives_Click", d => { Call(d, "btnAdd_Click", null, EventArgs.Empty); Call(d, "btnSave_Click", null, EventArgs.Empty); }));
+                var refused = Answer(DialogResult.OK);
                 Ui(() =>
                 {
-                    WhenShown("FormCalibrate", d => { Call(d, "btnAdd_Click", null, EventArgs.Empty); Call(d, "btnSave_Click", null, EventArgs.Empty); });
-                    Call(h.Form, "tsbtnSelectObjectives_Click", null, EventArgs.Empty);
-                    WhenShown("MessageBox", m => { refused = true; m.Close(); });
                     h.Control<ToolStripButton>("tsbtnAnnotateScale").Checked = true;
                     Call(h.Form, "tsbtnAnnotateScale_Click", null, EventArgs.Empty);
                     var magnification = h.Control<ToolStripComboBox>("tsComboMagnification");
                     Assert.True(magnification.Enabled);
                     Assert.Equal(0, ((Objective)magnification.SelectedItem).MicronsPerPixel);
                 });
-                Assert.True(refused);
+                Assert.True(refused[0]);
                 Assert.Null(h.Control<DisplayPanel>("displayPanel").GetFirstOverlayOfType(typeof(OverlayScaleBar)));
             }
         }

@@ -38,31 +38,6 @@ namespace Capture.Tests
             return v;
         }
 
-        /// <summary>Calls a handler that may open a modal T, and runs act on T once it shows; T is then closed.</summary>
-        static bool Dialog<T>(MainFormHarness h, string handler, Action<T> act) where T : Form
-        {
-            Exception err = null;
-            bool shown = false;
-            Ui(() =>
-            {
-                using (var t = new Timer { Interval = 100 })
-                {
-                    t.Tick += (s, e) =>
-                    {
-                        var f = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible);
-                        if (f == null) return;
-                        t.Stop();
-                        shown = true;
-                        try { act(f); } catch (Exception x) { err = x; } finally { if (f.Visible) f.Close(); }
-                    };
-                    t.Start();
-                    Call(h.Form, handler, null, EventArgs.Empty);
-                }
-            });
-            if (err != null) throw err;
-            return shown;
-        }
-
         static CH CompositorChannel(MainFormHarness h)
         {
             object c = Get(h.Form, "_FlouroCompositor");
@@ -159,7 +134,7 @@ namespace Capture.Tests
                     Ui(() => mono.Checked = false);
                     h.Wait(() => Px(dp, 650, 110) is var p && p.R != p.G);
 
-                    Assert.True(Dialog<FormConfigCamera>(h, "btnConfigureCamera_Click", f =>
+                    Assert.True(h.Dialog<FormConfigCamera>("btnConfigureCamera_Click", f =>
                     {
                         var gain = (NumericUpDown)Get(f, "nudGain");
                         gain.Value = 6;
@@ -235,7 +210,7 @@ namespace Capture.Tests
                 var mode = h.Control<ToolStripComboBox>("tsComboDisplayMode");
                 var button = h.Control<Button>("btnConfigureCamera");
                 Ui(() => channel.SelectedIndex = 0);
-                Assert.False(Dialog<FormConfigComposite>(h, "tsbtnChannelConfigure_Click", f => { }));
+                Assert.False(h.Dialog<FormConfigComposite>("tsbtnChannelConfigure_Click", f => { }));
 
                 Ui(() => channel.SelectedIndex = channel.IndexOf(CH.RED));
                 Assert.Equal("Configure Red", button.Text);
@@ -249,7 +224,7 @@ namespace Capture.Tests
                 Ui(() => mode.SelectedIndex = (int)FLUORO_DISPLAY_MODE.FLUORO_MODE_RAWGREY);
                 h.Wait(() => Px(dp, 650, 110) is var p && p.R > 0 && p.B > 0);
 
-                Assert.True(Dialog<FormConfigComposite>(h, "tsbtnChannelConfigure_Click", f =>
+                Assert.True(h.Dialog<FormConfigComposite>("tsbtnChannelConfigure_Click", f =>
                 {
                     foreach (var cb in new[] { "cbAutosavechannelimages", "cbAutoswitchchannels", "cbAutogreen", "cbAutoBlue" })
                         ((CheckBox)Get(f, cb)).Checked = true;

@@ -147,6 +147,53 @@ namespace Capture.Tests
         /// <summary>Calls a handler of the main window on the UI thread.</summary>
         public object Do(string method, params object[] args) => Ui(() => { var r = Call(Form, method, args); Pump(50); return r; });
 
+        /// <summary>Calls a handler that may open a modal T, and runs act on T once it shows; T is then closed.</summary>
+        public bool Dialog<T>(string handler, Action<T> act) where T : Form
+        {
+            Exception err = null;
+            bool shown = false;
+            Ui(() =>
+            {
+                using (var t = new System.Windows.Forms.Timer { Interval = 100 })
+                {
+                    t.Tick += (s, e) =>
+                    {
+                        var f = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible);
+                        if (f == null) return;
+                        t.Stop();
+                        shown = true;
+                        try { act(f); } catch (Exception x) { err = x; } finally { if (f.Visible) f.Close(); }
+                    };
+                    t.Start();
+                    Call(Form, handler, null, EventArgs.Empty);
+                }
+            });
+            if (err != null) throw err;
+            return shown;
+        }
+
+        static System.Windows.Forms.Timer answering;
+
+        /// <summary>Answers the next modal window (a MessageBox) with r; answered[0] tells whether one came within 5 s.</summary>
+        public static bool[] Answer(DialogResult r)
+        {
+            var answered = new bool[1];
+            Ui(() =>
+            {
+                int ticks = 0;
+                answering?.Stop();
+                var t = answering = new System.Windows.Forms.Timer { Interval = 100 };
+                t.Tick += (s, e) =>
+                {
+                    if (++ticks > 50) t.Stop();
+                    foreach (Form f in Application.OpenForms)
+                        if (f.Modal && f.Visible) { t.Stop(); answered[0] = true; f.DialogResult = r; return; }
+                };
+                t.Start();
+            });
+            return answered;
+        }
+
         public static void Pump(int ms)
         {
             var end = DateTime.Now.AddMilliseconds(ms);

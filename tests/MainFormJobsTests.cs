@@ -30,28 +30,6 @@ namespace Capture.Tests
             }
         }
 
-        static Timer answering;
-
-        /// <summary>Answers the next modal window (a MessageBox) with r; answered[0] tells whether one came within 5 s.</summary>
-        internal static bool[] Answer(DialogResult r)
-        {
-            var answered = new bool[1];
-            MainFormHarness.Ui(() =>
-            {
-                int ticks = 0;
-                answering?.Stop();
-                var t = answering = new Timer { Interval = 100 };
-                t.Tick += (s, e) =>
-                {
-                    if (++ticks > 50) t.Stop();
-                    foreach (Form f in Application.OpenForms)
-                        if (f.Modal && f.Visible) { t.Stop(); answered[0] = true; f.DialogResult = r; return; }
-                };
-                t.Start();
-            });
-            return answered;
-        }
-
         [Fact]
         public void SavedImageCarriesTheObjectiveThatLoadingReadsBack()
         {
@@ -63,7 +41,7 @@ namespace Capture.Tests
                 FormCalibrate.g_SystemObjectives.Add(new Objective("x40", 40, 4));
                 h.Do("UpdateObjectiveList", false);
                 // what btnCaptureAs_Click runs once its dialog has given the file (an error box would be answered)
-                Answer(DialogResult.OK);
+                MainFormHarness.Answer(DialogResult.OK);
                 Assert.True((bool)h.Do("SaveFile", file, false));
             }
             using (var h = new MainFormHarness(false))
@@ -87,16 +65,16 @@ namespace Capture.Tests
                 MainFormHarness.Ui(() => S.Manager.SetUser(UserSettings.User.Factory.CreateDefault()));
                 int diag = S.Current.Main.nDiagnostics.Value;
                 bool mirror = !S.Current.Main.bMirrorX.Value;
-                var told = Answer(DialogResult.OK);
+                var told = MainFormHarness.Answer(DialogResult.OK);
                 h.Do("ProcessCmdKey", new Message(), Keys.Control | Keys.Shift | Keys.D);
                 Assert.True(told[0]);
                 Assert.Equal(1 - diag, S.Current.Main.nDiagnostics.Value);
-                Answer(DialogResult.OK);
+                MainFormHarness.Answer(DialogResult.OK);
                 h.Do("ProcessCmdKey", new Message(), Keys.Control | Keys.Shift | Keys.D);
                 Assert.Equal(diag, S.Current.Main.nDiagnostics.Value);
                 // the mirror box is then the only change
                 MainFormHarness.Ui(() => h.Control<CheckBox>("cbMirrorX").Checked = mirror);
-                var asked = Answer(DialogResult.Yes);
+                var asked = MainFormHarness.Answer(DialogResult.Yes);
                 h.Do("MainForm_FormClosing", h.Form, new FormClosingEventArgs(CloseReason.UserClosing, false));
                 Assert.True(asked[0]);
                 MainFormHarness.Ui(() => S.Manager.SetUser(UserSettings.User.Factory.CreateDefault()));

@@ -61,22 +61,13 @@ namespace Capture.Tests
                 var dir = TestData.NewFolder();
                 try
                 {
-                    MainFormHarness.Ui(() =>
+                    Assert.True(h.Dialog<FormSaveOptions>("btnConfigureSequence_Click", d =>
                     {
-                        var t = new System.Windows.Forms.Timer { Interval = 100 };
-                        t.Tick += (s, e) =>
-                        {
-                            var d = Application.OpenForms.OfType<FormSaveOptions>().FirstOrDefault();
-                            if (d == null) return;
-                            t.Stop();
-                            ((TextBox)MainFormHarness.Get(d, "tbSavePath")).Text = dir;
-                            ((TextBox)MainFormHarness.Get(d, "tbFileName")).Text = "slide";
-                            ((ComboBox)MainFormHarness.Get(d, "cbFormat")).SelectedIndex = 1;
-                            ((Button)MainFormHarness.Get(d, "btnOK")).PerformClick();
-                        };
-                        t.Start();
-                        MainFormHarness.Call(h.Form, "btnConfigureSequence_Click", null, EventArgs.Empty);
-                    });
+                        ((TextBox)MainFormHarness.Get(d, "tbSavePath")).Text = dir;
+                        ((TextBox)MainFormHarness.Get(d, "tbFileName")).Text = "slide";
+                        ((ComboBox)MainFormHarness.Get(d, "cbFormat")).SelectedIndex = 1;
+                        ((Button)MainFormHarness.Get(d, "btnOK")).PerformClick();
+                    }));
                     h.Do("btnSnapshot_Click", null, EventArgs.Empty);
                     var file = Assert.Single(Directory.GetFiles(dir));
                     Assert.StartsWith("slide", Path.GetFileName(file));
