@@ -56,7 +56,6 @@ namespace Capture.Tests
         [Fact]
         public void FrameReachesTheCallbackWithThePicturesPixels()
         {
-            TestData.Init();
             var file = Path.Combine(TestData.Root, "picture.png");
             Color[] quad = { Color.FromArgb(90, 60, 30), Color.FromArgb(60, 30, 90), Color.FromArgb(30, 90, 60), Color.FromArgb(120, 120, 120) };
             using (var bmp = new Bitmap(4, 4))

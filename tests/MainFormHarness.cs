@@ -112,7 +112,6 @@ namespace Capture.Tests
         /// <summary>Opens the main window; with connect, the camera stand-in is connected and grabbing.</summary>
         public MainFormHarness(bool connect, params string[] moduleFields)
         {
-            TestData.Init();
             DetachClosedWindows();
             License(moduleFields);
             Form = Ui(() =>

@@ -7,12 +7,6 @@ namespace Capture.Tests
 {
     public class SettingsTests
     {
-        public SettingsTests()
-        {
-            TestData.Init();
-            S.Manager.SetUser(UserSettings.User.Factory.CreateDefault());
-        }
-
         [Fact]
         public void DefaultFilesAreCreatedOnFirstUse()
         {
