@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -26,7 +27,15 @@ namespace Capture.Tests
                 tl.SeqTimeUnit.Value = 0;
                 var timer = h.Control<System.Windows.Forms.Timer>("timerSeqCapture");
 
+                // a first save that meets the stop condition ends the run, and its text stays
                 tl.StopTimeCondition.Value = (int)STOP.STOPAFTER_REPETITIONS;
+                tl.SeqNumberFiles.Value = 1;
+                tl.TimelapsePath.Value = TestData.NewFolder();
+                h.Do("btnCaptureTimelapse_Click", null, EventArgs.Empty);
+                Assert.False(timer.Enabled);
+                Assert.Single(Files(tl.TimelapsePath.Value));
+                Assert.Equal("Timelapse Complete", h.Control<ToolStripStatusLabel>("lblSeqCount").Text);
+
                 tl.SeqNumberFiles.Value = 3;
                 tl.TimelapsePath.Value = TestData.NewFolder();
                 h.Do("btnCaptureTimelapse_Click", null, EventArgs.Empty);
@@ -50,6 +59,32 @@ namespace Capture.Tests
                 h.Do("timerSeqCapture_Tick", null, EventArgs.Empty);
                 Assert.False(timer.Enabled);
                 Assert.Equal(3, Files(tl.TimelapsePath.Value).Length);
+            }
+        }
+
+        [Fact]
+        public void CaptureVideoFromTheFirstSecondUntilPressedAgain()
+        {
+            using (var h = new MainFormHarness(true, "m_bTimelapseVideoModule"))
+            {
+                var video = S.Current.SaveOptions.Video;
+                var status = h.Control<ToolStripStatusLabel>("lblSeqCount");
+                video.VideoPath.Value = "/proc/gallafen";
+                var answered = MainFormHarness.Answer(DialogResult.OK);
+                h.Do("btnCaptureVideo_Click", null, EventArgs.Empty);
+                Assert.True(answered[0]);
+                Assert.False((bool)h.Do("IsCapturingVideo"));
+                Assert.Equal("", status.Text);
+
+                video.VideoPath.Value = TestData.NewFolder();
+                MainFormHarness.Ui(() => MainFormHarness.Set(h.Form, "m_FPSCounter", new FPSCounter()));
+                h.Do("btnCaptureVideo_Click", null, EventArgs.Empty);
+                Assert.True((bool)h.Do("IsCapturingVideo"));
+                MainFormHarness.Ui(() => MainFormHarness.Pump(500));
+                h.Do("btnCaptureVideo_Click", null, EventArgs.Empty);
+                Assert.Equal("Video Stopped", status.Text);
+                var avi = File.ReadAllBytes(Assert.Single(Directory.GetFiles(video.VideoPath.Value, "*.avi")));
+                Assert.Equal("RIFF", System.Text.Encoding.ASCII.GetString(avi, 0, 4));
             }
         }
 
@@ -135,6 +170,13 @@ namespace Capture.Tests
                 h.Do("btnSnapshot_Click", null, EventArgs.Empty);
                 Assert.NotSame(first, panel(1));
                 Assert.NotNull(panel(2));
+
+                // a panel saved with TIFF chosen
+                S.Current.SaveOptions.File.SaveFormat.Value = 1;
+                var file = Path.Combine(S.Current.SaveOptions.File.SavePath.Value = TestData.NewFolder(), "panel.tiff");
+                var second = panel(2);
+                Assert.True(MainFormHarness.Ui(() => (bool)MainFormHarness.Call(dd, "SaveFile", file, (Bitmap)second)));
+                Assert.Equal(ImageFormat.Tiff, MainFormHarness.Ui(() => { using (var t = Image.FromFile(file)) return t.RawFormat; }));
 
                 h.Do("btnImgComparisonOff_Click", null, EventArgs.Empty);
                 Assert.False(dd.Visible);

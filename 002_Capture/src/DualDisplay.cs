@@ -655,6 +655,18 @@ namespace Capture
                     return false;
                 }
             }
+            else
+            {
+                try
+                {
+                    FileIOTools.SaveTIFF(szFilename, bmp);
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show("Problem saving TIFF. Message:" + ex.Message);
+                    return false;
+                }
+            }
 
             return true;
         }

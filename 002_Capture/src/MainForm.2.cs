@@ -710,13 +710,14 @@ namespace Capture
             m_bCapturingTimelapseSequence = false;
             timerSeqCapture.Enabled = false;
             Thread.Sleep(100);
-            lblSeqCount.Text = "Timelapse Stopped";
             UpdateGUI();
+            lblSeqCount.Text = "Timelapse Stopped";
         }
 
         /// <summary>
         /// The first frame is saved at once, so a run with N repetitions saves N files and the
-        /// timer saves the rest. The flag is set after that first save.
+        /// timer saves the rest. The flag is set before that first save, and the timer starts only
+        /// if the run is still on after it.
         /// </summary>
         private void StartTimeLapse()
         {
@@ -730,12 +731,15 @@ namespace Capture
             m_TimelapseSubfolder = FileIOTools.SubfolderDateTimeString(m_TimelapseStart);
             FileIOTools.CreateTimelapseFolder(m_TimelapseSubfolder);
             m_nSeqFramesCaptured = 1;
+            m_bCapturingTimelapseSequence = true;
             //do first save
             DoTimelapseSave();
-            m_bCapturingTimelapseSequence = true;
             //start timer
-            timerSeqCapture.Enabled = true;
-            UpdateGUI();
+            if (m_bCapturingTimelapseSequence)
+            {
+                timerSeqCapture.Enabled = true;
+                UpdateGUI();
+            }
         }
         /// <summary>
         /// Builds the status text for the current stop mode. Elapsed time is shown as seconds, m:s
@@ -804,8 +808,8 @@ namespace Capture
                     m_nSeqFramesToCapture = 0;
                     timerSeqCapture.Enabled = false;
                     m_bCapturingTimelapseSequence = false;
-                    lblSeqCount.Text = "Timelapse Failed - Check Path is Writable!";
                     UpdateGUI();
+                    lblSeqCount.Text = "Timelapse Failed - Check Path is Writable!";
                     MessageBox.Show("Something went wrong whilst saving the sequence.  Is the output folder correct?");
                     return;
                 }
@@ -843,8 +847,8 @@ namespace Capture
                 timerSeqCapture.Enabled = false;
                 m_bCapturingTimelapseSequence = false;
                 m_nSeqFramesToCapture = 0;
-                lblSeqCount.Text = "Timelapse Complete";
                 UpdateGUI();
+                lblSeqCount.Text = "Timelapse Complete";
             }
         }
 
@@ -856,12 +860,13 @@ namespace Capture
                 StopCaptureVideo();
                 return;
             }
-            // The measured live frame rate is rounded and used as the AVI rate.
-            StartCaptureVideo((int)Math.Round(m_FPSCounter.FPS));
+            // The measured live frame rate is rounded and used as the AVI rate; before the first
+            // measurement it is 0, which is taken as 1.
+            StartCaptureVideo(Math.Max(1, (int)Math.Round(m_FPSCounter.FPS)));
         }
         /// <summary>
-        /// The encoder is created once and reused. If creating it fails, the method returns false
-        /// and no recording starts.
+        /// The encoder is created once and reused. If creating it or the video folder fails, the
+        /// method returns false and no recording starts.
         /// </summary>
         private bool StartCaptureVideo(int frameRate)
         {
@@ -893,6 +898,11 @@ namespace Capture
                 m_VideoEncoder.DecimationFactor = decimationFactor;
                 m_VideoEncoder.ReductionFactor = reductionFactor;
                 filename = FileIOTools.FormVideoSaveFilename(subfolder);
+                if (filename == "")
+                {
+                    lblSeqCount.Text = "";
+                    return false;
+                }
                 m_VideoEncoder.OpenAVI(FlycapVideoEncoder.AviType.Mjpg, filename, frameRate);
                 m_bCapturingVideo = true;
             }
@@ -931,8 +941,8 @@ namespace Capture
             {
                 m_VideoEncoder.CloseAVI();
             }
-            lblSeqCount.Text = "Video Stopped";
             UpdateGUI();
+            lblSeqCount.Text = "Video Stopped";
         }
         private bool IsCapturingVideo()
         {
