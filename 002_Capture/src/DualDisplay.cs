@@ -632,7 +632,7 @@ namespace Capture
         }
 
         /// <summary>
-        /// Returns false when the path check fails or the JPEG write throws; the exception message
+        /// Returns false when the path check fails or the JPEG or TIFF write throws; the exception message
         /// is shown to the user, not rethrown.
         /// </summary>
         private bool SaveFile(string szFilename, Bitmap bmp)
