@@ -124,6 +124,11 @@ namespace Capture.Tests
                         }
                     Assert.True(red > 20, "red text pixels: " + red);
                 }
+                // a snap that cannot be written is not shown as saved
+                S.Current.SaveOptions.File.SavePath.Value = "/proc/gallafen";
+                Answer(DialogResult.OK);
+                h.Do("buttonSessionSnap_Click", null, EventArgs.Empty);
+                h.Wait(() => h.Control<ToolStripStatusLabel>("tslblLastSavedFile").Text.StartsWith("Error Saving File"));
                 h.Do("btnSessionDone_Click", null, EventArgs.Empty);
                 Assert.True(h.Control<Button>("btnSnapshot").Enabled);
                 Assert.False(h.Control<Button>("buttonSessionSnap").Enabled);

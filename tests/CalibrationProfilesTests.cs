@@ -78,6 +78,14 @@ namespace Capture.Tests
                 Assert.Equal(2.5, ob.PixelsPerMicron, 9);
                 FormCalibrate.LoadObjectivesList();
                 Assert.Equal(0.4, FormCalibrate.g_SystemObjectives[0].MicronsPerPixel, 9);
+                // auto mode asked for again while its search runs starts no second search
+                Ui(() =>
+                {
+                    Set(h.Form, "m_bDoAutoCalibration", true);
+                    Call(h.Form, "CalibrationModeChangeHandler", false, true, ob);
+                    Assert.Null(Get(h.Form, "m_CalOverlayAuto"));
+                    Set(h.Form, "m_bDoAutoCalibration", false);
+                });
             }
         }
 

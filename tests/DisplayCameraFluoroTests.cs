@@ -155,6 +155,11 @@ namespace Capture.Tests
                         gamma.Value = gamma.Minimum;
                         Assert.Equal(7, ((TrackBar)Get(f, "tbGamma")).Value);
                         gamma.Value = 1;
+                        // a camera white balance above the trackbar's 300
+                        dev.SetCamParameter(P.VXCP_AUTOWHITEBALANCE_RED, 400);
+                        Call(f, "UpdateWhiteBalanceFromCamera");
+                        Assert.Equal(400, ((TrackBar)Get(f, "tbRedGain")).Value);
+                        Assert.False((bool)Get(f, "m_bValueAutoChanged"));
                     }));
                     Assert.True(h.Form.Enabled);
                     Assert.Equal(120, Settings.CameraSettingsModule.Current.Gain.Value);

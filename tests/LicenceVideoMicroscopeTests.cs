@@ -119,6 +119,9 @@ namespace Capture.Tests
                 var combo = h.Control<ComboColour>("tsComboChannel");
                 MainFormHarness.Ui(() => combo.SelectedIndex = combo.Items.Cast<ComboChannelItem>().ToList().FindIndex(c => c.Channel == CaptureUserSettings.FLUOR_CHANNEL.BLUE));
                 Assert.Equal(1UL, GallafenNiMic.GetFilterWheel());
+                var mag = h.Control<ToolStripComboBox>("tsComboMagnification");
+                MainFormHarness.Ui(() => { mag.Items.Add(new Objective("100x", 100, 40)); mag.SelectedIndex = mag.Items.Count - 1; });
+                Assert.Equal(6UL, GallafenNiMic.GetObjective());
             }
             GallafenNiMic.Close();
         }

@@ -74,6 +74,11 @@ namespace Capture.Tests
                 Assert.Equal(diag, S.Current.Main.nDiagnostics.Value);
                 // the mirror box is then the only change
                 MainFormHarness.Ui(() => h.Control<CheckBox>("cbMirrorX").Checked = mirror);
+                MainFormHarness.Answer(DialogResult.Cancel);
+                var closing = new FormClosingEventArgs(CloseReason.UserClosing, false);
+                h.Do("MainForm_FormClosing", h.Form, closing);
+                Assert.True(closing.Cancel);
+                Assert.True(h.Control<ZENNERIO.CaptureManager>("m_CapMngr").IsConnected());
                 var asked = MainFormHarness.Answer(DialogResult.Yes);
                 h.Do("MainForm_FormClosing", h.Form, new FormClosingEventArgs(CloseReason.UserClosing, false));
                 Assert.True(asked[0]);

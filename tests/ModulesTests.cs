@@ -178,6 +178,13 @@ namespace Capture.Tests
                 Assert.True(MainFormHarness.Ui(() => (bool)MainFormHarness.Call(dd, "SaveFile", file, (Bitmap)second)));
                 Assert.Equal(ImageFormat.Tiff, MainFormHarness.Ui(() => { using (var t = Image.FromFile(file)) return t.RawFormat; }));
 
+                // back to dual, panel 3 goes to the strip; a click on its thumbnail swaps it into panel 2
+                h.Do("btnImgComparisonDual_Click", null, EventArgs.Empty);
+                var shown = panel(1);
+                var thumbs = (PictureBox[])MainFormHarness.Get(MainFormHarness.Get(dd, "thumbNailImageStrip1"), "m_PBoxes");
+                MainFormHarness.Ui(() => MainFormHarness.Call(thumbs[0], "OnClick", EventArgs.Empty));
+                Assert.NotSame(shown, panel(1));
+
                 h.Do("btnImgComparisonOff_Click", null, EventArgs.Empty);
                 Assert.False(dd.Visible);
                 Assert.Null(panel(1));

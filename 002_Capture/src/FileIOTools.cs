@@ -153,8 +153,7 @@ namespace Capture
                 szReturn += Settings<CaptureUserSettings.Settings>.Current.SaveOptions.File.FileSeqNumber.Value.ToString("D3");
                 Settings<CaptureUserSettings.Settings>.Current.SaveOptions.File.FileSeqNumber.Value++;
             }
-            // Uses DateTime.ToString() with the current culture, so the result may contain
-            // characters such as '/' or ':' that are not valid in file names.
+            // The session date is the text the session form builds, such as 07_March_2026.
             szReturn += "_" + info.Date.ToString();
             szReturn += "_" + info.FirstName + "_" + info.SecondName;
 

@@ -418,11 +418,12 @@ namespace Capture
                     // send the value just read back to the camera or overwrite RedGain in the
                     // settings.
                     m_bValueAutoChanged = true;
-                    // The limit is raised first, because assigning a NumericUpDown Value above its
-                    // Maximum throws.
+                    // The limits are raised first, because assigning a NumericUpDown or TrackBar Value
+                    // above its Maximum throws.
                     if (n > nudRedGain.Maximum)
                     {
                         nudRedGain.Maximum = n;
+                        tbRedGain.Maximum = n;
                     }
                     nudRedGain.Value = n;
                     tbRedGain.Value = n;
@@ -439,6 +440,7 @@ namespace Capture
 					if (n > nudBlueGain.Maximum)
 					{
 						nudBlueGain.Maximum = n;
+						tbBlueGain.Maximum = n;
 					}
 					nudBlueGain.Value = n;
 					tbBlueGain.Value = n;

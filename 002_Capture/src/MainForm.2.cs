@@ -308,9 +308,12 @@ namespace Capture
         /// </summary>
         private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // The Cancel answer only skips saving. It does not cancel the close, because e.Cancel
-            // is never set.
-            DoSaveSettings(true);
+            // The Cancel answer cancels the close.
+            if (!DoSaveSettings(true))
+            {
+                e.Cancel = true;
+                return;
+            }
            
             EventLogger.LogMsg("MainForm_FormClosing() Closing App...", EventLogger.EVENTTYPE.INFO);
             m_CapMngr.CloseAllCameras();
@@ -334,9 +337,10 @@ namespace Capture
 
         /// <summary>
         /// Saves only when settings are dirty. With WarnIfOverwrite the user may choose Yes (save),
-        /// No (discard) or Cancel (skip). Without it, dirty settings are saved silently.
+        /// No (discard) or Cancel (skip, and false is returned). Without it, dirty settings are
+        /// saved silently.
         /// </summary>
-        private void DoSaveSettings(bool WarnIfOverwrite=false)
+        private bool DoSaveSettings(bool WarnIfOverwrite=false)
         {
             // The mirror flags live in fields while the program runs and are copied into settings
             // before the check, so a change to them alone is saved too.
@@ -360,9 +364,10 @@ namespace Capture
                         UserSettings.Settings<CaptureUserSettings.Settings>.Current.Save();
                         break;
                     case DialogResult.Cancel:
-                        return;
+                        return false;
                 }
             }
+            return true;
         }
         #endregion
         #region Mouse Functions

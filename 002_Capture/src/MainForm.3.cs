@@ -528,10 +528,8 @@ namespace Capture
                     {
                         m_ImgDisp[0].Create(width, height, 3 /*RGB*/);
                         m_ImgDisp[1].Create(width, height, 3 /*RGB*/);
-                        // Both the single panel and the first dual panel are rebound only while in
-                        // single view, so a size change that happens in dual view leaves the
-                        // panels pointing at the old bitmaps.
-                        if (m_nDisplaymode == ImageComparisonMode.ImageComparisonOff)
+                        // Both the single panel and the first dual panel are rebound in either view,
+                        // because Create has disposed the old bitmaps.
                         {
                             displayPanel.LockImage();
                             displayPanel.SetBuffer(1, m_ImgDisp[1].m_Bitmap);
@@ -785,7 +783,7 @@ namespace Capture
             }
             szSaveFile = FileIOTools.FormSaveString(_sessionInfo);
 
-            SaveSessionFile(szSaveFile);
+            bool bSaved = SaveSessionFile(szSaveFile);
             ApplySessionAnnotation(_SessionAnnotation);
 
             buttonSessionSnap.Enabled = true;
@@ -793,7 +791,7 @@ namespace Capture
             m_bUpdateDisplay = true;
 
             tslblLastSavedFile.ForeColor = System.Drawing.SystemColors.ControlText;
-            FlashSavedFileName(System.IO.Path.GetDirectoryName(szSaveFile), true);
+            FlashSavedFileName(bSaved ? System.IO.Path.GetDirectoryName(szSaveFile) : szSaveFile, bSaved);
 
             if (UserSettings.Settings<CaptureUserSettings.Settings>.Current.Main.ConfirmObjectiveOnSave.Value)
             {

@@ -476,7 +476,7 @@ namespace Capture
 
                 // The MakerNote text is split on spaces and then each piece on '='. For example,
                 // "Objective=x10 Scale=0.5 Magnification=10" gives a name of x10, a scale of 0.5
-                // and a magnification of 10. A piece without '=' would throw on pair[1].
+                // and a magnification of 10. A piece without '=' matches no key and is skipped.
                 string[] myBunchOfData = tmp.Split(new char[]{' '});
                 foreach(string s in myBunchOfData)
                 {

@@ -427,10 +427,14 @@ namespace Capture
 
         /// <summary>
         /// Every call first resets both calibration modes and the target objective, so manual and
-        /// automatic modes are mutually exclusive.
+        /// automatic modes are mutually exclusive. A request for auto mode while an auto search is
+        /// running is ignored, so its running flag is not cleared under it.
         /// </summary>
         private void CalibrationModeChangeHandler(bool bManual, bool bAuto, Objective ObjectiveBeingCalibrated)
         {
+            if (bAuto && m_bDoAutoCalibration)
+                return;//already running
+
             Cursor = Cursors.Cross;
             displayPanel.Cursor = Cursors.Cross;
 
@@ -494,8 +498,8 @@ namespace Capture
 
 
         /// <summary>
-        /// Runs on a worker thread and writes to the overlay objects that the UI thread paints, so
-        /// the display only shows progress through Invalidate calls.
+        /// Runs on a worker thread. The overlay objects that the UI thread paints are written under
+        /// the display's image lock, and the display is invalidated on the UI thread.
         /// </summary>
         void BGWorkerCalibrate_DoWork(object sender, DoWorkEventArgs e)
         {
@@ -530,9 +534,11 @@ namespace Capture
                     if (m_MetricCalibrator.BestCircle.Q > m_MetricCalibrator.FinalBestCircle.Q)
                     {
                         m_MetricCalibrator.FinalBestCircle = m_MetricCalibrator.BestCircle;
+                        displayPanel.LockImage();
                         m_CalOverlayAutoBest.R = m_MetricCalibrator.BestCircle.Radius;
                         m_CalOverlayAutoBest.Color = Color.Yellow;
                         m_CalOverlayAutoBest.Location = new Point(m_MetricCalibrator.FinalBestCircle.X, m_MetricCalibrator.FinalBestCircle.Y);
+                        displayPanel.ReleaseImage();
 
                     }
                 }
@@ -540,12 +546,14 @@ namespace Capture
                 {
                     // The red circle shows the radius currently being tried, drawn at the image
                     // centre, while no candidate is found.
+                    displayPanel.LockImage();
                     m_CalOverlayAuto.R = i;
                     m_CalOverlayAuto.Color = Color.Red;
                     m_CalOverlayAuto.Location = new Point(halfWidth, halfHeight);
+                    displayPanel.ReleaseImage();
                 }
 
-                displayPanel.Invalidate();
+                displayPanel.BeginInvoke(new Action(displayPanel.Invalidate));
             }
 
             if (m_MetricCalibrator.FinalBestCircle.Q == 0)
@@ -571,10 +579,12 @@ namespace Capture
                     if (m_MetricCalibrator.BestCircle.Q >= m_MetricCalibrator.FinalBestCircle.Q)
                     {
                         m_MetricCalibrator.FinalBestCircle = m_MetricCalibrator.BestCircle;
+                        displayPanel.LockImage();
                         m_CalOverlayAutoBest.R = m_MetricCalibrator.FinalBestCircle.Radius;
                         m_CalOverlayAutoBest.Color = Color.LightGreen;
                         m_CalOverlayAutoBest.Location = new Point(m_MetricCalibrator.FinalBestCircle.X, m_MetricCalibrator.FinalBestCircle.Y);
-                        displayPanel.Invalidate();
+                        displayPanel.ReleaseImage();
+                        displayPanel.BeginInvoke(new Action(displayPanel.Invalidate));
                     }
 
                 }

@@ -768,7 +768,7 @@ namespace Capture
                 this.Cursor = System.Windows.Forms.Cursors.Default;
 
                 // must have something in combo to look up by. calibrate
-                if (this.tsComboMagnification.Items.Count == 0)
+                if (this.tsComboMagnification.Items.Count == 0 || this.tsComboMagnification.SelectedItem == null)
                 {
                     CalibrateObjectiveList();
                     return;

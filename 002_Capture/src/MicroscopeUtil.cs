@@ -70,7 +70,7 @@ namespace Capture
                 case 40:
                     GallafenNiMic.SetObjective(5);
                     break;
-                case 101:
+                case 100:
                     GallafenNiMic.SetObjective(6);
                     break;
 

@@ -47,6 +47,7 @@ namespace Capture
                 m_PBoxes[i].BringToFront();
                 m_PBoxes[i].BackColor = Color.Gainsboro;
                 m_PBoxes[i].MouseDown += new MouseEventHandler(this.PictureBox_MouseDown);
+                m_PBoxes[i].Click += new EventHandler(this.PictureBox_Click);
                 m_PBoxes[i].BorderStyle = BorderStyle.Fixed3D;
                 m_PBoxes[i].SizeMode = PictureBoxSizeMode.Zoom;
                 // add to panel
@@ -77,7 +78,7 @@ namespace Capture
             int nBetw = 1; // border size
 
             // width of each thumb
-            float width = (float)(Width +  12 - (nBetw * (m_nNumberOfThumbs+1))) / (float)m_nNumberOfThumbs;
+            float width = (float)(Width - (nBetw * (m_nNumberOfThumbs+1))) / (float)m_nNumberOfThumbs;
             int nHeight  = (int)((3f * width) / 4f) - (2 * nBetw); // make  4:3 ratio
             nHeight = Math.Min(Height-(2 * nBetw), nHeight); // dont let the thumb get bigger than this window height
             
@@ -121,12 +122,19 @@ namespace Capture
                 {
                     if (m_PBoxes[i-1].Image != null)
                     {
-                        // Copy the bitmap so that no two boxes share one bitmap instance.
+                        // Copy the bitmap so that no two boxes share one bitmap instance; the
+                        // replaced one is the box's own copy and is disposed.
+                        Image old = m_PBoxes[i].Image;
                         m_PBoxes[i].Image = new Bitmap(m_PBoxes[i-1].Image);
+                        if (old != null)
+                            old.Dispose();
                     }
                 }
                 // new image
+                Image oldFirst = this.m_PBoxes[0].Image;
                 this.m_PBoxes[0].Image = new Bitmap(NewBmp);
+                if (oldFirst != null)
+                    oldFirst.Dispose();
             }
             catch
             {

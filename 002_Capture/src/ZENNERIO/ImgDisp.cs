@@ -95,12 +95,19 @@ namespace ZENNERIO
         /// Allocates a pinned buffer of Pitch * Height bytes and a bitmap over it. If width, height
         /// and bytes per pixel already match, nothing is reallocated and true is returned. A value
         /// of 4 gives a 32-bit premultiplied ARGB bitmap, and anything other than 1 or 4 gives
-        /// 24-bit RGB.
+        /// 24-bit RGB. The previous bitmap is disposed and its buffer released, so callers rebind
+        /// displays to the new m_Bitmap.
         /// </summary>
         public bool Create(int Width, int Height, int BytesPerPixel)
         {
             if (IsSameSize(Width, Height, BytesPerPixel) == true)
                 return true; // already exist
+
+            if (m_Bitmap != null)
+                m_Bitmap.Dispose();
+            m_Bitmap = null;
+            if (m_MemHandle.IsAllocated)
+                m_MemHandle.Free();
 
             m_nBytesPerPixel = BytesPerPixel;
             m_nPitch = Width * m_nBytesPerPixel;
