@@ -117,7 +117,8 @@ namespace NiMicNET
         {
             // Close always resets IsOpen, even if the connection was never opened, so a later Open
             // can try again.
-            vxMicClose();
+            if (IsOpen)
+                vxMicClose();
             IsOpen = false;
         }
 
@@ -146,7 +147,7 @@ namespace NiMicNET
             if(ObjectiveNumber > 6)
                 return false;
 
-            if(vxMicSetData(MIC_DATA_MASKS.MIC_DATA_MASK_NOSEPIECE, ObjectiveNumber) < 0)
+            if(vxMicSetData(MIC_DATA_MASKS.MIC_DATA_MASK_NOSEPIECE, ObjectiveNumber) != 0)
                 return false;
 
             return true;
@@ -177,7 +178,7 @@ namespace NiMicNET
             if(FilterPositionNumber > 6)
                 return false;
 
-            if(vxMicSetData(MIC_DATA_MASKS.MIC_DATA_MASK_TURRET1POS, FilterPositionNumber) < 0)
+            if(vxMicSetData(MIC_DATA_MASKS.MIC_DATA_MASK_TURRET1POS, FilterPositionNumber) != 0)
                 return false;
 
             return true;
@@ -204,7 +205,7 @@ namespace NiMicNET
             if(LampState > 1)
                 return false;
 
-            if(vxMicSetData(MIC_DATA_MASKS.MIC_DATA_MASK_TURRET1SHUTTER, LampState) < 0)
+            if(vxMicSetData(MIC_DATA_MASKS.MIC_DATA_MASK_TURRET1SHUTTER, LampState) != 0)
                 return false;
 
             return true;
@@ -231,7 +232,7 @@ namespace NiMicNET
             if(LampState > 1)
                 return false;
 
-            if(vxMicSetData(MIC_DATA_MASKS.MIC_DATA_MASK_DIALAMP_SWITCH, LampState) < 0)
+            if(vxMicSetData(MIC_DATA_MASKS.MIC_DATA_MASK_DIALAMP_SWITCH, LampState) != 0)
                 return false;
 
             return true;
