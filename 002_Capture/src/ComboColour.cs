@@ -86,6 +86,7 @@ namespace Capture
             // starts at x=25, just right of the swatch.
             e.Graphics.DrawRectangle(Pens.Black, 4, e.Bounds.Top + 1, 20, 11);
             e.Graphics.FillRectangle(brush, 5, e.Bounds.Top + 2, 19, 10);
+            brush.Dispose();
             e.Graphics.DrawString(Item.Name, this.Font, Brushes.Black, 25, e.Bounds.Top);
             e.DrawFocusRectangle();
 

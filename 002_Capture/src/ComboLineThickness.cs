@@ -72,7 +72,8 @@ namespace Capture
             
             Point p1 = new Point(e.Bounds.X + 3, e.Bounds.Y + (e.Bounds.Height / 2));
             Point p2 = new Point(e.Bounds.Width - 3, e.Bounds.Y + e.Bounds.Height / 2);
-            e.Graphics.DrawLine(new Pen(Color.Black, LineT), p1, p2);
+            using (Pen pen = new Pen(Color.Black, LineT))
+                e.Graphics.DrawLine(pen, p1, p2);
             e.DrawFocusRectangle();
         }
     }

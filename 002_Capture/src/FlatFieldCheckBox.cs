@@ -28,6 +28,7 @@ namespace Capture
                 Rectangle clientRect = this.ClientRectangle;
                 // A 3-pixel pen inset by 3 keeps the frame inside the client area.
                 pevent.Graphics.DrawRectangle(newPen,new Rectangle(clientRect.X+3,clientRect.Y+3,clientRect.Width-7,clientRect.Height-7));
+                newPen.Dispose();
             }
             
         }

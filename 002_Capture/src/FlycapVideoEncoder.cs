@@ -217,10 +217,10 @@ namespace Capture
                             return false;
                     }
 
-                    aviRecorder.Append(managedImage);
-                    // The image is disposed only on success. If Append throws, the exception is
-                    // reported and false is returned.
-                    managedImage.Dispose();
+                    // The image is disposed whether or not Append throws. If it throws, the
+                    // exception is reported and false is returned.
+                    using (managedImage)
+                        aviRecorder.Append(managedImage);
 
                 }
                 catch (Exception ex)

@@ -182,12 +182,13 @@ namespace Capture
             // fill the datawindow rect.
             e.Graphics.FillRectangle(brush, e.Bounds.X + 2, e.Bounds.Y + 1,
                 e.Bounds.Width - 4, e.Bounds.Height - 3);
+            brush.Dispose();
 
             // paint a frame around the first item
             if (e.Index == 0)
             {
                 // Item 0 is white; the black frame keeps its swatch visible.
-                e.Graphics.DrawRectangle(new Pen(Color.Black), e.Bounds.X + 2, e.Bounds.Y + 1,
+                e.Graphics.DrawRectangle(Pens.Black, e.Bounds.X + 2, e.Bounds.Y + 1,
                   e.Bounds.Width - 4, e.Bounds.Height - 3);
             }
 

@@ -187,11 +187,12 @@ namespace Capture
             Brush myBrush = new SolidBrush((Color)((ComboBox)sender).Items[e.Index]);
 
             e.Graphics.FillRectangle(myBrush, e.Bounds.X + 2, e.Bounds.Y + 1, e.Bounds.Width - 4, e.Bounds.Height - 3);
+            myBrush.Dispose();
 
             // Item 0 is white. The outline keeps it visible against the white list background.
             if (e.Index == 0)
             {
-                e.Graphics.DrawRectangle(new Pen(Color.Black), e.Bounds.X + 2, e.Bounds.Y + 1, e.Bounds.Width - 4, e.Bounds.Height - 3);
+                e.Graphics.DrawRectangle(Pens.Black, e.Bounds.X + 2, e.Bounds.Y + 1, e.Bounds.Width - 4, e.Bounds.Height - 3);
             }
             e.DrawFocusRectangle();
         }

@@ -898,6 +898,8 @@ namespace Capture
                 Graphics gfx = this.CreateGraphics();
                 SizeF sz = gfx.MeasureString(szTime, font);
                 gfx.Dispose();
+                font.Dispose();
+                brush.Dispose();
 
                 displayPanel.LockImage();
                 int imgWidth = displayPanel.Image.Width;

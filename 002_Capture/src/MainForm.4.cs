@@ -114,6 +114,7 @@ namespace Capture
                 // The dialog's choice is written back to the combo, and AddExifInfo reads the
                 // objective from that combo.
                 tsComboMagnification.SelectedIndex = dlg.SelectedIndex;
+                dlg.Dispose();
 
                 // Add the scale bar.
                 tsbtnAnnotateScale.Checked = true;
@@ -272,6 +273,8 @@ namespace Capture
             m_ImgAnnotated[1].Create(temp.Width, temp.Height, 3);
             m_ImgAnnotated[0].Copy(temp);
             m_ImgAnnotated[1].Copy(temp);
+            // The pixels are copied, so nothing holds the loaded bitmap after this.
+            temp.Dispose();
 
             // The buffers are assigned crosswise: panel buffer 1 gets image 0 and panel buffer 0
             // gets image 1. The pause handler uses the same assignment.
@@ -1126,6 +1129,7 @@ namespace Capture
                 dlg.ShowDialog();
 
                 tsComboMagnification.SelectedIndex = dlg.SelectedIndex;
+                dlg.Dispose();
 
                 // Add the scale bar
                 tsbtnAnnotateScale.Checked = true;

@@ -943,7 +943,8 @@ namespace Capture
             catch { }
             Point ptLine1 = new Point(e.Bounds.X + 3, e.Bounds.Y + e.Bounds.Height / 2);
             Point ptLine2 = new Point(e.Bounds.Width - 3, e.Bounds.Y + e.Bounds.Height / 2);
-            e.Graphics.DrawLine(new Pen(Color.Black, (float)n), ptLine1, ptLine2);
+            using (Pen pen = new Pen(Color.Black, (float)n))
+                e.Graphics.DrawLine(pen, ptLine1, ptLine2);
             e.DrawFocusRectangle();
         }
 
@@ -958,10 +959,11 @@ namespace Capture
             Brush brushColour = new SolidBrush((Color)wndColour.Items[e.Index]);
 
             e.Graphics.FillRectangle(brushColour, e.Bounds.X + 2, e.Bounds.Y + 1, e.Bounds.Width - 4, e.Bounds.Height - 3);
+            brushColour.Dispose();
             // The first colour gets a black outline, presumably so a light swatch stays visible.
             // It is only the first index that is outlined.
             if (e.Index == 0)
-                e.Graphics.DrawRectangle(new Pen(Color.Black), e.Bounds.X + 2, e.Bounds.Y + 1, e.Bounds.Width - 4, e.Bounds.Height - 3);
+                e.Graphics.DrawRectangle(Pens.Black, e.Bounds.X + 2, e.Bounds.Y + 1, e.Bounds.Width - 4, e.Bounds.Height - 3);
             e.DrawFocusRectangle();
         }
 

@@ -178,6 +178,7 @@ namespace Capture
             {
                 var formtreesettings = new FormSaveOptions();
                 formtreesettings.ShowDialog(this);
+                formtreesettings.Dispose();
             }
 
 
@@ -186,6 +187,7 @@ namespace Capture
             {
                 var formmicroscope = new FormMicroscopeControl();
                 formmicroscope.ShowDialog(this);
+                formmicroscope.Dispose();
             }
 
             // toggle diagnostics

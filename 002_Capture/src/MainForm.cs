@@ -574,6 +574,7 @@ namespace Capture
 
             FormConfigComposite dlg = new FormConfigComposite();
             dlg.ShowDialog();
+            dlg.Dispose();
         }
         #endregion		// end of composite display		
 
