@@ -39,12 +39,13 @@ namespace Capture
                     return false;
                 }
 
-                StreamReader reader = new StreamReader(filepath + "\\CameraSetSettings.xml");
-
                 CameraMasterSettings[] TempArray;
 
-                TempArray = (CameraMasterSettings[])serializer.Deserialize(reader);
-                reader.Close();
+                using (StreamReader reader = new StreamReader(filepath + "\\CameraSetSettings.xml"))
+                {
+                    TempArray = (CameraMasterSettings[])serializer.Deserialize(reader);
+                    reader.Close();
+                }
 
                 // Copies only as many entries as both arrays hold: a file with one entry replaces
                 // only the first mode, and extra entries in the file are ignored.

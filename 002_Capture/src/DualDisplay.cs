@@ -575,8 +575,10 @@ namespace Capture
         {
             if (openFileDialog1.ShowDialog() == DialogResult.OK)
             {
-                // A Bitmap built from a file name keeps that file open while the bitmap is alive.
-                Bitmap BmpIn = new Bitmap(openFileDialog1.FileName);
+                // A copy is kept, so the file is closed again at once and can be saved over.
+                Bitmap BmpIn;
+                using (Bitmap BmpFile = new Bitmap(openFileDialog1.FileName))
+                    BmpIn = new Bitmap(BmpFile);
                 displayPanel2.Image = BmpIn;
                 // A loaded image is fitted to its own panel rather than taking the live panel's
                 // zoom.
@@ -597,7 +599,9 @@ namespace Capture
         {
             if (openFileDialog1.ShowDialog() == DialogResult.OK)
             {
-                Bitmap BmpIn = new Bitmap(openFileDialog1.FileName);
+                Bitmap BmpIn;
+                using (Bitmap BmpFile = new Bitmap(openFileDialog1.FileName))
+                    BmpIn = new Bitmap(BmpFile);
                 displayPanel3.Image = BmpIn;
                 displayPanel3.ZoomToFit();
                 displayPanel3.Invalidate();
@@ -616,7 +620,9 @@ namespace Capture
         {
             if (openFileDialog1.ShowDialog() == DialogResult.OK)
             {
-                Bitmap BmpIn = new Bitmap(openFileDialog1.FileName);
+                Bitmap BmpIn;
+                using (Bitmap BmpFile = new Bitmap(openFileDialog1.FileName))
+                    BmpIn = new Bitmap(BmpFile);
                 displayPanel4.Image = BmpIn;
                 displayPanel4.ZoomToFit();
                 displayPanel4.Invalidate();

@@ -256,8 +256,8 @@ namespace Capture
         public bool ApplyFlatFieldCorrection(System.Drawing.Bitmap bmpIn)
         {
    
-            // Only 24bpp bitmaps are accepted. Any other format throws before UnlockBits, which
-            // leaves the bitmap locked.
+            // Only 24bpp bitmaps are accepted. Any other format throws, after unlocking the
+            // bitmap.
             BitmapData bmpData = bmpIn.LockBits(new Rectangle(0, 0, bmpIn.Width, bmpIn.Height),
                 ImageLockMode.ReadWrite, bmpIn.PixelFormat);
             bool bRes = false;
@@ -267,6 +267,7 @@ namespace Capture
                     bRes = ApplyFlatFieldCorrection(bmpData.Scan0, bmpData.Width, bmpData.Stride, bmpIn.Height, 3);
                    break;
               default:
+                    bmpIn.UnlockBits(bmpData);
                     throw new System.ArgumentException("Only 24bit Bitmaps are supported for flat-field correction.");
 
             }
@@ -398,13 +399,13 @@ namespace Capture
                     // unchanged.
                     return false;
                 }
-                StreamReader reader = new StreamReader(szPath +"\\FlatFieldSettings.xml");
+                using (StreamReader reader = new StreamReader(szPath +"\\FlatFieldSettings.xml"))
+                {
+                    FlatFieldOptions ffoLoad = (FlatFieldOptions)xs.Deserialize(reader);
+                    reader.Close();
 
-
-                FlatFieldOptions ffoLoad = (FlatFieldOptions)xs.Deserialize(reader);
-                reader.Close();
-
-                FFOptions = ffoLoad;
+                    FFOptions = ffoLoad;
+                }
                    
             }
             catch

@@ -74,12 +74,13 @@ namespace Capture
                     return false;
                 }
 
-                StreamReader reader = new StreamReader(filepath + "\\ChannelSettings.xml");
-
                 CameraChannelSettings[] TempArray;
 
-                TempArray = (CameraChannelSettings[])serializer.Deserialize(reader);
-                reader.Close();
+                using (StreamReader reader = new StreamReader(filepath + "\\ChannelSettings.xml"))
+                {
+                    TempArray = (CameraChannelSettings[])serializer.Deserialize(reader);
+                    reader.Close();
+                }
 
                 // Copies only as many entries as both arrays hold, so a file saved with fewer
                 // channels updates only the first ones and leaves the rest at their defaults.

@@ -170,15 +170,16 @@ namespace Capture
                 {
                     return false;
                 }
-                // If Deserialize throws, the reader is never closed and the file handle stays open
-                // until the reader is finalised.
-                StreamReader WriteFileStream = new StreamReader(path + @"\SessionOptions.xml");
-                // Call the Deserialize method and cast to the object type.
-                SessionOptions options = (SessionOptions)mySerializer.Deserialize(WriteFileStream);
-                // Replaced only after deserialising succeeds, so a failed load keeps the defaults
-                // created in the constructor.
-                _loadedSessionOptions = options;
-                WriteFileStream.Close();
+                // The reader is closed even if Deserialize throws.
+                using (StreamReader WriteFileStream = new StreamReader(path + @"\SessionOptions.xml"))
+                {
+                    // Call the Deserialize method and cast to the object type.
+                    SessionOptions options = (SessionOptions)mySerializer.Deserialize(WriteFileStream);
+                    // Replaced only after deserialising succeeds, so a failed load keeps the
+                    // defaults created in the constructor.
+                    _loadedSessionOptions = options;
+                    WriteFileStream.Close();
+                }
             }
             catch (Exception ex)
             {
@@ -206,9 +207,11 @@ namespace Capture
                 {
                     Directory.CreateDirectory(path);
                 }
-                StreamWriter WriteFileStream = new StreamWriter(path + @"\SessionOptions.xml");
-                mySerializer.Serialize(WriteFileStream, _loadedSessionOptions);
-                WriteFileStream.Close();
+                using (StreamWriter WriteFileStream = new StreamWriter(path + @"\SessionOptions.xml"))
+                {
+                    mySerializer.Serialize(WriteFileStream, _loadedSessionOptions);
+                    WriteFileStream.Close();
+                }
             }
             catch (Exception ex)
             {
