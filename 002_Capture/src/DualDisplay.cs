@@ -36,12 +36,14 @@ namespace Capture
         public void SetDisplayLayout(DisplayLayout layout)
         {
 
-            // While the current layout is quad, the images in panels 3 and 4 are pushed onto the
-            // thumbnail strip before the panels may be hidden.
-            if (m_Layout == DisplayLayout.QuadWindow)
+            // On leaving quad layout, the images in panels 3 and 4 are moved onto the thumbnail
+            // strip before the panels are hidden.
+            if (m_Layout == DisplayLayout.QuadWindow && layout == DisplayLayout.DualWindow)
             {
                 InsertImage((Bitmap)displayPanel3.Image, 5);
                 InsertImage((Bitmap)displayPanel4.Image, 5);
+                displayPanel3.Image = null;
+                displayPanel4.Image = null;
             }
 
             m_Layout = layout;

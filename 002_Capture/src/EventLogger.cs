@@ -179,12 +179,21 @@ namespace Capture
                 try
                     {  
                     // Drains whatever the worker left queued, so no accepted message is lost on a
-                    // clean stop; this loop does not take the semaphore.
-                    while (m_LogList.Count > 0)
+                    // clean stop; this loop takes the semaphore, as a late LogMsg or a worker past
+                    // the timeout may still touch the list.
+                    m_Locker.WaitOne();
+                    try
                         {
-                        WriteLine(m_LogList[0]);
-                        m_LogList.RemoveAt(0);
-                        m_Writer.Flush();
+                        while (m_LogList.Count > 0)
+                            {
+                            WriteLine(m_LogList[0]);
+                            m_LogList.RemoveAt(0);
+                            m_Writer.Flush();
+                            }
+                        }
+                    finally
+                        {
+                        m_Locker.Release();
                         }
 
                     WriteLine("Closing Log:" + DateTime.Now.ToString());

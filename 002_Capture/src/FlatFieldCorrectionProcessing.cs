@@ -61,16 +61,12 @@ namespace Capture
             {
                 _ImgFlatField = new ImgDisp();
                 _ImgFlatField.Create(BG.Width(), BG.Height() , BG.BytePerPix());
-                _imgGainMapWidth = BG.Width();
-                _imgGainMapHeight = BG.Height();
                 
             }
             else if (_ImgFlatField.Width() != BG.Width() || _ImgFlatField.Height() != BG.Height() )
             {    // If the size changes then reallocate buffers.
                 _ImgFlatField = new ImgDisp();
                 _ImgFlatField.Create(BG.Width(), BG.Height(), BG.BytePerPix());
-                _imgGainMapWidth = BG.Width();
-                _imgGainMapHeight = BG.Height();
                 
             }
             lock (_ImgFlatField)
@@ -93,6 +89,10 @@ namespace Capture
           
                 // Now the gain map
                 _imgGainMap = ComputeGainMap(_ImgFlatField);
+                // Set only once the new map is in place, so a correction running meanwhile on
+                // another thread never pairs the new size with the old map.
+                _imgGainMapWidth = _ImgFlatField.Width();
+                _imgGainMapHeight = _ImgFlatField.Height();
 
             }
             return true;

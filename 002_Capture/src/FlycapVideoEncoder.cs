@@ -243,11 +243,12 @@ namespace Capture
   
 
         /// <summary>
-        /// Calling this before a successful OpenAVI leaves aviRecorder null.
+        /// Does nothing before OpenAVI has created aviRecorder.
         /// </summary>
         public void CloseAVI()
         {
-           aviRecorder.Close();
+           if (aviRecorder != null)
+               aviRecorder.Close();
         }
 
     }

@@ -251,9 +251,11 @@ namespace Capture {
 
         private void tbScalebarLength_TextChanged(object sender, EventArgs e) {
             
+            // A cleared box, as when typing a new value, shows no error box.
+            if (tbScalebarLength.Text.Length == 0) return;
             try {
-                // This runs on every keystroke. Clearing the box, or typing a partial number,
-                // shows the error box straight away and leaves the main form's length as it was.
+                // This runs on every keystroke. Typing a partial number that does not parse shows
+                // the error box straight away and leaves the main form's length as it was.
                 float i = float.Parse(tbScalebarLength.Text);
                 _mainForm.CurrentScaleBarLength = i;
             }

@@ -533,9 +533,9 @@ namespace Capture
             UserSettings.Settings<CaptureUserSettings.Settings>.Current.Main.ParameterSet.Value = UserSet;
         }
         /// <summary>
-        /// Reads back the camera state. iVal is reused: a failed read leaves the previous value,
-        /// which can affect the auto-exposure checks below. Any exception, for example from a
-        /// missing device, is swallowed.
+        /// Reads back the camera state. iVal is reused, and reset before the auto-exposure read so
+        /// a failed read leaves those controls off. Any exception, for example from a missing
+        /// device, is swallowed.
         /// </summary>
         private void UpdateMainFormUIOnSettingsChange()
         {
@@ -550,8 +550,9 @@ namespace Capture
                 {
                     tbAutoExposureTarget.Value = iVal;
                 }
-                // The return value is not checked, so on failure iVal still holds the exposure
-                // target read above.
+                // The return value is not checked; iVal is reset first, so on failure it is -1 and
+                // not the exposure target read above.
+                iVal = -1;
                 m_CapMngr.Device(0).GetCamParameter(ZENNERIO.CaptureDevice.VXCAMPARAM.VXCP_AUTOEXPOSURETGT_ACT, ref iVal);
                 tbAutoExposureTarget.Enabled = iVal == 1 ? true : false;
                 btnAEMinus.Enabled = iVal == 1 ? true : false;
@@ -775,9 +776,8 @@ namespace Capture
                     }
                     else
                     {
-                        // The hours are Hours, not TotalHours, so after a full day the counter
-                        // starts again from 0.
-                        sReturn = String.Format("Timelapse: Captured image {0} (at {1}:{2}:{3} elapsed)", m_nSeqFramesCaptured, timeSinceStart.Hours,timeSinceStart.Minutes, timeSinceStart.Seconds);
+                        // The hours are whole TotalHours, so a run past a day shows e.g. 26:5:0.
+                        sReturn = String.Format("Timelapse: Captured image {0} (at {1}:{2}:{3} elapsed)", m_nSeqFramesCaptured, (int)timeSinceStart.TotalHours,timeSinceStart.Minutes, timeSinceStart.Seconds);
 
                     }
                     break;
@@ -923,8 +923,8 @@ namespace Capture
 
         }
         /// <summary>
-        /// The flag is checked outside the lock as a quick exit. The write itself is done under the
-        /// lock.
+        /// The flag is checked outside the lock as a quick exit, and again under the lock before
+        /// the write, as StopCaptureVideo may have closed the file meanwhile.
         /// </summary>
         private void AddFrameToVideo(ref ZENNERIO.CaptureDevice.CBDATA frame)
         {            
@@ -934,7 +934,8 @@ namespace Capture
             }
             lock (_FrameLock)
             {
-                m_VideoEncoder.AddFrame(frame.CapImg.nWidth, frame.CapImg.nPitch, frame.CapImg.nHeight, frame.CapImg.nChannels, frame.CapImg.pYData);
+                if (m_bCapturingVideo)
+                    m_VideoEncoder.AddFrame(frame.CapImg.nWidth, frame.CapImg.nPitch, frame.CapImg.nHeight, frame.CapImg.nChannels, frame.CapImg.pYData);
             }
         }
 

@@ -517,14 +517,9 @@ namespace Capture
         private string ConvertByteArrayToString(byte[] value)
         {
             string retval = "";
-            foreach(byte b in value)
-            {
-                // Zero bytes are dropped and every other byte is treated as one character. This is
-                // correct for ASCII, but multi-byte UTF-8 sequences come back as separate
-                // characters.
-                if( b != 0)
-                    retval += ((char)b).ToString();
-            }
+            // Zero bytes are dropped and the rest is read as UTF-8, as AddExifInfo writes it.
+            // ASCII text reads the same either way.
+            retval = Encoding.UTF8.GetString(value).Replace("\0", "");
             return retval;
         }
         #endregion
@@ -1084,6 +1079,7 @@ namespace Capture
 
             ClearAnnotations();
 
+            bool bWasAnnotating = m_bIsAnnotating;
             m_bIsAnnotating = true;
             tsbtnAnnotateSave.Enabled = false;
             if (LoadFile(openFileDialog.FileName))
@@ -1094,6 +1090,14 @@ namespace Capture
                 EnableAnnotationButtons();
                 displayPanel.ZoomToFit();
                 tsbtnAnnotateSave.Enabled = true;
+            }
+            else
+            {
+                // A failed load goes back to the mode it started from: the live view updates
+                // again unless an image was already being annotated.
+                m_bIsAnnotating = bWasAnnotating;
+                m_bUpdateDisplay = !bWasAnnotating;
+                tsbtnAnnotateSave.Enabled = bWasAnnotating;
             }
         }
         #endregion
@@ -1147,10 +1151,10 @@ namespace Capture
             if (SaveFile(saveFileDialog.FileName, addScaleBar))
             {
                 this.Text = "Gallafen -" + Path.GetFileName(saveFileDialog.FileName);
+                // The changed flag is cleared only when the save succeeded.
+                _AnnotationHasChangedSinceLastSave = false;
             }
             this.tsbtnAnnotateSave.Enabled = true;
-            // The changed flag is cleared even when the save failed.
-            _AnnotationHasChangedSinceLastSave = false;
         }
         #endregion
         #region Line Clicked

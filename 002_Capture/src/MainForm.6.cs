@@ -385,8 +385,10 @@ namespace Capture
         #region SnapshotOptions
                 private void tslblLastSavedFileName_Click(object sender, EventArgs e)
                 {
-                    // Opens the last saved file with the program the shell associates with it.
-                    Process.Start(tslblLastSavedFileName.Text);
+                    // Opens the last saved file with the program the shell associates with it. The
+                    // label is empty before a save and after a failed one.
+                    if (tslblLastSavedFileName.Text != "")
+                        Process.Start(tslblLastSavedFileName.Text);
                 }
         #endregion
 
