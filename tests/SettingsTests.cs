@@ -14,6 +14,10 @@ namespace Capture.Tests
             Assert.True(File.Exists(Path.Combine(dir, "Set1_settings.xml")));
             Assert.True(File.Exists(Path.Combine(dir, "Set2_settings.xml")));
             Assert.True(File.Exists(Path.Combine(TestData.Root, "meta_settings.xml")));
+
+            File.WriteAllText(Path.Combine(TestData.Root, "meta_settings.xml"), "");
+            MainFormHarness.Call(S.Manager, "LoadMetaSettings");
+            Assert.Null(S.Manager.GetRecentUsernames());
         }
 
         [Fact]

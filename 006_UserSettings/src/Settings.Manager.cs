@@ -173,7 +173,7 @@ namespace UserSettings
 
                 // RemoveUser is called while LastUserNames is being enumerated; this works only if
                 // LastUserNames gives back a separate array.
-                foreach (var userName in _metaSettings.LastUserNames)
+                foreach (var userName in _metaSettings.LastUserNames ?? new string[0])
                 {
                     if (!UserStorageManager.DoesUserExist(userName))
                     {
