@@ -234,6 +234,7 @@ namespace Capture.Tests
             var lines = File.ReadAllLines(Path.Combine(TestData.Root, "audit", $"audit_{DateTime.Now:yyyy-MM-dd}.txt"));
             Assert.Contains(lines, l => l.EndsWith("] carol: logged in"));
             Assert.Contains(lines, l => l.EndsWith("] carol: logged out"));
+            Assert.Contains("carol", (string[])Call(Get(S.Manager, "_auditer"), "ReadLastUserNamesFromAudit", DateTime.Now));
         }
     }
 }

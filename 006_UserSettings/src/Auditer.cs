@@ -65,11 +65,12 @@ namespace UserSettings
             if (allLines.Length == 0)
                 return null;
 
-            return allLines.Select(l =>
+            return allLines.Where(l => l.StartsWith("[")).Select(l =>
             {
-                // A line "[12:30:05] bob: logged in" splits on brackets, spaces and colons. The
-                // colons inside the time also split it, so these indexes depend on that layout.
-                var splitL = l.Split('[', ']', ' ', ':');
+                // A line "[12:30:05] bob: logged in" splits on "[", "] " and ": " into time, name
+                // and message; the colons inside the time have no space after them. The start and
+                // end marker lines have no time and are skipped.
+                var splitL = l.Split(new[] { "[", "] ", ": " }, StringSplitOptions.RemoveEmptyEntries);
 
                 var timeStamp = DateTime.Parse(splitL[0]);
                 var username = splitL[1];
