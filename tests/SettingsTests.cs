@@ -66,5 +66,16 @@ namespace Capture.Tests
             Assert.Equal(55, S.Current.SaveOptions.File.JPGQuality.Value);
             Assert.Equal("bob", S.Manager.CurrentUserName);
         }
+
+        [Fact]
+        public void UserPasswordIsKeptHashedAndChecked()
+        {
+            UserStorageManager.Save(UserSettings.User.Factory.Create("erin", "secret"));
+            Assert.DoesNotContain("secret", File.ReadAllText(Path.Combine(TestData.Root, "users", "erin.xml")));
+            Assert.True(UserStorageManager.TryGetUser("erin", out var erin) && erin.IsPassword("secret") && !erin.IsPassword("wrong"));
+
+            File.WriteAllText(Path.Combine(TestData.Root, "users", "dave.xml"), "<User><Name>dave</Name><Password>old</Password></User>");
+            Assert.True(UserStorageManager.TryGetUser("dave", out var dave) && dave.IsPassword("old"));
+        }
     }
 }

@@ -38,7 +38,7 @@ namespace Capture
             UserSettings.User user;
             if (!(lbUsers.SelectedItem is string name) || !UserStorageManager.TryGetUser(name, out user))
                 return null;
-            if (!string.IsNullOrEmpty(user.Password) && user.Password != txtPassword.Text)
+            if (!string.IsNullOrEmpty(user.Password) && !user.IsPassword(txtPassword.Text))
             {
                 MessageBox.Show("The password is not correct.", "User", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 txtPassword.Focus();

@@ -1,3 +1,5 @@
+using System;
+using System.Security.Cryptography;
 using System.Xml;
 using System.Xml.Schema;
 using System.Xml.Serialization;
@@ -14,7 +16,7 @@ namespace UserSettings
 		private User( string userName, string password )
 		{
 			Name     = userName;
-			Password = password;
+			Password = string.IsNullOrEmpty( password ) ? password : Hash( password, null );
 		}
 
 		public string Name
@@ -22,9 +24,27 @@ namespace UserSettings
 			get; private set;
 		}
 
+		/// <summary>
+		/// Empty when the user has none; otherwise "PBKDF2:salt:hash" (Base64, SHA-256), or plain text
+		/// in files written before passwords were hashed.
+		/// </summary>
 		public string Password
 		{
 			get; private set;
+		}
+
+		public bool IsPassword( string password )
+		{
+			var parts = Password.Split( ':' );
+			return parts.Length == 3 && parts[0] == "PBKDF2" ? Password == Hash( password, Convert.FromBase64String( parts[1] ) ) : Password == password;
+		}
+
+		private static string Hash( string password, byte[] salt )
+		{
+			using (var kdf = salt == null ? new Rfc2898DeriveBytes( password, 16, 100000, HashAlgorithmName.SHA256 ) : new Rfc2898DeriveBytes( password, salt, 100000, HashAlgorithmName.SHA256 ))
+			{
+				return "PBKDF2:" + Convert.ToBase64String( kdf.Salt ) + ":" + Convert.ToBase64String( kdf.GetBytes( 32 ) );
+			}
 		}
 
 
