@@ -230,55 +230,60 @@ namespace UserSettings
                 }
 
                 copyDepth++;
-                var props = from.GetType().GetProperties();
-
-                foreach (var prop in props)
+                try
                 {
-                    if (prop.PropertyType.IsArray)
+                    var props = from.GetType().GetProperties();
+
+                    foreach (var prop in props)
                     {
-                        var array1 = (Array) prop.GetValue(from);
-                        var array2 = (Array) prop.GetValue(to);
-                        // Items are matched by index; the destination array must be at least as
-                        // long as the source one.
-                        for (int i = 0; i < array1.Length; i++)
+                        if (prop.PropertyType.IsArray)
                         {
-                            var setting1 = array1.GetValue(i);
-                            var setting2 = array2.GetValue(i);
-                            CopySettings(setting1, setting2);
+                            var array1 = (Array) prop.GetValue(from);
+                            var array2 = (Array) prop.GetValue(to);
+                            // Items are matched by index; the destination array must be at least as
+                            // long as the source one.
+                            for (int i = 0; i < array1.Length; i++)
+                            {
+                                var setting1 = array1.GetValue(i);
+                                var setting2 = array2.GetValue(i);
+                                CopySettings(setting1, setting2);
+                            }
                         }
-                    }
-                    else if (prop.PropertyType.IsGenericType && prop.PropertyType.GetGenericTypeDefinition() == typeof(Setting<>))
-                    {
-                        var sourceSetting = prop.GetValue(from);
-                        var destSetting = prop.GetValue(to);
-
-                        // Values are set without raising Updated at once; the returned callbacks
-                        // are queued and raised only after the whole tree is copied, so handlers
-                        // see a fully populated object.
-                        Action result = (Action)CallForValueType(nameof(CopySettingValue), prop.PropertyType, sourceSetting, destSetting);
-
-                        if (result != null)
-                        {
-                            finishedCopyingCallbacks.Add(result);
-                        }
-                    }
-                    else
-                    {
-                        var customAttributes = prop.GetCustomAttributes(false);
-
-                        bool isToBeConsidered = customAttributes.Any(a => typeAttributesToLookInto.Contains(a.GetType()));
-
-                        if (isToBeConsidered)
+                        else if (prop.PropertyType.IsGenericType && prop.PropertyType.GetGenericTypeDefinition() == typeof(Setting<>))
                         {
                             var sourceSetting = prop.GetValue(from);
                             var destSetting = prop.GetValue(to);
 
-                            CopySettings(sourceSetting, destSetting);
+                            // Values are set without raising Updated at once; the returned callbacks
+                            // are queued and raised only after the whole tree is copied, so handlers
+                            // see a fully populated object.
+                            Action result = (Action)CallForValueType(nameof(CopySettingValue), prop.PropertyType, sourceSetting, destSetting);
+
+                            if (result != null)
+                            {
+                                finishedCopyingCallbacks.Add(result);
+                            }
+                        }
+                        else
+                        {
+                            var customAttributes = prop.GetCustomAttributes(false);
+
+                            bool isToBeConsidered = customAttributes.Any(a => typeAttributesToLookInto.Contains(a.GetType()));
+
+                            if (isToBeConsidered)
+                            {
+                                var sourceSetting = prop.GetValue(from);
+                                var destSetting = prop.GetValue(to);
+
+                                CopySettings(sourceSetting, destSetting);
+                            }
                         }
                     }
                 }
-
-                copyDepth--;
+                finally
+                {
+                    copyDepth--;
+                }
 
                 if (copyDepth == 0)
                 {
