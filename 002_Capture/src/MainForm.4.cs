@@ -516,10 +516,9 @@ namespace Capture
         /// <returns></returns>
         private string ConvertByteArrayToString(byte[] value)
         {
-            string retval = "";
             // Zero bytes are dropped and the rest is read as UTF-8, as AddExifInfo writes it.
             // ASCII text reads the same either way.
-            retval = Encoding.UTF8.GetString(value).Replace("\0", "");
+            string retval = Encoding.UTF8.GetString(value).Replace("\0", "");
             return retval;
         }
         #endregion
