@@ -202,7 +202,7 @@ namespace NiMicNET
                 return false;
             if(LampState < 0)
                 return false;
-            if(LampState > 1)
+            if(LampState > LampStateOpen)
                 return false;
 
             if(vxMicSetData(MIC_DATA_MASKS.MIC_DATA_MASK_TURRET1SHUTTER, LampState) != 0)
@@ -229,7 +229,7 @@ namespace NiMicNET
                 return false;
             if(LampState < 0)
                 return false;
-            if(LampState > 1)
+            if(LampState > LampStateOpen)
                 return false;
 
             if(vxMicSetData(MIC_DATA_MASKS.MIC_DATA_MASK_DIALAMP_SWITCH, LampState) != 0)
