@@ -13,7 +13,7 @@ using S = UserSettings.Settings<CaptureUserSettings.Settings>;
 
 namespace Capture.Tests
 {
-    /// <summary>Objectives and their calibration (issue 8); user profiles, modes and the audit (issue 9).</summary>
+    /// <summary>Objectives and their calibration; user profiles, modes and the audit.</summary>
     public class CalibrationProfilesTests
     {
         static void SaveObjectives(params Objective[] list)
