@@ -176,9 +176,9 @@ namespace ZENNERIO
             // capped at 254, and the high limit is kept at least one above it so the range is
             // never empty. For example, Brightness 10 and Contrast 50 give 40 and max(41, 195) =
             // 195.
-            int IMG_GREY = Math.Min(254, (Contrast - Brightness));
-            int IMG_GRAY = Math.Max(IMG_GREY + 1, 255 - Contrast - Brightness);
-            _HistStretch(IMG_GREY, IMG_GRAY, mStruct.CapImg.pYData, mStruct.CapImg.nWidth, mStruct.CapImg.nPitch, mStruct.CapImg.nHeight, mStruct.CapImg.nChannels);
+            int GreyMin = Math.Min(254, (Contrast - Brightness));
+            int GreyMax = Math.Max(GreyMin + 1, 255 - Contrast - Brightness);
+            _HistStretch(GreyMin, GreyMax, mStruct.CapImg.pYData, mStruct.CapImg.nWidth, mStruct.CapImg.nPitch, mStruct.CapImg.nHeight, mStruct.CapImg.nChannels);
         }
 
         /// <summary>
@@ -187,9 +187,9 @@ namespace ZENNERIO
         /// </summary>
         public void HistStretch(int Brightness, int Contrast)
         {
-            int IMG_GREY = Math.Min(254, (Contrast - Brightness));
-            int IMG_GRAY = Math.Max(IMG_GREY + 1, 255 - Contrast - Brightness);
-            _HistStretch(IMG_GREY, IMG_GRAY, m_pData, m_nWidth, m_nPitch, m_nHeight, m_nBytesPerPixel);
+            int GreyMin = Math.Min(254, (Contrast - Brightness));
+            int GreyMax = Math.Max(GreyMin + 1, 255 - Contrast - Brightness);
+            _HistStretch(GreyMin, GreyMax, m_pData, m_nWidth, m_nPitch, m_nHeight, m_nBytesPerPixel);
         }
 
         /// <summary>
