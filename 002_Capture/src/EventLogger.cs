@@ -225,7 +225,7 @@ namespace Capture
                 {
                 // Timestamp uses the current culture's short date and long time formats, so the
                 // text varies with machine settings.
-                string szLine = DateTime.Now.ToShortDateString().ToString() + " " + DateTime.Now.ToLongTimeString().ToString() + " ==> ";
+                string szLine = DateTime.Now.ToShortDateString() + " " + DateTime.Now.ToLongTimeString() + " ==> ";
 
                 // What type of message is it?
                 string szMsgType = "EVENT:";

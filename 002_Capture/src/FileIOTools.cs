@@ -90,9 +90,7 @@ namespace Capture
             szReturn += Settings<CaptureUserSettings.Settings>.Current.SaveOptions.File.SaveFile.Value;
             if (Settings<CaptureUserSettings.Settings>.Current.SaveOptions.File.AppendDateAndTime.Value==true)
             {
-                DateTime now = DateTime.Now;
-                String DataTime = now.ToString("ddMMyyyy_HHmmss");
-                szReturn += DataTime;
+                szReturn += DateTime.Now.ToString("ddMMyyyy_HHmmss");
             }
             if( Settings<CaptureUserSettings.Settings>.Current.SaveOptions.File.AppendSeqNumber.Value)
             {
