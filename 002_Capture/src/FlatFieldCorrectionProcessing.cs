@@ -315,7 +315,7 @@ namespace Capture
                         for (int x = 0; x < W; x++)
                         {
                             for (int c = 0; c < 3; c++)
-                                pPxl[c] = (byte)(Math.Min(255.0f, (float)pPxl[c] * _imgGainMap[y * W + x]));
+                                pPxl[c] = (byte)(Math.Min(255.0f, pPxl[c] * _imgGainMap[y * W + x]));
 
                             pPxl += 3;
                         }

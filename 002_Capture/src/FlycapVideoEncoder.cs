@@ -133,14 +133,14 @@ namespace Capture
 
 
                                 byte* pByteSrc = (byte*)data;
-                                byte* pByteDst = (byte*)managedImage.data;
+                                byte* pByteDst = managedImage.data;
                                 for (int y = 0; y < Hndw; y++)
                                 {
                                     // Every second source row is read, stepping 2 pixels (6 bytes)
                                     // at a time. This assumes 3 bytes per pixel whatever BPP is
                                     // passed.
                                     byte* pSrc = pByteSrc + 2 * y * Pitch;
-                                    byte* pDst = (byte*)(pByteDst + y * managedImage.stride);
+                                    byte* pDst = pByteDst + y * managedImage.stride;
                                     for (int x = 0; x < Wndw; x++)
                                     {
                                         *pDst = *(pSrc);
@@ -165,11 +165,11 @@ namespace Capture
 
 
                                 byte* pByteSrc = (byte*)data;
-                                byte* pByteDst = (byte*)managedImage.data;
+                                byte* pByteDst = managedImage.data;
                                 for (int y = 0; y < Hndw; y++)
                                 {
                                     byte* pSrc = pByteSrc + 4 * y * Pitch;
-                                    byte* pDst = (byte*)(pByteDst + y * managedImage.stride);
+                                    byte* pDst = pByteDst + y * managedImage.stride;
                                     for (int x = 0; x < Wndw; x++)
                                     {
                                         *pDst = *(pSrc);
@@ -194,11 +194,11 @@ namespace Capture
 
 
                                 byte* pByteSrc = (byte*)data;
-                                byte* pByteDst = (byte*)managedImage.data;
+                                byte* pByteDst = managedImage.data;
                                 for (int y = 0; y < Hndw; y++)
                                 {
                                     byte* pSrc = pByteSrc + 8 * y * Pitch;
-                                    byte* pDst = (byte*)(pByteDst + y * managedImage.stride);
+                                    byte* pDst = pByteDst + y * managedImage.stride;
                                     for (int x = 0; x < Wndw; x++)
                                     {
                                         *pDst = *(pSrc);

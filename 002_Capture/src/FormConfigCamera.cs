@@ -994,7 +994,7 @@ namespace Capture
             	CaptureUserSettings.Settings.CameraSettingsModule.Current.Gain.Value = (int)(nudGain.Value * 10);
             }
 
-            if (nudGain.Value == (decimal)0)
+            if (nudGain.Value == 0)
             {
                 lblGainOff.Visible = true;
             }
