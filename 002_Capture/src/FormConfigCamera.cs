@@ -244,8 +244,7 @@ namespace Capture
         {
             try
 			{
-                int saturation = (int)CaptureUserSettings.Settings.CameraSettingsModule.Current.Saturation;
-                nudSaturationU.Value = saturation;
+                nudSaturationU.Value = (int)CaptureUserSettings.Settings.CameraSettingsModule.Current.Saturation;
             }
             catch { }
         }
