@@ -140,7 +140,7 @@ namespace Capture {
             this.cbLineWidth.Name = "cbLineWidth";
             this.cbLineWidth.Size = new System.Drawing.Size(196, 27);
             this.cbLineWidth.TabIndex = 15;
-            this.cbLineWidth.SelectedIndexChanged += new System.EventHandler(this.cbLineWIdth_SelectedIndexChanged);
+            this.cbLineWidth.SelectedIndexChanged += new System.EventHandler(this.cbLineWidth_SelectedIndexChanged);
             // 
             // lblFontSize
             // 

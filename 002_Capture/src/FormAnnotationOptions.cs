@@ -237,7 +237,7 @@ namespace Capture {
             _mainForm.CalibrateObjectiveList();
         }
 
-        private void cbLineWIdth_SelectedIndexChanged(object sender, EventArgs e) {
+        private void cbLineWidth_SelectedIndexChanged(object sender, EventArgs e) {
             _mainForm.SelectedLineWidth = (int)cbLineWidth.SelectedItem;
         }
 
