@@ -195,10 +195,10 @@ namespace Capture {
 
             //Level the mouse click mode
             rbClickDrag.Checked =
-                Settings<CaptureUserSettings.Settings>.Current.Annotations.AnnotateOptionsMeasureMouseMode.Value == 0;
+                Settings<CaptureUserSettings.Settings>.Current.Annotations.AnnotateOptionsMeasureMouseMode.Value == (int)AnnotationMouseDrawMode.ClickAndDrag;
             // Any stored mode other than 0 or 1 leaves neither button checked.
             rbClickTwice.Checked =
-                Settings<CaptureUserSettings.Settings>.Current.Annotations.AnnotateOptionsMeasureMouseMode.Value == 1;
+                Settings<CaptureUserSettings.Settings>.Current.Annotations.AnnotateOptionsMeasureMouseMode.Value == (int)AnnotationMouseDrawMode.ClickStartAndEnd;
         }
 
         private void btnOK_Click(object sender, EventArgs e) {
@@ -461,13 +461,13 @@ namespace Capture {
             // button that became checked writes its mode.
             if (rbClickDrag.Checked)
                 Settings<CaptureUserSettings.Settings>.Current.Annotations.AnnotateOptionsMeasureMouseMode.Value
-                    = 0;
+                    = (int)AnnotationMouseDrawMode.ClickAndDrag;
         }
 
         private void rbClickTwice_CheckedChanged(object sender, EventArgs e) {
             if (rbClickTwice.Checked)
                 Settings<CaptureUserSettings.Settings>.Current.Annotations.AnnotateOptionsMeasureMouseMode.Value
-                    = 1;
+                    = (int)AnnotationMouseDrawMode.ClickStartAndEnd;
         }
     }
 }
