@@ -256,8 +256,7 @@ namespace Capture {
             try {
                 // This runs on every keystroke. Typing a partial number that does not parse shows
                 // the error box straight away and leaves the main form's length as it was.
-                float i = float.Parse(tbScalebarLength.Text);
-                _mainForm.CurrentScaleBarLength = i;
+                _mainForm.CurrentScaleBarLength = float.Parse(tbScalebarLength.Text);
             }
             catch (Exception) {
                 MessageBox.Show("Invalid Scale Bar Length Entered", "Scale Bar", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -291,20 +290,20 @@ namespace Capture {
         private void btnContrastDown_Click(object sender, EventArgs e) {
             // Contrast is held in the 0 to 128 range, the same range the text box accepts.
             Settings<CaptureUserSettings.Settings>.Current.Main.nHistContrast.Value =  Math.Max(0, Settings<CaptureUserSettings.Settings>.Current.Main.nHistContrast.Value - 1); 
-            tbHistogramContrast.Text = Settings<CaptureUserSettings.Settings>.Current.Main.nHistContrast.Value.ToString(); ;
+            tbHistogramContrast.Text = Settings<CaptureUserSettings.Settings>.Current.Main.nHistContrast.Value.ToString();
             _mainForm.DoHistogramApply();
         }
 
         private void btnContrastUp_Click(object sender, EventArgs e) {
             Settings<CaptureUserSettings.Settings>.Current.Main.nHistContrast.Value = Math.Min(128, Settings<CaptureUserSettings.Settings>.Current.Main.nHistContrast.Value + 1); 
-            tbHistogramContrast.Text = Settings<CaptureUserSettings.Settings>.Current.Main.nHistContrast.Value.ToString(); ;
+            tbHistogramContrast.Text = Settings<CaptureUserSettings.Settings>.Current.Main.nHistContrast.Value.ToString();
             _mainForm.DoHistogramApply();
         }
 
         private void btnBrightnessDown_Click(object sender, EventArgs e) {
             // Brightness is held in the -128 to 128 range, the same range the text box accepts.
             Settings<CaptureUserSettings.Settings>.Current.Main.nHistBrightness.Value = Math.Max(-128, Settings<CaptureUserSettings.Settings>.Current.Main.nHistBrightness.Value - 1); 
-            tbHistogramBright.Text = Settings<CaptureUserSettings.Settings>.Current.Main.nHistBrightness.Value.ToString(); ;
+            tbHistogramBright.Text = Settings<CaptureUserSettings.Settings>.Current.Main.nHistBrightness.Value.ToString();
             _mainForm.DoHistogramApply();
         }
 
