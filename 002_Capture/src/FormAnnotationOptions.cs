@@ -172,7 +172,7 @@ namespace Capture {
                 //Thickness = 3
                 nudGridLineSpacing.Value = 1;
                 // Index 1 is millimeters, going by the order the unit items were added.
-                comboGridLineUnit.SelectedIndex = 1;
+                comboGridLineUnit.SelectedIndex = (int)SCALEUNITS.UNITS_MM;
                 nudGridSquaresX.Value = 10;
                 nudGridSquaresY.Value = 10;
                 // Index 1 is width 3 in the thickness list 1, 3, 5 … 19.
