@@ -58,15 +58,12 @@ namespace Capture
             else
             {
                 // Set the radio button colors to that of the glyphs
-                System.Windows.Forms.ComboBox cb = (System.Windows.Forms.ComboBox)tscomboGlyphColour;
-
-                // Update the radio button colours
                 try
                 {
-                    this.radioButton1.BackColor = (Color)cb.Items[Settings<Settings>.Current.Annotations.GlyphSettings[0].SelectedColourIndex];
-                    this.radioButton2.BackColor = (Color)cb.Items[Settings<Settings>.Current.Annotations.GlyphSettings[1].SelectedColourIndex];
-                    this.radioButton3.BackColor = (Color)cb.Items[Settings<Settings>.Current.Annotations.GlyphSettings[2].SelectedColourIndex];
-                    this.radioButton4.BackColor = (Color)cb.Items[Settings<Settings>.Current.Annotations.GlyphSettings[3].SelectedColourIndex];
+                    this.radioButton1.BackColor = (Color)tscomboGlyphColour.Items[Settings<Settings>.Current.Annotations.GlyphSettings[0].SelectedColourIndex];
+                    this.radioButton2.BackColor = (Color)tscomboGlyphColour.Items[Settings<Settings>.Current.Annotations.GlyphSettings[1].SelectedColourIndex];
+                    this.radioButton3.BackColor = (Color)tscomboGlyphColour.Items[Settings<Settings>.Current.Annotations.GlyphSettings[2].SelectedColourIndex];
+                    this.radioButton4.BackColor = (Color)tscomboGlyphColour.Items[Settings<Settings>.Current.Annotations.GlyphSettings[3].SelectedColourIndex];
 
                     // Setup the gui elements
                     this.tscomboGlyphColour.SelectedIndex = Settings<Settings>.Current.Annotations.GlyphSettings[0].SelectedColourIndex;
@@ -120,40 +117,40 @@ namespace Capture
                         cb.Items.Add(Color.Black);
                         break;
                     case 2: // blue
-                        cb.Items.Add(Color.FromArgb((byte)0, (byte)0, (byte)255));
+                        cb.Items.Add(Color.FromArgb(0, 0, 255));
                         break;
                     case 3: // skyblue
-                        cb.Items.Add(Color.FromArgb((byte)0, (byte)128, (byte)255));
+                        cb.Items.Add(Color.FromArgb(0, 128, 255));
                         break;
                     case 4: // cyan
-                        cb.Items.Add(Color.FromArgb((byte)0, (byte)255, (byte)255));
+                        cb.Items.Add(Color.FromArgb(0, 255, 255));
                         break;
                     case 5: //spring green
-                        cb.Items.Add(Color.FromArgb((byte)0, (byte)255, (byte)128));
+                        cb.Items.Add(Color.FromArgb(0, 255, 128));
                         break;
                     case 6: // green
-                        cb.Items.Add(Color.FromArgb((byte)0, (byte)255, (byte)0));
+                        cb.Items.Add(Color.FromArgb(0, 255, 0));
                         break;
                     case 7: // chartreuse
-                        cb.Items.Add(Color.FromArgb((byte)128, (byte)255, (byte)0));
+                        cb.Items.Add(Color.FromArgb(128, 255, 0));
                         break;
                     case 8: // yellow
-                        cb.Items.Add(Color.FromArgb((byte)255, (byte)255, (byte)0));
+                        cb.Items.Add(Color.FromArgb(255, 255, 0));
                         break;
                     case 9: // gold
-                        cb.Items.Add(Color.FromArgb((byte)255, (byte)128, (byte)0));
+                        cb.Items.Add(Color.FromArgb(255, 128, 0));
                         break;
                     case 10: // red
-                        cb.Items.Add(Color.FromArgb((byte)255, (byte)0, (byte)0));
+                        cb.Items.Add(Color.FromArgb(255, 0, 0));
                         break;
                     case 11: // red-violet
-                        cb.Items.Add(Color.FromArgb((byte)255, (byte)0, (byte)128));
+                        cb.Items.Add(Color.FromArgb(255, 0, 128));
                         break;
                     case 12: // magenta
-                        cb.Items.Add(Color.FromArgb((byte)255, (byte)0, (byte)255));
+                        cb.Items.Add(Color.FromArgb(255, 0, 255));
                         break;
                     case 13: // violet
-                        cb.Items.Add(Color.FromArgb((byte)128, (byte)0, (byte)255));
+                        cb.Items.Add(Color.FromArgb(128, 0, 255));
                         break;
                 }
             }
@@ -496,7 +493,7 @@ namespace Capture
                 {
                     // Example: counts 3, 1, 0, 0 give a total of 4 and show 75.0%, 25.0%, 0.0%,
                     // 0.0%. The decimal separator follows the current culture.
-                    float f = (float)(100.0f * Settings<Settings>.Current.Annotations.GlyphSettings[g].CurrentCount) / totalCount;
+                    float f = 100.0f * Settings<Settings>.Current.Annotations.GlyphSettings[g].CurrentCount / totalCount;
                      lblRatios[g].Text = String.Format("{0:F1}%", f);
                }
             }else
