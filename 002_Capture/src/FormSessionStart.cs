@@ -48,8 +48,6 @@ namespace Capture
             }
 
             // Setup the colour combo box for picking overlay colours
-            ComboBox comboColour = this.comboColour;    // Reference is easier
-
             comboColour.DrawMode = DrawMode.OwnerDrawFixed;
             comboColour.DrawItem += ComboBoxColour_DrawItem;
             comboColour.DropDownStyle = ComboBoxStyle.DropDownList;
