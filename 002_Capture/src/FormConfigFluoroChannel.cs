@@ -39,7 +39,6 @@ namespace Capture
         private void comboDisplayOption_SelectedIndexChanged(object sender, EventArgs e)
         {
             UserSettings.Settings<CaptureUserSettings.Settings>.Current.FluoroChannel.FluroDisplayMode.Value = this.comboDisplayOption.SelectedIndex;
-            _ = UserSettings.Settings<CaptureUserSettings.Settings>.Current.FluoroChannel.FluroDisplayMode.Value;
         }
 
         private void comboSaveOption_SelectedIndexChanged(object sender, EventArgs e)
