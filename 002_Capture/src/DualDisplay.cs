@@ -405,27 +405,27 @@ namespace Capture
             Size sz = this.Size;
             // Two columns with three gaps. With the designer size of 603 by 614 and a strip height
             // of 120, each column is (603 - 3) / 2 = 300.
-            int Width = (sz.Width - 3 * w) / 2;
-            int Height = (sz.Height - (h + 2 * w));
-            int pLeft = displayPanel1.Location.X + Width + w;
-            int pTop = w + Height + w;
+            int panelWidth = (sz.Width - 3 * w) / 2;
+            int panelHeight = (sz.Height - (h + 2 * w));
+            int pLeft = displayPanel1.Location.X + panelWidth + w;
+            int pTop = w + panelHeight + w;
 
             if (m_Layout == DisplayLayout.QuadWindow)
             {
                 // Two rows share the height: (614 - (120 + 3)) / 2 = 245, compared with 614 - 122
                 // = 492 for the single row in dual layout.
-                Height = (sz.Height - (h + 3 * w)) / 2;
-                pTop = w + Height + w;
+                panelHeight = (sz.Height - (h + 3 * w)) / 2;
+                pTop = w + panelHeight + w;
             }
 
             Point Pt = new Point(w, w);
-            Size Szt = new Size(Width, Height);
+            Size Szt = new Size(panelWidth, panelHeight);
 
             displayPanel1.Location = Pt;
             displayPanel1.Size = Szt;
 
             Pt = new Point(pLeft, w);
-            Szt = new Size(Width, Height);
+            Szt = new Size(panelWidth, panelHeight);
             displayPanel2.Location = Pt;
             displayPanel2.Size = Szt;
 
@@ -436,7 +436,7 @@ namespace Capture
             if (m_Layout == DisplayLayout.QuadWindow)
             {
                 Pt = new Point(w, pTop);
-                Szt = new Size(Width, Height);
+                Szt = new Size(panelWidth, panelHeight);
                 displayPanel3.Location = Pt;
                 displayPanel3.Size = Szt;
 
@@ -445,7 +445,7 @@ namespace Capture
                 btnSave3.Location = new Point(w + btnLoad3.Width + 4, pTop + 4);
 
                 Pt = new Point(pLeft, pTop);
-                Szt = new Size(Width, Height);
+                Szt = new Size(panelWidth, panelHeight);
                 displayPanel4.Location = Pt;
                 displayPanel4.Size = Szt;
 
