@@ -26,12 +26,10 @@ namespace Capture
         private void ThumbNailImageStrip_Load(object sender, EventArgs e)
         {
             // initialize pboxes
-            int nWidth = Width;
-            int nheight = Height;
             // Four boxes at 4:3 fit across the strip, so the count is width*3/(height*4). At the
             // default 960x160 that is 2880/640 = 4. The count is fixed here; later resizes only
             // rescale the boxes.
-            m_nNumberOfThumbs = (3 * nWidth) / (4 * nheight);
+            m_nNumberOfThumbs = (3 * Width) / (4 * Height);
             m_PBoxes = new PictureBox[m_nNumberOfThumbs];
             for (int i = 0; i < m_PBoxes.Length; i++)
             {
