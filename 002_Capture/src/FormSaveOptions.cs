@@ -22,7 +22,7 @@ namespace Capture
             tbFileName.Text = o.File.SaveFile.Value;
             cbAppendDateTime.Checked = o.File.AppendDateAndTime.Value;
             cbAppendSeqNumber.Checked = o.File.AppendSeqNumber.Value;
-            cbFormat.SelectedIndex = o.File.SaveFormat.Value == 0 ? 0 : 1;
+            cbFormat.SelectedIndex = o.File.SaveFormat.Value == CaptureUserSettings.Settings.SaveFormat.FileType.Jpeg ? 0 : 1;
             nudJpgQuality.SetClamped(o.File.JPGQuality.Value);
             tbTimelapsePath.Text = o.TimeLapse.TimelapsePath.Value;
             nudInterval.SetClamped(o.TimeLapse.SeqTimeInterval.Value);
