@@ -26,13 +26,11 @@ namespace Capture
                         // hand over.
                         if (!mu.WaitOne(TimeSpan.FromSeconds(3), false))
                             {
-                            {
                             System.Console.WriteLine("Another instance of this program is running");
                             MessageBox.Show("Another instance of Gallafen is already running.  Only one instance of Gallafen is able to execute at any time.", "Cannot open Gallafen",MessageBoxButtons.OK,MessageBoxIcon.Hand);
                             // Exit here means the finally block does not run, so ReleaseMutex is
                             // never called on a mutex this process does not own.
                             System.Environment.Exit(0);
-                            }
                             }
                         }
                     catch (AbandonedMutexException)
