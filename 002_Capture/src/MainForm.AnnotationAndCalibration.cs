@@ -960,8 +960,7 @@ namespace Capture
 
             e.Graphics.FillRectangle(brushColour, e.Bounds.X + 2, e.Bounds.Y + 1, e.Bounds.Width - 4, e.Bounds.Height - 3);
             brushColour.Dispose();
-            // The first colour gets a black outline, presumably so a light swatch stays visible.
-            // It is only the first index that is outlined.
+            // Only the first colour, white, gets a black outline.
             if (e.Index == 0)
                 e.Graphics.DrawRectangle(Pens.Black, e.Bounds.X + 2, e.Bounds.Y + 1, e.Bounds.Width - 4, e.Bounds.Height - 3);
             e.DrawFocusRectangle();
