@@ -98,7 +98,7 @@ namespace Capture
           
             var grid = new OverlayGrid(dCellSize);
             grid.Color = GetSelectedColor();
-			grid.Thickness = (float)(UserSettings.Settings<CaptureUserSettings.Settings>.Current.Annotations.GridLineThicknessSelection.Value * 2 + 1);
+			grid.Thickness = UserSettings.Settings<CaptureUserSettings.Settings>.Current.Annotations.GridLineThicknessSelection.Value * 2 + 1;
 
             var cptScreenCentre = new Point(displayPanel.Image.Width / 2, displayPanel.Image.Height / 2);
 	
@@ -511,8 +511,8 @@ namespace Capture
 
             int nWidth = m_ImgAnnotated[0].Width();
             int nHeight = m_ImgAnnotated[0].Height();
-            int halfWidth = (int)nWidth / 2;
-            int halfHeight = (int)nHeight / 2;
+            int halfWidth = nWidth / 2;
+            int halfHeight = nHeight / 2;
 
             // Coarse pass. The radius step grows with radius, 1 + i/10 capped at 10. Example:
             // radii 10 to 19 step by 2, and 90 and above step by 10. Radii stop at 80% of the half
@@ -521,13 +521,13 @@ namespace Capture
             // Q of zero means no circle has been found yet. The later failure test depends on this
             // reset.
             m_MetricCalibrator.FinalBestCircle.Q = 0;
-            for (int i = (int)(10); i < (int)(halfHeight * 0.8); i += view)
+            for (int i = 10; i < (int)(halfHeight * 0.8); i += view)
             {
                 view = Math.Min(10, 1 + (i / 10));
                 // The search for centres is limited to the inner three quarters of the image in
                 // each axis. Example: for a 640 pixel width that is 80 to 560.
-                if (m_MetricCalibrator.FindCircle(i, (int)(nWidth / 8), (int)(nWidth - nWidth / 8),
-                    (int)(nHeight / 8), (int)(nHeight - nHeight / 8)))
+                if (m_MetricCalibrator.FindCircle(i, nWidth / 8, nWidth - nWidth / 8,
+                    nHeight / 8, nHeight - nHeight / 8))
                 {
                     // In the coarse pass a candidate only replaces the best when its quality is
                     // strictly higher, so the first circle wins a tie.
@@ -572,7 +572,7 @@ namespace Capture
             int cY = m_MetricCalibrator.FinalBestCircle.Y;
             for (int i = beginRadius; i < endRadius; i++)
             {
-                if (m_MetricCalibrator.FindCircleFine(i, (int)(cX - 10), (int)(cX + 10), (int)(cY - 10), (int)(cY + 10)))
+                if (m_MetricCalibrator.FindCircleFine(i, cX - 10, cX + 10, cY - 10, cY + 10))
                 {
                     // In the fine pass, ties replace the best (>=), so a later, larger radius of
                     // equal quality is preferred.
@@ -779,7 +779,7 @@ namespace Capture
                 Objective CurrentObjective = (Objective)tsComboMagnification.SelectedItem;
                 if (CurrentObjective != null)
                 {
-                    CurrentObjective.ScaleBarPlacement = (Overlay.PLACEMENT)value;
+                    CurrentObjective.ScaleBarPlacement = value;
                     FormCalibrate.SaveObjectivesList();
                 }
                 UserSettings.Settings<CaptureUserSettings.Settings>.Current.Annotations.nAnnotateScalePlacement.Value = (int)value;
@@ -943,7 +943,7 @@ namespace Capture
             catch { }
             Point ptLine1 = new Point(e.Bounds.X + 3, e.Bounds.Y + e.Bounds.Height / 2);
             Point ptLine2 = new Point(e.Bounds.Width - 3, e.Bounds.Y + e.Bounds.Height / 2);
-            using (Pen pen = new Pen(Color.Black, (float)n))
+            using (Pen pen = new Pen(Color.Black, n))
                 e.Graphics.DrawLine(pen, ptLine1, ptLine2);
             e.DrawFocusRectangle();
         }

@@ -44,7 +44,7 @@ namespace Capture
                 int fluorescenceSaveMode = UserSettings.Settings<CaptureUserSettings.Settings>.Current.FluoroChannel.FluroDisplayMode.Value;
 
                 // Saving composite ?
-                if( (int) fluorescenceSaveMode == (int)FLUORO_DISPLAY_MODE.FLUORO_MODE_COMPOSITE)
+                if( fluorescenceSaveMode == (int)FLUORO_DISPLAY_MODE.FLUORO_MODE_COMPOSITE)
                 {
                     // Composite mode with no composite image leaves szFilename as "Unassigned".
                     // That value then goes on to VerifySavePath.

@@ -462,7 +462,7 @@ namespace Capture
         void btnCaptureBackground_Click(object sender, EventArgs e)
         {
             
-            int n = 1 - (int)displayPanel.BackBuffer();
+            int n = 1 - displayPanel.BackBuffer();
             ZENNERIO.ImgDisp imdB;
             // While annotating, the annotated frame is the one on screen, so that is the one
             // captured.

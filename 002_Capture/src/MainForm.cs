@@ -268,7 +268,7 @@ namespace Capture
                 btnConfigureCamera.Text = "Configure " + ((ComboChannelItem)tsComboChannel.SelectedItem).ColourName;
                 // The channel enum value is passed as the settings index, so each channel,
                 // white light (BRIGHTFIELDNEW) included, has its own slot.
-                m_FormConfig.ApplyCameraSettingsToUI((int)(_FlouroCompositor.CurrentChannel));
+                m_FormConfig.ApplyCameraSettingsToUI((int)_FlouroCompositor.CurrentChannel);
 
                 // flag for camera callback to act on fluorescence configurations
                 m_bFluorescenceToolsActive = true;
