@@ -573,7 +573,6 @@ namespace Capture
                     //Channel process
                     if (m_bFluorescenceLicensed)
                     {
-                        int nCurrentChan = (int)UserSettings.Settings<CaptureUserSettings.Settings>.Current.CameraSettings.SelectedChannelIndex;
                         int histBrightness = CaptureUserSettings.Settings.CameraSettingsModule.Current.HistBrightness.Value;
                         int histContrast = CaptureUserSettings.Settings.CameraSettingsModule.Current.HistContrast.Value;
                         ImgDisp.HistStretch(ref mStruct, histBrightness, histContrast);
@@ -645,8 +644,7 @@ namespace Capture
             if (m_bFluorescenceToolsActive)
             {
 
-                CaptureUserSettings.FLUOR_CHANNEL f = _FlouroCompositor.CurrentChannel;
-                m_FormConfig.ApplyCameraSettingsToUI((int)f);
+                m_FormConfig.ApplyCameraSettingsToUI((int)_FlouroCompositor.CurrentChannel);
             }
 
             m_FormConfig.WindowState = FormWindowState.Normal;

@@ -674,8 +674,7 @@ namespace Capture
 
                 // Any exception from the camera is swallowed, so the trackbar value may not reach
                 // the camera.
-                int testval = tbAutoExposureTarget.Value;
-                this.m_CapMngr.Device(0).SetCamParameter(VXCAMPARAM.VXCP_AUTOEXPOSURETGT_CUR, testval);
+                this.m_CapMngr.Device(0).SetCamParameter(VXCAMPARAM.VXCP_AUTOEXPOSURETGT_CUR, tbAutoExposureTarget.Value);
             }
             catch(Exception)
             {

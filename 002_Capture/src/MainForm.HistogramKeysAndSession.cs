@@ -451,7 +451,7 @@ namespace Capture
         {
             try
             {
-                string strParentDir = FileIOTools.CreateSessionDirectory(_sessionInfo);
+                FileIOTools.CreateSessionDirectory(_sessionInfo);
             }
             catch (Exception zEx)
             {
