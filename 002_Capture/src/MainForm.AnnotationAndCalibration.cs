@@ -687,7 +687,7 @@ namespace Capture
 
 			int saveformat = UserSettings.Settings<CaptureUserSettings.Settings>.Current.SaveOptions.File.SaveFormat.Value;
 			// A save format of 0 means JPEG. Any other value saves as TIFF.
-			if (saveformat == 0)
+			if (saveformat == CaptureUserSettings.Settings.SaveFormat.FileType.Jpeg)
 			{
 				try
 				{

@@ -320,7 +320,7 @@ namespace Capture
                     lblSeqCount.Text = "";
             }
 
-            cbMonoMode.Checked = (UserSettings.Settings<CaptureUserSettings.Settings>.Current.CameraConfig.nMonoMode.Value == 1);
+            cbMonoMode.Checked = (UserSettings.Settings<CaptureUserSettings.Settings>.Current.CameraConfig.nMonoMode.Value == (int)CaptureUserSettings.Settings.MONOMODE.MODE_MONO);
         }
 
         private bool DoLicenseCheck()
@@ -553,7 +553,7 @@ namespace Capture
 
 
                     //Mono Conversion (EARLY AVERAGING)
-                    if (UserSettings.Settings<CaptureUserSettings.Settings>.Current.CameraConfig.nMonoMode.Value == 1)
+                    if (UserSettings.Settings<CaptureUserSettings.Settings>.Current.CameraConfig.nMonoMode.Value == (int)CaptureUserSettings.Settings.MONOMODE.MODE_MONO)
                     {
                         ImgDisp.ConvertToGrey(ref mStruct);
                     }

@@ -331,7 +331,7 @@ namespace Capture
             if (saveWithOverlay)
                 displayPanel.OverlayRenderToBitmap(toSave);
 
-            if (UserSettings.Settings<CaptureUserSettings.Settings>.Current.SaveOptions.File.SaveFormat.Value == 0)
+            if (UserSettings.Settings<CaptureUserSettings.Settings>.Current.SaveOptions.File.SaveFormat.Value == CaptureUserSettings.Settings.SaveFormat.FileType.Jpeg)
             {
                 try
                 {
@@ -762,9 +762,8 @@ namespace Capture
         private void toolStripMenuItemNearestNeighbour_Click(object sender, EventArgs e)
         {
             this.displayPanel.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.NearestNeighbor;
-            // The stored codes are 5 for nearest neighbour and 6 for high-quality bilinear. These
-            // values match System.Drawing.Drawing2D.InterpolationMode.
-            UserSettings.Settings<CaptureUserSettings.Settings>.Current.Main.nDisplayQualityMode.Value = 5;
+            // The stored code is the System.Drawing.Drawing2D.InterpolationMode value.
+            UserSettings.Settings<CaptureUserSettings.Settings>.Current.Main.nDisplayQualityMode.Value = (int)System.Drawing.Drawing2D.InterpolationMode.NearestNeighbor;
         }
         #endregion
         #region toolStripMenuItemBilinear Click
@@ -776,7 +775,7 @@ namespace Capture
         private void toolStripMenuItemBilinear_Click(object sender, EventArgs e)
         {
             this.displayPanel.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBilinear;            
-            UserSettings.Settings<CaptureUserSettings.Settings>.Current.Main.nDisplayQualityMode.Value = 6;
+            UserSettings.Settings<CaptureUserSettings.Settings>.Current.Main.nDisplayQualityMode.Value = (int)System.Drawing.Drawing2D.InterpolationMode.HighQualityBilinear;
         }
         #endregion
         #region timerStatsUpdate Tick

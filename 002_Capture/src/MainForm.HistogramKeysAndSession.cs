@@ -279,7 +279,7 @@ namespace Capture
         /// </summary>
         private void cbMonoMode_CheckedChanged(object sender, EventArgs e)
         {
-            CaptureUserSettings.Settings.Current.CameraConfig.nMonoMode.Value = cbMonoMode.Checked ? 1 : 0;
+            CaptureUserSettings.Settings.Current.CameraConfig.nMonoMode.Value = cbMonoMode.Checked ? (int)CaptureUserSettings.Settings.MONOMODE.MODE_MONO : (int)CaptureUserSettings.Settings.MONOMODE.MODE_COLOUR;
         }
 
         /// <summary>
@@ -322,7 +322,7 @@ namespace Capture
             // Unchecking the box raises CheckedChanged again, and that handler sends 0 to the
             // camera and restores the colour. If the user has already unchecked it, this
             // assignment changes nothing and no second event fires.
-            await Task.Delay(5000);
+            await Task.Delay(AUTOWHITEBALANCEDURATION);
 
             cbAutoWb.Checked = false;
         }
@@ -521,9 +521,9 @@ namespace Capture
         /// </summary>
         private void btnShutterClose_Click(object sender, EventArgs e)
         {
-            // 0x00 closes the shutter and 0x01 opens it. The highlighted button shows the last
-            // command sent, not a state read back from the hardware.
-            GallafenNiMic.SetFilterShutter(0x00);
+            // The highlighted button shows the last command sent, not a state read back from the
+            // hardware.
+            GallafenNiMic.SetFilterShutter(GallafenNiMic.LampStateClosed);
             btnShutterClose.BackColor = Color.LightGreen;
             btnShutterOpen.BackColor = SystemColors.Control;
         }
@@ -533,7 +533,7 @@ namespace Capture
         /// </summary>
         private void btnShutterOpen_Click(object sender, EventArgs e)
         {
-            GallafenNiMic.SetFilterShutter(0x01);
+            GallafenNiMic.SetFilterShutter(GallafenNiMic.LampStateOpen);
             btnShutterOpen.BackColor = Color.LightGreen;
             btnShutterClose.BackColor = SystemColors.Control;
         }
