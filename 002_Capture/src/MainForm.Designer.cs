@@ -542,7 +542,7 @@ namespace Capture
             this.tstbHistogramContrast.Text = "0";
             this.tstbHistogramContrast.TextBoxTextAlign = System.Windows.Forms.HorizontalAlignment.Center;
             this.tstbHistogramContrast.ToolTipText = "Increase contrast by adjusting the image histogram";
-            this.tstbHistogramContrast.Click += new System.EventHandler(this.tstbHistogramMin_Click);
+            this.tstbHistogramContrast.Click += new System.EventHandler(this.tstbHistogramContrast_Click);
             this.tstbHistogramContrast.TextChanged += new System.EventHandler(this.tstbHistogramContrast_TextChanged);
             // 
             // tsbtnContrastUp
@@ -592,8 +592,8 @@ namespace Capture
             this.tstbHistogramBright.Text = "0";
             this.tstbHistogramBright.TextBoxTextAlign = System.Windows.Forms.HorizontalAlignment.Center;
             this.tstbHistogramBright.ToolTipText = "Increase or decrease the image brightness";
-            this.tstbHistogramBright.Click += new System.EventHandler(this.tstbHistogramMax_Click);
-            this.tstbHistogramBright.TextChanged += new System.EventHandler(this.tstbHistogramBrightness_TextChanged);
+            this.tstbHistogramBright.Click += new System.EventHandler(this.tstbHistogramBright_Click);
+            this.tstbHistogramBright.TextChanged += new System.EventHandler(this.tstbHistogramBright_TextChanged);
             // 
             // tsbtnBrightnessUp
             // 
@@ -981,7 +981,7 @@ namespace Capture
             this.tsbtnAnnotateLoad.Size = new System.Drawing.Size(100, 36);
             this.tsbtnAnnotateLoad.Text = "Load";
             this.tsbtnAnnotateLoad.ToolTipText = "Loads a previously saved image for annotation";
-            this.tsbtnAnnotateLoad.Click += new System.EventHandler(this.tsbtnLoad_Click);
+            this.tsbtnAnnotateLoad.Click += new System.EventHandler(this.tsbtnAnnotateLoad_Click);
             // 
             // tscomboColour
             // 
@@ -1015,7 +1015,7 @@ namespace Capture
             this.tsbtnAnnotateArrow.Size = new System.Drawing.Size(100, 36);
             this.tsbtnAnnotateArrow.Text = "Arrow";
             this.tsbtnAnnotateArrow.ToolTipText = "Click and drag to draw an arrow";
-            this.tsbtnAnnotateArrow.Click += new System.EventHandler(this.tsbAnnotateArrow_Click);
+            this.tsbtnAnnotateArrow.Click += new System.EventHandler(this.tsbtnAnnotateArrow_Click);
             // 
             // tsbtnAnnotateCircle
             // 
@@ -1140,7 +1140,7 @@ namespace Capture
             this.tsbtnAnnotateSave.Size = new System.Drawing.Size(100, 36);
             this.tsbtnAnnotateSave.Text = "Save";
             this.tsbtnAnnotateSave.ToolTipText = "Saves the annotated image";
-            this.tsbtnAnnotateSave.Click += new System.EventHandler(this.tsbtnSave_Click);
+            this.tsbtnAnnotateSave.Click += new System.EventHandler(this.tsbtnAnnotateSave_Click);
             // 
             // tsbtnAnnotationOptions
             // 
@@ -1336,8 +1336,8 @@ namespace Capture
             this.tbAutoExposureTarget.TickFrequency = 15;
             this.tbAutoExposureTarget.TickStyle = System.Windows.Forms.TickStyle.TopLeft;
             this.tbAutoExposureTarget.Value = 128;
-            this.tbAutoExposureTarget.Scroll += new System.EventHandler(this.ttbAutoExposureTarget_Scroll);
-            this.tbAutoExposureTarget.ValueChanged += new System.EventHandler(this.ttbAutoExposureTarget_ValueChanged);
+            this.tbAutoExposureTarget.Scroll += new System.EventHandler(this.tbAutoExposureTarget_Scroll);
+            this.tbAutoExposureTarget.ValueChanged += new System.EventHandler(this.tbAutoExposureTarget_ValueChanged);
             // 
             // btnZoomFit
             // 

@@ -654,15 +654,15 @@ namespace Capture
             Thread.Sleep(100);
         }
         #endregion
-        #region ttbAutoExposureTarget Scroll
-        private void ttbAutoExposureTarget_Scroll(object sender, EventArgs e)
+        #region tbAutoExposureTarget Scroll
+        private void tbAutoExposureTarget_Scroll(object sender, EventArgs e)
         {
             
 
         }
         #endregion
-        #region ttbAutoExposureTarget Change
-        private void ttbAutoExposureTarget_ValueChanged(Object sender, EventArgs e)
+        #region tbAutoExposureTarget Change
+        private void tbAutoExposureTarget_ValueChanged(Object sender, EventArgs e)
         {
             try
             {
@@ -1061,7 +1061,7 @@ namespace Capture
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void tsbtnLoad_Click(object sender, EventArgs e)
+        private void tsbtnAnnotateLoad_Click(object sender, EventArgs e)
         {
 
             m_bUpdateDisplay = false;
@@ -1104,7 +1104,7 @@ namespace Capture
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void tsbtnSave_Click(object sender, EventArgs e)
+        private void tsbtnAnnotateSave_Click(object sender, EventArgs e)
         {
             DoAnnotateImageSave();
         }
@@ -1187,7 +1187,7 @@ namespace Capture
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void tsbAnnotateArrow_Click(object sender, EventArgs e)
+        private void tsbtnAnnotateArrow_Click(object sender, EventArgs e)
         {
             if (!tsbtnAnnotateArrow.Checked)
             {

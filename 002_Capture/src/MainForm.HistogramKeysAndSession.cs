@@ -50,7 +50,7 @@ namespace Capture
         /// <summary>
         /// Histogram brightness text box has been changed
         /// </summary>
-        private void tstbHistogramBrightness_TextChanged(object sender, EventArgs e)
+        private void tstbHistogramBright_TextChanged(object sender, EventArgs e)
         {
             int num = 255;
 
@@ -136,7 +136,7 @@ namespace Capture
         /// <summary>
         /// Histogram contrast textbox get focus and allow contrast to get overwritten
         /// </summary>
-        private void tstbHistogramMin_Click(object sender, EventArgs e)
+        private void tstbHistogramContrast_Click(object sender, EventArgs e)
         {
             // Deferring the call lets the click finish first, so the selection is made after the
             // click has been handled.
@@ -150,7 +150,7 @@ namespace Capture
         /// <summary>
         /// Histogram brightness textbox get focus and allow bright to get overwritten
         /// </summary>
-        private void tstbHistogramMax_Click(object sender, EventArgs e)
+        private void tstbHistogramBright_Click(object sender, EventArgs e)
         {
             this.BeginInvoke((Action)(() =>
             {

@@ -449,8 +449,8 @@ namespace Capture
             // Handlers are added every time this runs. Calling it twice would fire each click
             // handler twice.
             ctrlBackgroundSubtraction.btnCaptureBackground.Click += new EventHandler(btnCaptureBackground_Click);
-            ctrlBackgroundSubtraction.btnBackgroundSubtractOptions.Click += new EventHandler(btnBGSubtractOptions_Click);
-            ctrlBackgroundSubtraction.cbEnableBackgroundSubtraction.CheckedChanged += new EventHandler(cbCheckedChanged_Changed);
+            ctrlBackgroundSubtraction.btnBackgroundSubtractOptions.Click += new EventHandler(btnBackgroundSubtractOptions_Click);
+            ctrlBackgroundSubtraction.cbEnableBackgroundSubtraction.CheckedChanged += new EventHandler(cbEnableBackgroundSubtraction_CheckedChanged);
             _FlatFieldProcess.LoadFlatFieldOptions();
 
         }
@@ -492,7 +492,7 @@ namespace Capture
         /// <summary>
         /// The options are saved to disk after the dialog closes, whatever the dialog result.
         /// </summary>
-        void btnBGSubtractOptions_Click(object sender, EventArgs e)
+        void btnBackgroundSubtractOptions_Click(object sender, EventArgs e)
         {
             FormBackgroundSubtractionOptions obSubOptions = new FormBackgroundSubtractionOptions();
             obSubOptions.Options = _FlatFieldProcess._Options;
@@ -500,7 +500,7 @@ namespace Capture
             _FlatFieldProcess._Options = obSubOptions.Options;
             _FlatFieldProcess.SaveFlatFieldOptions(); //save for future runs
         }
-        void cbCheckedChanged_Changed(object sender, EventArgs e)
+        void cbEnableBackgroundSubtraction_CheckedChanged(object sender, EventArgs e)
         {
             // The checkbox state is copied into a flag that the frame pipeline reads.
             _DoFlatFieldCorrection = ctrlBackgroundSubtraction.BackgroundSubtractEnabled;
