@@ -612,11 +612,11 @@ namespace Capture
             CIRCLE final = m_MetricCalibrator.FinalBestCircle;
             // The value passed on is the diameter in pixels, worked out even when calibration
             // failed. It is only sent to the form when the result is true.
-            double ScaleInMicrons = 2 * final.Radius;
+            double DiameterInPixels = 2 * final.Radius;
             if (m_FormCalibrationMetric != null)
             {
                 if ((bool)e.Result)
-                    m_FormCalibrationMetric.UpdateObjectiveAuto(m_ObjectiveBeingCalibrated, ScaleInMicrons);
+                    m_FormCalibrationMetric.UpdateObjectiveAuto(m_ObjectiveBeingCalibrated, DiameterInPixels);
                 m_FormCalibrationMetric.Show();
                 m_FormCalibrationMetric.WindowState = FormWindowState.Normal;
             }

@@ -824,8 +824,8 @@ namespace Capture
             // minus the back index: back 0 gives 1, back 1 gives 0. The semaphore is taken first
             // so the capture callback's display update cannot run while this bitmap is read and
             // overlaid.
-            int backBuffer = 1 - displayPanel.BackBuffer(); //the buffer filled with the display image
-            System.Drawing.Bitmap dispBitmap = m_ImgDisp[backBuffer].m_Bitmap;
+            int frontBuffer = 1 - displayPanel.BackBuffer(); //the buffer filled with the display image
+            System.Drawing.Bitmap dispBitmap = m_ImgDisp[frontBuffer].m_Bitmap;
             displayPanel.OverlayRenderToBitmap(dispBitmap);
 
             try

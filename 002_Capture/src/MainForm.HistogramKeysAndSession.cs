@@ -176,9 +176,9 @@ namespace Capture
             // save settings
             if (keyData == (Keys.Control | Keys.T))
             {
-                var formtreesettings = new FormSaveOptions();
-                formtreesettings.ShowDialog(this);
-                formtreesettings.Dispose();
+                var formsaveoptions = new FormSaveOptions();
+                formsaveoptions.ShowDialog(this);
+                formsaveoptions.Dispose();
             }
 
 

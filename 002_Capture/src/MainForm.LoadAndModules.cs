@@ -171,14 +171,14 @@ namespace Capture
                     return false;
                 }
                 // The reader is closed even if Deserialize throws.
-                using (StreamReader WriteFileStream = new StreamReader(path + @"\SessionOptions.xml"))
+                using (StreamReader ReadFileStream = new StreamReader(path + @"\SessionOptions.xml"))
                 {
                     // Call the Deserialize method and cast to the object type.
-                    SessionOptions options = (SessionOptions)mySerializer.Deserialize(WriteFileStream);
+                    SessionOptions options = (SessionOptions)mySerializer.Deserialize(ReadFileStream);
                     // Replaced only after deserialising succeeds, so a failed load keeps the
                     // defaults created in the constructor.
                     _loadedSessionOptions = options;
-                    WriteFileStream.Close();
+                    ReadFileStream.Close();
                 }
             }
             catch (Exception ex)
