@@ -2,10 +2,10 @@ using System;
 using System.Windows.Forms;
 namespace Capture
 {
-  partial class MainForm
-  {
-           void  InitializeComponent()
-     {
+    partial class MainForm
+    {
+        private void InitializeComponent()
+        {
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MainForm));
             this.splitContainer1 = new System.Windows.Forms.SplitContainer();

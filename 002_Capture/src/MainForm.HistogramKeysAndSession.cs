@@ -12,7 +12,6 @@ using System.Runtime.InteropServices;
 using FlyCapture2Managed;
 using UserSettings;
 using NiMicNET;
-using System.Diagnostics;
 
 namespace Capture
 {
@@ -383,13 +382,13 @@ namespace Capture
         }
 
         #region SnapshotOptions
-                private void tslblLastSavedFileName_Click(object sender, EventArgs e)
-                {
-                    // Opens the last saved file with the program the shell associates with it. The
-                    // label is empty before a save and after a failed one.
-                    if (tslblLastSavedFileName.Text != "")
-                        Process.Start(tslblLastSavedFileName.Text);
-                }
+        private void tslblLastSavedFileName_Click(object sender, EventArgs e)
+        {
+            // Opens the last saved file with the program the shell associates with it. The
+            // label is empty before a save and after a failed one.
+            if (tslblLastSavedFileName.Text != "")
+                Process.Start(tslblLastSavedFileName.Text);
+        }
         #endregion
 
         #region Objective/Scalebar
