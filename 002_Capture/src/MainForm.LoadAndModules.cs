@@ -287,14 +287,14 @@ namespace Capture
             // begin connection
             if (!ignoreCameraConnection)
             {
-            EventLogger.LogMsg("Starting camera connection thread...", EventLogger.EVENTTYPE.INFO);
-            // Connecting runs off the UI thread so the form stays responsive.
-            // BGWorkerConnect_RunWorkerCompleted runs back on the UI thread once it ends.
-            BackgroundWorker bworker = new BackgroundWorker();
-            bworker.DoWork += BGWorkerConnect_DoWork;
-            bworker.RunWorkerCompleted += BGWorkerConnect_RunWorkerCompleted;
-            bworker.RunWorkerAsync();
-            EventLogger.LogMsg("Started camera connection thread ok", EventLogger.EVENTTYPE.INFO);
+                EventLogger.LogMsg("Starting camera connection thread...", EventLogger.EVENTTYPE.INFO);
+                // Connecting runs off the UI thread so the form stays responsive.
+                // BGWorkerConnect_RunWorkerCompleted runs back on the UI thread once it ends.
+                BackgroundWorker bworker = new BackgroundWorker();
+                bworker.DoWork += BGWorkerConnect_DoWork;
+                bworker.RunWorkerCompleted += BGWorkerConnect_RunWorkerCompleted;
+                bworker.RunWorkerAsync();
+                EventLogger.LogMsg("Started camera connection thread ok", EventLogger.EVENTTYPE.INFO);
             }
             else
             {
@@ -805,23 +805,21 @@ namespace Capture
         /// </summary>
         private void DoTimelapseSave()
         {
-            string capturedfilename = null;
-           
-                capturedfilename = FileIOTools.FormTimelapseSaveString("Timelapse", m_TimelapseSubfolder, m_nSeqFramesCaptured);
+            string capturedfilename = FileIOTools.FormTimelapseSaveString("Timelapse", m_TimelapseSubfolder, m_nSeqFramesCaptured);
 
-                // An unwritable path stops the whole run at once and resets every piece of
-                // timelapse state.
-                if (!FileIOTools.VerifySavePath(capturedfilename, true))
-                {
-                    m_nSeqFramesToCapture = 0;
-                    timerSeqCapture.Enabled = false;
-                    m_bCapturingTimelapseSequence = false;
-                    UpdateGUI();
-                    lblSeqCount.Text = "Timelapse Failed - Check Path is Writable!";
-                    MessageBox.Show("Something went wrong whilst saving the sequence.  Is the output folder correct?");
-                    return;
-                }
-                SaveFile(capturedfilename, false);
+            // An unwritable path stops the whole run at once and resets every piece of
+            // timelapse state.
+            if (!FileIOTools.VerifySavePath(capturedfilename, true))
+            {
+                m_nSeqFramesToCapture = 0;
+                timerSeqCapture.Enabled = false;
+                m_bCapturingTimelapseSequence = false;
+                UpdateGUI();
+                lblSeqCount.Text = "Timelapse Failed - Check Path is Writable!";
+                MessageBox.Show("Something went wrong whilst saving the sequence.  Is the output folder correct?");
+                return;
+            }
+            SaveFile(capturedfilename, false);
             tslblLastSavedFile.ForeColor = SystemColors.ControlText;
             FlashSavedFileName(System.IO.Path.GetDirectoryName(capturedfilename), true);
 
