@@ -27,9 +27,7 @@ namespace UserSettings
         {
             using (var file = File.OpenRead(path))
             {
-                var o = _xmlSerialiser.Deserialize(file);
-                var result = (T)o;
-                return result;
+                return (T)_xmlSerialiser.Deserialize(file);
             }
         }
     }

@@ -141,8 +141,7 @@ namespace UserSettings
                     else if (prop.PropertyType.IsGenericType && prop.PropertyType.GetGenericTypeDefinition() == typeof(Setting<>))
                     {
                         dynamic setting = prop.GetValue(obj);
-                        var cb = callback;
-                        setting.Updated += cb;
+                        setting.Updated += callback;
                     }
                     else
                     {
@@ -315,8 +314,7 @@ namespace UserSettings
 
             private static Action CopySettingValue<TValue>(Setting<TValue> from, Setting<TValue> to)
             {
-                var cb = to.SetValueAndGetUpdatedCallback(from.Value);
-                return cb;
+                return to.SetValueAndGetUpdatedCallback(from.Value);
             }
         }
     }
