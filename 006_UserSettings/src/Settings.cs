@@ -183,10 +183,10 @@ namespace UserSettings
                     }
                     else if (prop.PropertyType.IsGenericType && prop.PropertyType.GetGenericTypeDefinition() == typeof(Setting<>))
                     {
-                        var sourceSetting = prop.GetValue(settingA);
-                        var destSetting = prop.GetValue(settingB);
+                        var valueA = prop.GetValue(settingA);
+                        var valueB = prop.GetValue(settingB);
 
-                        if ((bool)CallForValueType(nameof(AreSettingValuesDifferent), prop.PropertyType, sourceSetting, destSetting))
+                        if ((bool)CallForValueType(nameof(AreSettingValuesDifferent), prop.PropertyType, valueA, valueB))
                         {
                             return true;
                         }
@@ -199,12 +199,10 @@ namespace UserSettings
 
                         if (isToBeConsidered)
                         {
-                            var sourceSetting = prop.GetValue(settingA);
-                            var destSetting = prop.GetValue(settingB);
+                            var valueA = prop.GetValue(settingA);
+                            var valueB = prop.GetValue(settingB);
 
-                            bool copied = AreSettingsDifferent(sourceSetting, destSetting);
-
-                            if (copied)
+                            if (AreSettingsDifferent(valueA, valueB))
                             {
                                 return true;
                             }
