@@ -235,15 +235,15 @@ namespace UserSettings
                     {
                         if (prop.PropertyType.IsArray)
                         {
-                            var array1 = (Array) prop.GetValue(from);
-                            var array2 = (Array) prop.GetValue(to);
+                            var sourceArray = (Array) prop.GetValue(from);
+                            var destArray = (Array) prop.GetValue(to);
                             // Items are matched by index; the destination array must be at least as
                             // long as the source one.
-                            for (int i = 0; i < array1.Length; i++)
+                            for (int i = 0; i < sourceArray.Length; i++)
                             {
-                                var setting1 = array1.GetValue(i);
-                                var setting2 = array2.GetValue(i);
-                                CopySettings(setting1, setting2);
+                                var sourceItem = sourceArray.GetValue(i);
+                                var destItem = destArray.GetValue(i);
+                                CopySettings(sourceItem, destItem);
                             }
                         }
                         else if (prop.PropertyType.IsGenericType && prop.PropertyType.GetGenericTypeDefinition() == typeof(Setting<>))
