@@ -73,14 +73,14 @@ namespace UserSettings
         [OnlyUsedByXmlSerialiser]
         public void WriteXml(XmlWriter writer)
         {
-            var lastUsersString = LastUserNames;
-            var lastUsersStringWriteable = lastUsersString == null || lastUsersString.Length == 0
+            var lastUsers = LastUserNames;
+            var lastUsersString = lastUsers == null || lastUsers.Length == 0
                 ? ""
-                : string.Join(",", lastUsersString);
+                : string.Join(",", lastUsers);
 
             // The element name comes from the field name, so renaming the field breaks files that
             // were already written.
-            writer.WriteElementString(nameof(_lastUserNames), lastUsersStringWriteable);
+            writer.WriteElementString(nameof(_lastUserNames), lastUsersString);
         }
     }
 }
