@@ -85,7 +85,7 @@ namespace UserSettings
             // reset the value to default.
             if (!isEmptyElement)
             {
-                // values that can't be parsed to basic types CustomeDeserialiser should be used
+                // values that can't be parsed to basic types CustomDeserialiser should be used
                 var valueString = reader.ReadContentAsString();
                 // Assigns _value directly, skipping validation and the Updated event.
                 _value = CustomDeserialiser != null

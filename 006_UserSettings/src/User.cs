@@ -48,7 +48,7 @@ namespace UserSettings
 		}
 
 
-		#region IXmlSerializible
+		#region IXmlSerializable
 		[OnlyUsedByXmlSerialiser]
 		public XmlSchema GetSchema()
 		{
