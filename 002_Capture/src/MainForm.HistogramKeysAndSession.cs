@@ -24,14 +24,14 @@ namespace Capture
         /// </summary>
         private void tstbHistogramContrast_TextChanged(object sender, EventArgs e)
         {
-            int num;
-            if (int.TryParse(tstbHistogramContrast.Text, out num))
+            int contrast;
+            if (int.TryParse(tstbHistogramContrast.Text, out contrast))
             {
                 // A value that is out of range or not a number leaves the previous setting
                 // unchanged and only turns the box red.
-                if (num >= 0 && num <= 128)
+                if (contrast >= 0 && contrast <= 128)
                 {
-                    UserSettings.Settings<CaptureUserSettings.Settings>.Current.Main.nHistContrast.Value = num;
+                    UserSettings.Settings<CaptureUserSettings.Settings>.Current.Main.nHistContrast.Value = contrast;
                     tstbHistogramContrast.BackColor = SystemColors.Window;
                 }
                 else
@@ -51,14 +51,12 @@ namespace Capture
         /// </summary>
         private void tstbHistogramBright_TextChanged(object sender, EventArgs e)
         {
-            int num = 255;
-
-            // TryParse always assigns num, so the starting 255 is never used.
-            if (int.TryParse(tstbHistogramBright.Text, out num))
+            int brightness;
+            if (int.TryParse(tstbHistogramBright.Text, out brightness))
             {
-                if (num >= -128 && num <= 128)
+                if (brightness >= -128 && brightness <= 128)
                 {
-                    UserSettings.Settings<CaptureUserSettings.Settings>.Current.Main.nHistBrightness.Value = num;
+                    UserSettings.Settings<CaptureUserSettings.Settings>.Current.Main.nHistBrightness.Value = brightness;
                     tstbHistogramBright.BackColor = SystemColors.Window;
 
                 }
