@@ -573,14 +573,21 @@ namespace Capture
             displayPanel4.DoDragDrop(4, DragDropEffects.Copy);
         }
 
+        /// <summary>
+        /// A copy of the file's image is returned, so the file is closed again at once and can be
+        /// saved over.
+        /// </summary>
+        private static Bitmap LoadCopy(string szFilename)
+        {
+            using (Bitmap BmpFile = new Bitmap(szFilename))
+                return new Bitmap(BmpFile);
+        }
+
         private void btnLoad2_Click(object sender, EventArgs e)
         {
             if (openFileDialog1.ShowDialog() == DialogResult.OK)
             {
-                // A copy is kept, so the file is closed again at once and can be saved over.
-                Bitmap BmpIn;
-                using (Bitmap BmpFile = new Bitmap(openFileDialog1.FileName))
-                    BmpIn = new Bitmap(BmpFile);
+                Bitmap BmpIn = LoadCopy(openFileDialog1.FileName);
                 displayPanel2.Image = BmpIn;
                 // A loaded image is fitted to its own panel rather than taking the live panel's
                 // zoom.
@@ -601,9 +608,7 @@ namespace Capture
         {
             if (openFileDialog1.ShowDialog() == DialogResult.OK)
             {
-                Bitmap BmpIn;
-                using (Bitmap BmpFile = new Bitmap(openFileDialog1.FileName))
-                    BmpIn = new Bitmap(BmpFile);
+                Bitmap BmpIn = LoadCopy(openFileDialog1.FileName);
                 displayPanel3.Image = BmpIn;
                 displayPanel3.ZoomToFit();
                 displayPanel3.Invalidate();
@@ -622,9 +627,7 @@ namespace Capture
         {
             if (openFileDialog1.ShowDialog() == DialogResult.OK)
             {
-                Bitmap BmpIn;
-                using (Bitmap BmpFile = new Bitmap(openFileDialog1.FileName))
-                    BmpIn = new Bitmap(BmpFile);
+                Bitmap BmpIn = LoadCopy(openFileDialog1.FileName);
                 displayPanel4.Image = BmpIn;
                 displayPanel4.ZoomToFit();
                 displayPanel4.Invalidate();
