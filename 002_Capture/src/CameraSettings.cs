@@ -44,7 +44,6 @@ namespace Capture
                 using (StreamReader reader = new StreamReader(filepath + "\\CameraSetSettings.xml"))
                 {
                     TempArray = (CameraMasterSettings[])serializer.Deserialize(reader);
-                    reader.Close();
                 }
 
                 // Copies only as many entries as both arrays hold: a file with one entry replaces

@@ -402,7 +402,6 @@ namespace Capture
                 using (StreamReader reader = new StreamReader(szPath +"\\FlatFieldSettings.xml"))
                 {
                     FlatFieldOptions ffoLoad = (FlatFieldOptions)xs.Deserialize(reader);
-                    reader.Close();
 
                     FFOptions = ffoLoad;
                 }

@@ -79,7 +79,6 @@ namespace Capture
                 using (StreamReader reader = new StreamReader(filepath + "\\ChannelSettings.xml"))
                 {
                     TempArray = (CameraChannelSettings[])serializer.Deserialize(reader);
-                    reader.Close();
                 }
 
                 // Copies only as many entries as both arrays hold, so a file saved with fewer

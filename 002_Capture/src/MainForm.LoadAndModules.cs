@@ -178,7 +178,6 @@ namespace Capture
                     // Replaced only after deserialising succeeds, so a failed load keeps the
                     // defaults created in the constructor.
                     _loadedSessionOptions = options;
-                    ReadFileStream.Close();
                 }
             }
             catch (Exception ex)
@@ -210,7 +209,6 @@ namespace Capture
                 using (StreamWriter WriteFileStream = new StreamWriter(path + @"\SessionOptions.xml"))
                 {
                     mySerializer.Serialize(WriteFileStream, _loadedSessionOptions);
-                    WriteFileStream.Close();
                 }
             }
             catch (Exception ex)
