@@ -530,18 +530,16 @@ namespace Capture
                         m_ImgDisp[1].Create(width, height, 3 /*RGB*/);
                         // Both the single panel and the first dual panel are rebound in either view,
                         // because Create has disposed the old bitmaps.
-                        {
-                            displayPanel.LockImage();
-                            displayPanel.SetBuffer(1, m_ImgDisp[1].m_Bitmap);
-                            displayPanel.SetBuffer(0, m_ImgDisp[0].m_Bitmap);
-                            displayPanel.ReleaseImage();
+                        displayPanel.LockImage();
+                        displayPanel.SetBuffer(1, m_ImgDisp[1].m_Bitmap);
+                        displayPanel.SetBuffer(0, m_ImgDisp[0].m_Bitmap);
+                        displayPanel.ReleaseImage();
 
-                            ZENNERIO.DisplayPanel dp1 = dualDisplay1.GetDisplayPanel(0);
-                            dp1.LockImage();
-                            dp1.SetBuffer(1, m_ImgDisp[1].m_Bitmap);
-                            dp1.SetBuffer(0, m_ImgDisp[0].m_Bitmap);
-                            dp1.ReleaseImage();
-                        }
+                        ZENNERIO.DisplayPanel dp1 = dualDisplay1.GetDisplayPanel(0);
+                        dp1.LockImage();
+                        dp1.SetBuffer(1, m_ImgDisp[1].m_Bitmap);
+                        dp1.SetBuffer(0, m_ImgDisp[0].m_Bitmap);
+                        dp1.ReleaseImage();
                         _FlouroCompositor.Create(width, height); //Create fluorescence compositor
 
                     }

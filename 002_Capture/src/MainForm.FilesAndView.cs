@@ -518,8 +518,7 @@ namespace Capture
         {
             // Zero bytes are dropped and the rest is read as UTF-8, as AddExifInfo writes it.
             // ASCII text reads the same either way.
-            string retval = Encoding.UTF8.GetString(value).Replace("\0", "");
-            return retval;
+            return Encoding.UTF8.GetString(value).Replace("\0", "");
         }
         #endregion
         #region MirrorX CheckChanged
